@@ -1,0 +1,24 @@
+using IZ.Core.Api;
+using IZ.Core.Api.Helpers;
+using IZ.Core.Api.Types;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Observability.Logging;
+using Veldetro.Core.Grading.Graded;
+using Veldetro.Core.Grading.Gradings;
+using Veldetro.Core.Songs.Scores;
+
+namespace Veldetro.Core.Types.Objects
+{
+    public class GradedMarkObjectDescriptor_Uuid_Property : ZPropertyDescriptor
+    {
+        public GradedMarkObjectDescriptor_Uuid_Property( IZTypeMap typeMap ) : base( typeMap, "Uuid", "uuid", typeof( string ) )
+        {
+            IsInputIgnored  =  true;
+            IsOutputIgnored =  true;
+            IsInherited     =  true;
+        }
+
+
+        public override object GetValue( object o ) => ( o as GradedMark ?? throw new System.NullReferenceException( $"{o.GetType()} is not a GradedMark" ) ).Uuid;
+    }
+}

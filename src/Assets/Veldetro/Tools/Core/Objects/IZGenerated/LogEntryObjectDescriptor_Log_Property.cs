@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core.Api.Types;
+using IZ.Core.Observability.Logging;
+namespace Veldetro.Core.Types.Objects
+{
+  public class LogEntryObjectDescriptor_Log_Property:ZPropertyDescriptor
+  {
+    public LogEntryObjectDescriptor_Log_Property(IZ.Core.Api.IZTypeMap typeMap):base(typeMap,"Log","log",typeof(IZ.Core.Observability.Logging.IZLogger),default(System.Object),new System.Collections.Generic.HashSet<System.String>(),default(IZ.Core.Data.Attributes.IApiAuthorize),false )
+    {
+      IsInputIgnored=true;
+      IsOutputIgnored=true;
+      IsInherited=true;
+    }
+    public override System.Object GetValue(System.Object o)
+    {
+      return (o as IZ.Core.Observability.Logging.LogEntry??throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).Log;
+    }
+  }
+}

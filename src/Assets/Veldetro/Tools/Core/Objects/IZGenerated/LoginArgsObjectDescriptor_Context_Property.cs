@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core.Api.Types;
+using IZ.Core.Auth.Args;
+namespace Veldetro.Core.Types.Objects
+{
+  public class LoginArgsObjectDescriptor_Context_Property:ZPropertyDescriptor
+  {
+    public LoginArgsObjectDescriptor_Context_Property(IZ.Core.Api.IZTypeMap typeMap):base(typeMap,"Context","context",typeof(IZ.Core.Contexts.IZContext),default(System.Object),new System.Collections.Generic.HashSet<System.String>(),default(IZ.Core.Data.Attributes.IApiAuthorize),false )
+    {
+      IsInputIgnored=true;
+      IsOutputIgnored=true;
+      IsSettable=true;
+      IsInherited=true;
+    }
+    public override System.Object GetValue(System.Object o)
+    {
+      return (o as IZ.Core.Auth.Args.LoginArgs??throw new System.NullReferenceException($"{o.GetType()} is not a LoginArgs")).Context;
+    }
+    public override void SetValue(System.Object o,System.Object val)
+    {
+      (o as IZ.Core.Auth.Args.LoginArgs??throw new System.NullReferenceException($"{o.GetType()} is not a LoginArgs")).Context=val as IZ.Core.Contexts.IZContext;
+    }
+  }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core.Api.Types;
+using Veldetro.Core.Songs.Scores.Spans;
+namespace Veldetro.Core.Types.Objects
+{
+  public class LyricSpanObjectDescriptor_Section_Property:ZPropertyDescriptor
+  {
+    public LyricSpanObjectDescriptor_Section_Property(IZ.Core.Api.IZTypeMap typeMap):base(typeMap,"Section","section",typeof(Veldetro.Core.Songs.Scores.Notations.SongSection),default(System.Object),new System.Collections.Generic.HashSet<System.String>(),default(IZ.Core.Data.Attributes.IApiAuthorize),false )
+    {
+      IsOutputIgnored=true;
+      IsSettable=true;
+    }
+    public override System.Object GetValue(System.Object o)
+    {
+      return (o as Veldetro.Core.Songs.Scores.Spans.LyricSpan??throw new System.NullReferenceException($"{o.GetType()} is not a LyricSpan")).Section;
+    }
+    public override void SetValue(System.Object o,System.Object val)
+    {
+      (o as Veldetro.Core.Songs.Scores.Spans.LyricSpan??throw new System.NullReferenceException($"{o.GetType()} is not a LyricSpan")).Section=(Veldetro.Core.Songs.Scores.Notations.SongSection)val;
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core.Api.Types;
+using Veldetro.Core.Songs.Scores.Spans;
+namespace Veldetro.Core.Types.Objects
+{
+  public class LyricSpanObjectDescriptor_StaffId_Property:ZPropertyDescriptor
+  {
+    public LyricSpanObjectDescriptor_StaffId_Property(IZ.Core.Api.IZTypeMap typeMap):base(typeMap,"StaffId","staffId",typeof(System.Int64),(System.Object)0,new System.Collections.Generic.HashSet<System.String>(),default(IZ.Core.Data.Attributes.IApiAuthorize),false )
+    {
+      IsInputIgnored=true;
+      IsOutputIgnored=true;
+    }
+    public override System.Object GetValue(System.Object o)
+    {
+      return (o as Veldetro.Core.Songs.Scores.Spans.LyricSpan??throw new System.NullReferenceException($"{o.GetType()} is not a LyricSpan")).StaffId;
+    }
+  }
+}

@@ -1,0 +1,9 @@
+namespace Veldetro.Core.Types.Objects
+{
+    public class PlayedNoteObjectDescriptor_Uuid_Property : IZ.Core.Api.Types.ZPropertyDescriptor
+    {
+        public PlayedNoteObjectDescriptor_Uuid_Property(IZ.Core.Api.IZTypeMap typeMap) : base(typeMap, "Uuid", "uuid", typeof(string), default, new System.Collections.Generic.HashSet<string>(), default, false) { IsInputIgnored = true; IsOutputIgnored = true; IsInherited = true; }
+
+        public override object GetValue(object o) => (o as Veldetro.Core.Recording.PlayedNote ?? throw new System.NullReferenceException($"{o.GetType()} is not a PlayedNote")).Uuid;
+    } //ZPropertyDescriptor
+} //Veldetro.Core.Types.Objects

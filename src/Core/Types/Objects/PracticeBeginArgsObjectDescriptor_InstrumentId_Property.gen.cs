@@ -1,0 +1,10 @@
+namespace Veldetro.Core.Types.Objects
+{
+    public class PracticeBeginArgsObjectDescriptor_InstrumentId_Property : IZ.Core.Api.Types.ZPropertyDescriptor
+    {
+        public PracticeBeginArgsObjectDescriptor_InstrumentId_Property(IZ.Core.Api.IZTypeMap typeMap) : base(typeMap, "InstrumentId", "instrumentId", typeof(string), default, new System.Collections.Generic.HashSet<string>(), default, true) { IsSettable = true; }
+
+        public override object GetValue(object o) => (o as Veldetro.Core.Grading.PracticeBeginArgs ?? throw new System.NullReferenceException($"{o.GetType()} is not a PracticeBeginArgs")).InstrumentId;
+        public override void SetValue(object o, object val) => (o as Veldetro.Core.Grading.PracticeBeginArgs ?? throw new System.NullReferenceException($"{o.GetType()} is not a PracticeBeginArgs")).InstrumentId = (string)val;
+    } //ZPropertyDescriptor
+} //Veldetro.Core.Types.Objects

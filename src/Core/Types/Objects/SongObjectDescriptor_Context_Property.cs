@@ -1,0 +1,45 @@
+using System;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Observability.Logging;
+using System.Collections.Generic;
+using Veldetro.Core.Songs;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.Scores.Changes;
+using Veldetro.Core.Songs.Scores.Notations;
+using Veldetro.Core.Files;
+
+namespace Veldetro.Core.Types.Objects
+{
+	public class SongObjectDescriptor_Context_Property : ZPropertyDescriptor
+	{
+		public SongObjectDescriptor_Context_Property(IZTypeMap typeMap)
+			: base(
+				typeMap,
+				"Context",
+				"context",
+				typeof(IZContext),
+				null,
+				new HashSet<string>() { })
+		{
+			IsInputIgnored = true;
+			IsOutputIgnored = true;
+			IsSettable = true;
+			IsInherited = true;
+		}
+			
+		public override object GetValue(object o)
+		{
+			Song obj = o as Song ?? throw new NullReferenceException($"{o.GetType()} is not a Song");
+			return obj.Context;
+		}
+
+		public override void SetValue(object o, object val)
+		{
+			Song obj = o as Song ?? throw new NullReferenceException($"{o.GetType()} is not a Song");
+			obj.Context = val as IZContext;
+		}
+	}
+}

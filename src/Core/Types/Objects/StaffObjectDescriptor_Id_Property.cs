@@ -1,0 +1,43 @@
+using System;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Observability.Logging;
+using System.Collections.Generic;
+using Veldetro.Core.Songs;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.Scores.Changes;
+using Veldetro.Core.Songs.Scores.Notations;
+using Veldetro.Core.Files;
+
+namespace Veldetro.Core.Types.Objects
+{
+	public class StaffObjectDescriptor_Id_Property : ZPropertyDescriptor
+	{
+		public StaffObjectDescriptor_Id_Property(IZTypeMap typeMap)
+			: base(
+				typeMap,
+				"Id",
+				"id",
+				typeof(long),
+				default(long),
+				new HashSet<string>() { })
+		{
+			IsSettable = true;
+			IsInherited = true;
+		}
+			
+		public override object GetValue(object o)
+		{
+			Staff obj = o as Staff ?? throw new NullReferenceException($"{o.GetType()} is not a Staff");
+			return obj.Id;
+		}
+
+		public override void SetValue(object o, object val)
+		{
+			Staff obj = o as Staff ?? throw new NullReferenceException($"{o.GetType()} is not a Staff");
+			obj.Id = (long)val;
+		}
+	}
+}

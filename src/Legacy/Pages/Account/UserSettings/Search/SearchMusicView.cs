@@ -1,0 +1,12 @@
+using Lib.Behaviours;
+
+namespace Pages.Account.UserSettings.Search
+{
+    public class SearchMusicView : TuneView
+    {
+        protected override void InflateUI()
+        {
+            //NOOP
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace Lib.Behaviours;
+
+public abstract class TuneView : TuneUiBehaviour;

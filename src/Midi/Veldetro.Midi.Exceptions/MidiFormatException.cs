@@ -1,0 +1,21 @@
+using System;
+using IZ.Core.Causes;
+using IZ.Core.Contexts;
+using IZ.Core.Exceptions;
+using IZ.Core.StringResources;
+
+namespace Veldetro.Midi.Exceptions
+{
+	public class MidiFormatException : TuneMidiException
+	{
+		public MidiFormatException(IZContext context, string message, Exception innerException = null): base(context, message, innerException)
+		{
+		}
+	}
+
+
+	public abstract class TuneMidiException : ZException
+	{
+		protected TuneMidiException(IZContext context, string message, Exception innerException=null): base(context, message, innerException){}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Veldetro.Core.Types.Objects {
+    public class InstrumentSynthFileObjectDescriptor_InstrumentCategory_Property : IZ.Core.Api.Types.ZPropertyDescriptor {
+        public InstrumentSynthFileObjectDescriptor_InstrumentCategory_Property(IZ.Core.Api.IZTypeMap typeMap) : base(typeMap, "InstrumentCategory", "instrumentCategory", typeof(Veldetro.Core.Songs.InstrumentCategory),  null, new System.Collections.Generic.HashSet<string>(), null, false) {
+            IsSettable = true;
+        }
+        public override object GetValue(object o) {
+            return (o as Veldetro.Core.Synths.InstrumentSynthFile??throw new System.NullReferenceException($"{o.GetType()} is not a InstrumentSynthFile")).InstrumentCategory;
+        }
+        public override void SetValue(object o, object val) {
+            (o as Veldetro.Core.Synths.InstrumentSynthFile??throw new System.NullReferenceException($"{o.GetType()} is not a InstrumentSynthFile")).InstrumentCategory = ((Veldetro.Core.Songs.InstrumentCategory)val);
+        }
+    }
+}

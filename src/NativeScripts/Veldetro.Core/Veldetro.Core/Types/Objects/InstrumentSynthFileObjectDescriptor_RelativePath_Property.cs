@@ -1,0 +1,11 @@
+namespace Veldetro.Core.Types.Objects {
+    public class InstrumentSynthFileObjectDescriptor_RelativePath_Property : IZ.Core.Api.Types.ZPropertyDescriptor {
+        public InstrumentSynthFileObjectDescriptor_RelativePath_Property(IZ.Core.Api.IZTypeMap typeMap) : base(typeMap, "RelativePath", "relativePath", typeof(string),  null, new System.Collections.Generic.HashSet<string>(), null, false) {
+            IsInputIgnored = true;
+            IsOutputIgnored = true;
+        }
+        public override object GetValue(object o) {
+            return (o as Veldetro.Core.Synths.InstrumentSynthFile??throw new System.NullReferenceException($"{o.GetType()} is not a InstrumentSynthFile")).RelativePath;
+        }
+    }
+}

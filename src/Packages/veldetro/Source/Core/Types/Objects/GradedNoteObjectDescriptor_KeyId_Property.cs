@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Veldetro.Core.Grading.Graded;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+
+namespace Veldetro.Core.Types.Objects {
+    public class GradedNoteObjectDescriptor_KeyId_Property : ZPropertyDescriptor {
+        public GradedNoteObjectDescriptor_KeyId_Property(IZTypeMap typeMap)
+            : base(typeMap, "KeyId", "keyId", typeof(string), null, new HashSet<string>(new string[] { }), null, true) {
+            IsInputIgnored = true;
+            IsOutputIgnored = true;
+            IsInherited = true;
+        }
+   
+        public override object GetValue(object o)
+        {
+            var gradedNote = o as GradedNote;
+            if (gradedNote == null) {
+                throw new System.NullReferenceException(string.Format("{0} is not a GradedNote", o.GetType()));
+            }
+            return gradedNote.KeyId;
+        }
+    }
+}

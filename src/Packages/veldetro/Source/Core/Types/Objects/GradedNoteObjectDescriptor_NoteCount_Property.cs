@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Veldetro.Core.Grading.Graded;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+
+namespace Veldetro.Core.Types.Objects {
+    public class GradedNoteObjectDescriptor_NoteCount_Property : ZPropertyDescriptor {
+        public GradedNoteObjectDescriptor_NoteCount_Property(IZTypeMap typeMap)
+            : base(typeMap, "NoteCount", "noteCount", typeof(uint), 0, new HashSet<string>(new string[] { }), null, false) {
+            IsSettable = true;
+            IsInherited = true;
+            IsObservable = true;
+        }
+   
+        public override object GetValue(object o)
+        {
+            var gradedNote = o as GradedNote;
+            if (gradedNote == null) {
+                throw new System.NullReferenceException(string.Format("{0} is not a GradedNote", o.GetType()));
+            }
+            return gradedNote.NoteCount;
+        }
+
+        public override void SetValue(object o, object val)
+        {
+            var gradedNote = o as GradedNote;
+            if (gradedNote == null) {
+                throw new System.NullReferenceException(string.Format("{0} is not a GradedNote", o.GetType()));
+            }
+            gradedNote.NoteCount = (uint)val;
+        }
+    }
+}

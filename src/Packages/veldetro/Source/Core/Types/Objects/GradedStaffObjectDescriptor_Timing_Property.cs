@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Veldetro.Core.Grading.Graded;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+
+namespace Veldetro.Core.Types.Objects {
+    public class GradedStaffObjectDescriptor_Timing_Property : ZPropertyDescriptor {
+        public GradedStaffObjectDescriptor_Timing_Property(IZTypeMap typeMap)
+            : base(typeMap, "Timing", "timing", typeof(short), 0, new HashSet<string>(new string[] { }), null, false) {
+            IsSettable = true;
+            IsInherited = true;
+            IsObservable = true;
+        }
+   
+        public override object GetValue(object o)
+        {
+            var gradedStaff = o as GradedStaff;
+            if (gradedStaff == null) {
+                throw new System.NullReferenceException(string.Format("{0} is not a GradedStaff", o.GetType()));
+            }
+            return gradedStaff.Timing;
+        }
+
+        public override void SetValue(object o, object val)
+        {
+            var gradedStaff = o as GradedStaff;
+            if (gradedStaff == null) {
+                throw new System.NullReferenceException(string.Format("{0} is not a GradedStaff", o.GetType()));
+            }
+            gradedStaff.Timing = (short)val;
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using Cysharp.Threading.Tasks;
+using IZ.Core.Api;
+using IZ.Core.Contexts;
+using Lib.Behaviours;
+using Pages.Account.UserSettings.Lists;
+using Pages.Play.MusicLib.Stubs;
+using Veldetro.Core.Songs;
+using Veldetro.Core.Songs.Scores;
+using UnityEngine.UIElements;
+
+namespace Pages.Play.MusicLib
+{
+    public class MyMusicController : TuneUiController
+    {
+        private readonly ScoreListController _listController;
+        private UploadMusicController _uploadMusicController;
+        private List<Score> _myScores = new();
+        private IPlayBehaviourDelegate _delly;
+
+        public MyMusicController(IPlayBehaviourDelegate delly, VisualElement root) : base(delly.Context, root)
+        {
+            _delly = delly;
+            _uploadMusicController = AddController(new UploadMusicController(this, Q<Button>("uploadStartBtn")));
+            _listController = AddController(new ScoreListController(Context, Q<ListView>("scoreList"), OnSelectedScore));
+        }
+
+        public async UniTask LoadMyScores()
+        {
+            _myScores = await ZContexts.BeginRequest<SongsQuery>(Context).MyScores().Execute();
+            RenderData();
+        }
+
+        public override void RenderData()
+        {
+            _listController.Items = _myScores;
+            _listController.RenderData();
+        }
+
+        private void OnSearching(List<Score> scores)
+        {
+            RenderData();
+        }
+
+        private async UniTask PlayScore(Score score)
+        {
+            await Tune.AppFlow.Play.PlayScore(_delly, score, InstrumentType.Piano);
+        }
+
+        private void OnSelectedScore(Score score)
+        {
+            _listController.Root.ClearSelection();
+            PlayScore(score).Forget();
+        }
+    }
+}

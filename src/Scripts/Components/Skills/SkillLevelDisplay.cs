@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using Veldetro.Core.Skills.Levels;
+
+namespace Components.Skills
+{
+    public static class SkillLevelDisplay
+    {
+        public static List<string> AllBkColorClasses => new List<string>
+            { "lightBk", "grayDarkBk", "grayDarkestBk", "successDarkBk", "secondaryDarkBk", "primaryDarkBk", "warnDarkBk", "errorDarkBk" };
+
+        public static string ToBkColorClass(this SkillLevel level) => AllBkColorClasses[ToColorIndex(level)];
+        
+        public static int ToColorIndex(this SkillLevel level)
+        {
+            if ((int) level <= -100000000)
+            {
+                return 0;
+            }
+
+            if ((int) level < -10000)
+            {
+                return 1;
+            }
+
+            if ((int) level <= 0)
+            {
+                return 2;
+            }
+
+            if ((int) level < 4)
+            {
+                return 3;
+            }
+
+            if ((int) level <= 5)
+            {
+                return 4;
+            }
+
+            if ((int) level <= 6)
+            {
+                return 5;
+            }
+
+            if ((int) level <= 7)
+            {
+                return 6;
+            }
+
+            return 7;
+        }
+    }
+
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core;
+using IZ.Core.Api.Types;
+using IZ.Core.Data.Attributes;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.Scores.Notations;
+using Veldetro.Core.Songs.Scores.Signatures;
+using Veldetro.Core.Sounds.Notes;
+namespace Veldetro.Core.Types.Objects;
+public class MarkObjectDescriptor_Flags_Property : ZPropertyDescriptor{
+public MarkObjectDescriptor_Flags_Property(IZ.Core.Api.IZTypeMap typeMap)
+: base(typeMap,"Flags","flags",typeof(MarkFlag),null,new HashSet<string>() {},null,false){
+IsOutputIgnored = true;
+IsSettable = true;
+}public override Object GetValue(Object o){
+return (o as Mark ?? throw new NullReferenceException($"{o.GetType()} is not a Mark")).Flags;
+}
+public override void SetValue(Object o, Object val){
+(o as Mark ?? throw new NullReferenceException($"{o.GetType()} is not a Mark")).Flags = (MarkFlag)val;
+}
+}

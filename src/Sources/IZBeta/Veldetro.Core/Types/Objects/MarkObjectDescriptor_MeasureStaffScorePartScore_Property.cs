@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core;
+using IZ.Core.Api.Types;
+using IZ.Core.Data.Attributes;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.Scores.Notations;
+using Veldetro.Core.Songs.Scores.Signatures;
+using Veldetro.Core.Sounds.Notes;
+namespace Veldetro.Core.Types.Objects;
+public class MarkObjectDescriptor_MeasureStaffScorePartScore_Property : ZPropertyDescriptor{
+public MarkObjectDescriptor_MeasureStaffScorePartScore_Property(IZ.Core.Api.IZTypeMap typeMap)
+: base(typeMap,"MeasureStaffScorePartScore","measureStaffScorePartScore",typeof(Score),null,new HashSet<string>() {},null,false){
+IsInputIgnored = true;
+IsOutputIgnored = true;
+IsSettable = true;
+IsInherited = true;
+}public override Object GetValue(Object o){
+return (o as Mark ?? throw new NullReferenceException($"{o.GetType()} is not a Mark")).MeasureStaffScorePartScore;
+}
+public override void SetValue(Object o, Object val){
+(o as Mark ?? throw new NullReferenceException($"{o.GetType()} is not a Mark")).MeasureStaffScorePartScore = val as Score;
+}
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core;
+using IZ.Core.Contexts;
+using IZ.Core.Api.Types;
+using IZ.Core.Api.Validations;
+using Veldetro.Core.Auth;
+using IZ.Core.Result;
+using IZ.Core.Auth;
+using IZ.Core.Api;
+using Veldetro.Core.Users.Events;
+using IZ.Core.Api.Types.Scalars;
+using Veldetro.Core.Users;
+using IZ.Ultimate.Data;
+using IZ.Core.Data.Metrics;
+using IZ.Core.Observability.Logging;
+using System.Buffers;
+using System.ComponentModel.DataAnnotations;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Threading.Tasks;
+using IZ.Core.Shared.Collections;
+using IZ.Core.Utils;
+using MessagePack;
+using Microsoft.Extensions.DependencyInjection;
+using SystemTask = System.Threading.Tasks.Task;
+using UniTask = Cysharp.Threading.Tasks.UniTask;
+
+namespace Veldetro.Core.Types.Methods.Queries
+{
+    public class CurrentUserQueryDescriptor : ZMethodDescriptor
+    {
+        public CurrentUserQueryDescriptor(IZTypeMap typeMap)
+            : base(typeMap, "CurrentUser", ApiExecutionType.Query, new List<ZParameterDescriptor>{ new ZParameterDescriptor(typeMap, "install", typeof(Installation), null, false, false, true) }, typeof(IZResult<TuneUser>), new HashSet<string>(){}, null, false)
+        {
+        }
+        public override object Invoke(IZContext context, object o, params object[] args)
+        {
+            if (o is AuthQuery querier) {
+                return querier.CurrentUser(args[0] as Installation);
+            }
+            else
+                throw new NullReferenceException($"{o.GetType()} is not a AuthQuery");
+        }
+    }
+}

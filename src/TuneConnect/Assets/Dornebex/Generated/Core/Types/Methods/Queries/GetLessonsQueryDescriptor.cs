@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core;
+using IZ.Core.Contexts;
+using IZ.Core.Api.Types;
+using IZ.Core.Api.Validations;
+using Veldetro.Core.Lessons;
+using IZ.Core.Result;
+using IZ.Core.Api;
+using Veldetro.Core.Lessons.Components;
+using IZ.Core.Api.Types.Scalars;
+using IZ.Core.Observability.Logging;
+using System.Buffers;
+using System.ComponentModel.DataAnnotations;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Threading.Tasks;
+using IZ.Core.Shared.Collections;
+using IZ.Core.Utils;
+using MessagePack;
+using Microsoft.Extensions.DependencyInjection;
+using SystemTask = System.Threading.Tasks.Task;
+using UniTask = Cysharp.Threading.Tasks.UniTask;
+
+namespace Veldetro.Core.Types.Methods.Queries
+{
+    public class GetLessonsQueryDescriptor : ZMethodDescriptor
+    {
+        public GetLessonsQueryDescriptor(IZTypeMap typeMap)
+            : base(typeMap, "GetLessons", ApiExecutionType.Query, new List<ZParameterDescriptor>{  }, typeof(IZResult<List<Lesson>>), new HashSet<string>(){}, null, false)
+        {
+        }
+        public override object Invoke(IZContext context, object o, params object[] args)
+        {
+            if (o is LessonQuery querier) {
+                return querier.GetLessons();
+            }
+            else
+                throw new NullReferenceException($"{o.GetType()} is not a LessonQuery");
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Observability.Logging;
+
+using Veldetro.Core.Songs;
+using Veldetro.Core.Skills.Levels;
+
+namespace Veldetro.Core.Types.Objects
+{
+	public class UserSkillSetObjectDescriptor_InstrumentSkill_Property: ZPropertyDescriptor
+	{
+		public UserSkillSetObjectDescriptor_InstrumentSkill_Property(
+				IZTypeMap typeMap):
+				base(
+				typeMap, "InstrumentSkill", "instrumentSkill",
+				typeof( UserSkillKey ),
+				(object)null, new HashSet<string>{null},
+				(IApiAuthorize)null, true)
+		{
+			IsSettable = true;
+		}
+
+		public override object GetValue(object o)
+		{
+			var source =
+					o as UserSkillSet ??
+					throw new NullReferenceException(string.Format("{0} is not a UserSkillSet", (object)o.GetType()));
+
+			return source.InstrumentSkill;
+		}
+
+		public override void SetValue(object o, object val)
+		{
+			var source =
+					o as UserSkillSet ??
+					throw new NullReferenceException(string.Format("{0} is not a UserSkillSet", (object)o.GetType()));
+
+			
+			source.InstrumentSkill = val as UserSkillKey;
+		}
+
+	}
+}

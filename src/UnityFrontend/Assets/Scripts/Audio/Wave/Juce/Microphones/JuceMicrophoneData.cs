@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Audio.Wave.Juce.Microphones
+{
+    public class JuceMicrophoneData : JuceDeviceData
+    {
+        public List<string> InputChannels { get; set; } = null!;
+    }
+}

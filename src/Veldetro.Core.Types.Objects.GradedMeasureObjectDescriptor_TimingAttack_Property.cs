@@ -1,0 +1,25 @@
+using System;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Api.Types.Attributes;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Observability.Logging;
+using Veldetro.Core.Grading.Graded;
+using Veldetro.Core.Recording;
+
+namespace Veldetro.Core.Types.Objects
+{
+    public class GradedMeasureObjectDescriptor_TimingAttack_Property : ZPropertyDescriptor
+    {
+        public GradedMeasureObjectDescriptor_TimingAttack_Property( IZTypeMap typeMap ) : base( typeMap, "TimingAttack", "timingAttack", typeof( decimal ), 0 )
+        {
+            IsSettable   =  true;
+            IsInherited  =  true;
+            IsObservable =  true;
+        }
+
+        public override object GetValue( object o ) => ( o as GradedMeasure )?.TimingAttack ?? throw new System.NullReferenceException( $"{o.GetType()} is not a GradedMeasure" );
+
+        public override void SetValue( object o, object val ) => ( o as GradedMeasure ?? throw new System.NullReferenceException( $"{o.GetType()} is not a GradedMeasure" ) ).TimingAttack = (decimal) val;
+    }
+}

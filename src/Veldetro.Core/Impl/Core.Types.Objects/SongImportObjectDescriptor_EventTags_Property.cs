@@ -1,0 +1,20 @@
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Data.Attributes;
+
+namespace Veldetro.Core.Types.Objects
+{
+    
+    public class SongImportObjectDescriptor_EventTags_Property : ZPropertyDescriptor
+    {
+        public SongImportObjectDescriptor_EventTags_Property(IZTypeMap typeMap)
+            : base(typeMap, "EventTags", "eventTags", typeof(System.Collections.Generic.Dictionary<string, object>), default, new System.Collections.Generic.HashSet<string>(), default, false)
+        {
+            IsInputIgnored = true;
+            IsOutputIgnored = true;
+            IsInherited = true;
+        }
+        public override object GetValue(object o) => (o as Veldetro.Core.Songs.Scores.SongImport ?? throw new System.NullReferenceException($"{o.GetType()} is not a SongImport")).EventTags;
+
+    }
+}

@@ -1,0 +1,24 @@
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Data.Attributes;
+
+namespace Veldetro.Core.Types.Objects
+{
+    
+    public class SongObjectDescriptor_License_Property : ZPropertyDescriptor
+    {
+        public SongObjectDescriptor_License_Property(IZTypeMap typeMap)
+            : base(typeMap, "License", "license", typeof(Veldetro.Core.Songs.License), default, new System.Collections.Generic.HashSet<string>(), default, false)
+        {
+            IsSettable = true;
+            IsInherited = true;
+        }
+        public override object GetValue(object o) => (o as Veldetro.Core.Songs.Song ?? throw new System.NullReferenceException($"{o.GetType()} is not a Song")).License;
+
+        public override void SetValue(object o, object val)
+        {
+            (o as Veldetro.Core.Songs.Song ?? throw new System.NullReferenceException($"{o.GetType()} is not a Song")).License = (Veldetro.Core.Songs.License)val;
+        }
+
+    }
+}

@@ -1,0 +1,29 @@
+namespace Veldetro.Core.Types.Objects
+{
+    using System;
+    using System.Collections.Generic;
+    using IZ.Core.Api;
+    using IZ.Core.Api.Types;
+    using IZ.Core.Data;
+    using Veldetro.Core.Songs.Scores;
+    using Veldetro.Core.Songs.Scores.Notations;
+
+    public class MeasureObjectDescriptor_BarStyleRight_Property : ZPropertyDescriptor
+    {
+        public MeasureObjectDescriptor_BarStyleRight_Property(IZTypeMap typeMap) : base(typeMap, "BarStyleRight", "barStyleRight", typeof(MeasureBarStyle), MeasureBarStyle.Light, new HashSet<string> { }, null, false)
+        {
+            base.IsOutputIgnored = true;
+            base.IsSettable = true;
+        }
+
+        override public object GetValue(object o)
+        {
+            return (o as Measure ?? throw new NullReferenceException($"{o.GetType()} is not a Measure")).BarStyleRight;
+        }
+
+        override public void SetValue(object o, object val)
+        {
+            (o as Measure ?? throw new NullReferenceException($"{o.GetType()} is not a Measure")).BarStyleRight = (MeasureBarStyle)val;
+        }
+    }
+}

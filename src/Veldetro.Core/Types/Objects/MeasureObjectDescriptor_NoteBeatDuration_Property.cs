@@ -1,0 +1,23 @@
+namespace Veldetro.Core.Types.Objects
+{
+    using System;
+    using System.Collections.Generic;
+    using IZ.Core.Api;
+    using IZ.Core.Api.Types;
+    using IZ.Core.Data;
+    using Veldetro.Core.Songs.Scores;
+
+    public class MeasureObjectDescriptor_NoteBeatDuration_Property : ZPropertyDescriptor
+    {
+        public MeasureObjectDescriptor_NoteBeatDuration_Property(IZTypeMap typeMap) : base(typeMap, "NoteBeatDuration", "noteBeatDuration", typeof(long), 0L, new HashSet<string> { }, null, false)
+        {
+            base.IsInputIgnored = true;
+            base.IsOutputIgnored = true;
+        }
+
+        override public object GetValue(object o)
+        {
+            return (o as Measure ?? throw new NullReferenceException($"{o.GetType()} is not a Measure")).NoteBeatDuration;
+        }
+    }
+}

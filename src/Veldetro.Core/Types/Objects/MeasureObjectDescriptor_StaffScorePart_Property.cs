@@ -1,0 +1,29 @@
+namespace Veldetro.Core.Types.Objects
+{
+    using System;
+    using System.Collections.Generic;
+    using IZ.Core.Api;
+    using IZ.Core.Api.Types;
+    using IZ.Core.Data;
+    using Veldetro.Core.Songs.Scores;
+
+    public class MeasureObjectDescriptor_StaffScorePart_Property : ZPropertyDescriptor
+    {
+        public MeasureObjectDescriptor_StaffScorePart_Property(IZTypeMap typeMap) : base(typeMap, "StaffScorePart", "staffScorePart", typeof(ScorePart), null, new HashSet<string> { }, null, false)
+        {
+            base.IsInputIgnored = true;
+            base.IsOutputIgnored = true;
+            base.IsSettable = true;
+        }
+
+        override public object GetValue(object o)
+        {
+            return (o as Measure ?? throw new NullReferenceException($"{o.GetType()} is not a Measure")).StaffScorePart;
+        }
+
+        override public void SetValue(object o, object val)
+        {
+            (o as Measure ?? throw new NullReferenceException($"{o.GetType()} is not a Measure")).StaffScorePart = val as ScorePart;
+        }
+    }
+}

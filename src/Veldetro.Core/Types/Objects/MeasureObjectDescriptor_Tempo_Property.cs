@@ -1,0 +1,24 @@
+namespace Veldetro.Core.Types.Objects
+{
+    using System;
+    using System.Collections.Generic;
+    using IZ.Core.Api;
+    using IZ.Core.Api.Types;
+    using IZ.Core.Data;
+    using Veldetro.Core.Songs.Scores;
+    using Veldetro.Core.Songs.Scores.Changes;
+
+    public class MeasureObjectDescriptor_Tempo_Property : ZPropertyDescriptor
+    {
+        public MeasureObjectDescriptor_Tempo_Property(IZTypeMap typeMap) : base(typeMap, "Tempo", "tempo", typeof(ScoreTempo), null, new HashSet<string> { }, null, false)
+        {
+            base.IsInputIgnored = true;
+            base.IsOutputIgnored = true;
+        }
+
+        override public object GetValue(object o)
+        {
+            return (o as Measure ?? throw new NullReferenceException($"{o.GetType()} is not a Measure")).Tempo;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Veldetro.Core.Types.Objects
+{
+    using System;
+    using System.Collections.Generic;
+    using IZ.Core.Api;
+    using IZ.Core.Api.Types;
+    using IZ.Core.Data;
+    using Veldetro.Core.Songs.Scores;
+
+    public class MeasureObjectDescriptor_Uuid_Property : ZPropertyDescriptor
+    {
+        public MeasureObjectDescriptor_Uuid_Property(IZTypeMap typeMap) : base(typeMap, "Uuid", "uuid", typeof(string), null, new HashSet<string> { }, null, false)
+        {
+            base.IsInputIgnored = true;
+            base.IsOutputIgnored = true;
+            base.IsInherited = true;
+        }
+
+        override public object GetValue(object o)
+        {
+            return (o as Measure ?? throw new NullReferenceException($"{o.GetType()} is not a Measure")).Uuid;
+        }
+    }
+}

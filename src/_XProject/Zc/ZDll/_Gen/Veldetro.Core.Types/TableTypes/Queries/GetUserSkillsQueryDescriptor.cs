@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Contexts;
+using Veldetro.Core.Auth;
+using IZ.Core.Data.Attributes;
+using Veldetro.Core.Songs;
+using Veldetro.Core.Users;
+using Veldetro.Core.Skills;
+using Veldetro.Core.Skills.Levels;
+using Veldetro.Core.WebPages;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.Args;
+using Veldetro.Core.Jams.Data;
+using IZ.Core.Auth;
+using Veldetro.Core.Grading;
+using Veldetro.Core.Grading.Gradings;
+using Veldetro.Core.Grading.PracticePlanning;
+using IZ.Core.Auth.Args;
+using Veldetro.Core.Users.Instruments;
+using Veldetro.Core.Users.WebCams;
+
+namespace Veldetro.Core.Types.Methods.Queries
+{
+    public class GetUserSkillsQueryDescriptor : ZMethodDescriptor
+    {
+        public GetUserSkillsQueryDescriptor(IZTypeMap typeMap) : base(typeMap, "GetUserSkills", ApiExecutionType.Query, new List<ZParameterDescriptor>() {
+				new ZParameterDescriptor(typeMap, "instrument", typeof(InstrumentType),  InstrumentType.Piano , false, false, true),
+				new ZParameterDescriptor(typeMap, "userId", typeof(string),  null , false, false, true)
+            }, typeof(IZResult<UserSkillSet>), new HashSet<string>(), null, false) { 
+}
+        public override object Invoke(IZContext context, object o, params object[] args)
+        {
+            return ((o as SkillQuery) ?? throw new NullReferenceException($"{o.GetType()} is not a {nameof(SkillQuery)}")).GetUserSkills((InstrumentType)args[0], (string)args[1]);
+        }
+    }
+}

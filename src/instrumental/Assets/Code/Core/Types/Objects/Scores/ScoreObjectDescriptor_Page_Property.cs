@@ -1,0 +1,67 @@
+using System;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Api.Types.Match;
+using IZ.Core.Contents.Objects;
+using IZ.Core.Data.Attributes;
+using Veldetro.Core.Auth;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.WebPages;
+
+namespace Veldetro.Core.Types.Objects
+{
+
+        /// <summary>
+        /// Property descriptor for ScoreObjectDescriptor Veldetro.Core.Songs.Scores.Score.Page.
+        /// </summary>
+        public class ScoreObjectDescriptor_Page_Property
+                        : ZPropertyDescriptor
+        {
+
+                #region Constructors
+
+                /// <summary>
+                /// Create a new ScoreObjectDescriptor_Page_Property.
+                /// </summary>
+                /// <param name="typeMap">The map this descriptor belongs to.</param>
+                public ScoreObjectDescriptor_Page_Property(IZTypeMap typeMap)
+                : base(
+                        typeMap,
+                        "Page",
+                        "page", 
+                        typeof(WebPageContent), 
+                        null,
+                        new() { null, "Score", "Full" },
+                        null,
+                        true
+                )
+                {
+                        IsSettable = true;
+                        ChildPropertyName = "Score";
+                        ChildDeleteBehavior = ApiDeleteBehavior.Cascade;
+                }
+
+                #endregion
+
+
+                /// <summary>
+                /// Gets the value of this property from an object.
+                /// </summary>
+                /// <param name="o">The object to get the value from.</param>
+                public override object GetValue(object o)
+                {
+                        return (o as Score ?? throw new NullReferenceException($"{o.GetType()} is not a Score")).Page;
+                }
+
+                /// <summary>
+                /// Sets the value of this property on an object.
+                /// </summary>
+                /// <param name="o">The object on which to set the value.</param>
+                /// <param name="val">The value to set.</param>
+                public override void SetValue(object o, object val)
+                {
+                        (o as Score ?? throw new NullReferenceException($"{o.GetType()} is not a Score")).Page = val as WebPageContent;
+                }
+
+        }
+}

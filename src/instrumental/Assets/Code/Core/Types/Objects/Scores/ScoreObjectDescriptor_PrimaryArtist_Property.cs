@@ -1,0 +1,54 @@
+using System;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Api.Types.Match;
+using Veldetro.Core.Auth;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.SongCredits;
+
+namespace Veldetro.Core.Types.Objects
+{
+
+        /// <summary>
+        /// Property descriptor for ScoreObjectDescriptor Veldetro.Core.Songs.Scores.Score.PrimaryArtist.
+        /// </summary>
+        public class ScoreObjectDescriptor_PrimaryArtist_Property
+                        : ZPropertyDescriptor
+        {
+
+                #region Constructors
+
+                /// <summary>
+                /// Create a new ScoreObjectDescriptor_PrimaryArtist_Property.
+                /// </summary>
+                /// <param name="typeMap">The map this descriptor belongs to.</param>
+                public ScoreObjectDescriptor_PrimaryArtist_Property(IZTypeMap typeMap)
+                : base(
+                        typeMap,
+                        "PrimaryArtist",
+                        "primaryArtist", 
+                        typeof(Artist), 
+                        null,
+                        new (),
+                        null,
+                        true
+                )
+                {
+                        IsInputIgnored = true;
+                        IsOutputIgnored = true;
+                }
+
+                #endregion
+
+
+                /// <summary>
+                /// Gets the value of this property from an object.
+                /// </summary>
+                /// <param name="o">The object to get the value from.</param>
+                public override object GetValue(object o)
+                {
+                        return (o as Score ?? throw new NullReferenceException($"{o.GetType()} is not a Score")).PrimaryArtist;
+                }
+
+        }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Observability.Logging;
+using IZ.Core.Contexts;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.Scores.Changes;
+
+namespace Veldetro.Core.Types.Objects
+{
+    public class ScoreTempoObjectDescriptor_TimePerBeat_Property : ZPropertyDescriptor
+    {
+    
+        public ScoreTempoObjectDescriptor_TimePerBeat_Property(IZTypeMap typeMap)
+        : base(
+            typeMap,
+            "TimePerBeat",
+            "timePerBeat",
+            typeof(decimal),
+            0,
+            new HashSet<String>
+            { }, null, false)
+        {
+            IsInputIgnored = true;
+            IsOutputIgnored = true;
+        }
+        
+        private decimal GetTimePerBeat(ScoreTempo o)
+        {
+            return o.TimePerBeat;
+        }
+    
+        public override object GetValue(object o)
+        {
+            return GetTimePerBeat(o as ScoreTempo ?? throw new NullReferenceException($"{o.GetType()} is not a ScoreTempo"));
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Errors;
+using IZ.Core.Observability.Logging;
+using IZ.Core.Utilities.Exceptions;
+using MessagePack;
+using System;
+using System.Security.Cryptography;
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Versions;
+using IZ.Core.Utilities.Extensions;
+namespace Veldetro.Core.Types.Objects
+{
+    /// <summary>
+    /// Property Descriptor for ScoreVersion.EventProperties
+    /// </summary>
+    public class ScoreVersionObjectDescriptor_EventProperties_Property : ZPropertyDescriptor
+    {
+
+        public ScoreVersionObjectDescriptor_EventProperties_Property(IZTypeMap typeMap) : base(typeMap, "EventProperties", "eventProperties", typeof(Dictionary<string, object>), null, new HashSet<string>(), null, false)
+        {
+            IsInputIgnored = true;
+            IsOutputIgnored = true;
+            IsInherited = true;
+        }
+
+        public override object GetValue(object o)
+        {
+            return (o as Veldetro.Core.Songs.Scores.ScoreVersion ?? throw new NullReferenceException($"{o.GetType()} is not a ScoreVersion")).EventProperties;
+        }
+
+
+
+    }
+}

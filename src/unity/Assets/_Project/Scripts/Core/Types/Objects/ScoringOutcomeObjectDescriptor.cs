@@ -1,0 +1,28 @@
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Errors;
+using IZ.Core.Observability.Logging;
+using IZ.Core.Utilities.Exceptions;
+using MessagePack;
+using System;
+using System.Security.Cryptography;
+using System.Runtime.CompilerServices;
+using System.Text.Json.Serialization;
+using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Versions;
+using IZ.Core.Utilities.Extensions;
+namespace Veldetro.Core.Types.Objects
+{
+    /// <summary>
+    /// Object descriptor for ScoringOutcome
+    /// </summary>
+    public class ScoringOutcomeObjectDescriptor : ZObjectDescriptor
+    {
+        public ScoringOutcomeObjectDescriptor(IZTypeMap typeMap) : base(typeMap, "ScoringOutcome", "ScoringOutcome", typeof(Veldetro.Core.Skills.Levels.ScoringOutcome), false, true)
+        {
+
+
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Errors;
+using IZ.Core.Observability.Logging;
+using IZ.Core.Utilities.Exceptions;
+using MessagePack;
+using System;
+using System.Security.Cryptography;
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Versions;
+using IZ.Core.Utilities.Extensions;
+namespace Veldetro.Core.Types.Objects
+{
+    /// <summary>
+    /// Property Descriptor for SearchSongsArgs.Query
+    /// </summary>
+    public class SearchSongsArgsObjectDescriptor_Query_Property : ZPropertyDescriptor
+    {
+
+        public SearchSongsArgsObjectDescriptor_Query_Property(IZTypeMap typeMap) : base(typeMap, "Query", "query", typeof(string), null, new HashSet<string>(), null, true)
+        {
+            IsSettable = true;
+        }
+
+        public override object GetValue(object o)
+        {
+            return (o as Veldetro.Core.Songs.Args.SearchSongsArgs ?? throw new NullReferenceException($"{o.GetType()} is not a SearchSongsArgs")).Query;
+        }
+
+        public override void SetValue(object o, object val)
+        {
+            (o as Veldetro.Core.Songs.Args.SearchSongsArgs ?? throw new NullReferenceException($"{o.GetType()} is not a SearchSongsArgs")).Query = (string)val;
+        }
+
+
+    }
+}

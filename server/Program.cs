@@ -1,0 +1,5 @@
+namespace Veldetro.Server;
+
+public static class Program {
+  public static int Main(string[] args) => 0;
+}

@@ -7,7 +7,6 @@ using IZ.Core.Data;
 using IZ.Core.Utils.Drawing;
 using Veldetro.Core.Engraving.Engravings;
 using Veldetro.Core.Engraving.Engravings.Concepts;
-using Veldetro.Core.Engraving.Engravings.DtoS;
 using Veldetro.Core.Engraving.Engravings.Outline;
 using Veldetro.Core.Engraving.Engravings.Shapes;
 using Veldetro.Core.Grading.Graded;

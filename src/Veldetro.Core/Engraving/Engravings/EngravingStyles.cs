@@ -11,7 +11,7 @@ public static class EngravingStyles
             EngravingStyle.Staff => 9f,
             EngravingStyle.MeasureLight => 12f,
             EngravingStyle.MeasureHeavy => 40f,
-            EngravingStyle.Beam => 40f,
+            EngravingStyle.Beam => 30f,
             EngravingStyle.Debug or EngravingStyle.Debug2 or EngravingStyle.Debug3 or EngravingStyle.Debug4 => 3f,
             _ => 6f,
         };

@@ -365,8 +365,8 @@ namespace Veldetro.Core.Engraving.Engravings.Outline
                             localOffsetRight = false;
 
                         // Put the accidental on the offset notes...
-                        if (positionedNotes[step].Note.Accidental != Accidental.None
-                            && positionedNotes[step - 1].Note.Accidental != Accidental.None)
+                        if (positionedNotes[step].Note.Accidental != AccidentalSymbol.None
+                            && positionedNotes[step - 1].Note.Accidental != AccidentalSymbol.None)
                         {
                             OverlappingAccidental = true;
                             positionedNotes[step + (stemDown ? 0 : -1)].OverlappingAccidental = true;
@@ -390,7 +390,7 @@ namespace Veldetro.Core.Engraving.Engravings.Outline
 
             Width = Options.GlyphNoteSize.Width;
             DotCount = Mark.Notes.Any() ? Mark.Notes.Max(n => new EngravedNoteLength(n.BeatDuration, tempo.Divisions).DotCount) : 0;
-            HasAccidental = Mark.Notes.Any(n => n.Accidental != Accidental.None);
+            HasAccidental = Mark.Notes.Any(n => n.Accidental != AccidentalSymbol.None);
             HasBeamToRight = Mark.Beams?.HasFlag(BeamFlag.Begin, BeamFlag.Continue) ?? false;
             StartsWithRest = !Mark.HasNote;
             NoteCount = Mark.NoteCount;

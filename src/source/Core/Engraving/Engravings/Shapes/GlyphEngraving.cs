@@ -22,7 +22,7 @@ namespace Veldetro.Core.Engraving.Engravings.Shapes
 
         EngravingOptions Options => Engraver.Options;
 
-        public GlyphEngraving(ScoreEngraver engraver, GlyphName glyph, ZPoint pos, EngravingStyle style, long beat, long dur)
+        public GlyphEngraving(ScoreEngraver engraver, GlyphName glyph, ZPoint pos, EngravingStyle style, long beat, long dur = 0)
         {
             Engraver = engraver;
             Context = engraver.Context;

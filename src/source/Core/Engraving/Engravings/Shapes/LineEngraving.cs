@@ -15,7 +15,7 @@ namespace Veldetro.Core.Engraving.Engravings.Shapes
         public EngravingStyle EngravingStyle { get; set; }
         public override ZSize Size => new ZSize(PositionEnd.X - Position.X, PositionEnd.Y - Position.Y);
 
-        public LineEngraving(IZContext context, string id, ZPoint start, ZPoint end, EngravingStyle style, long beat, long dur)
+        public LineEngraving(IZContext context, string id, ZPoint start, ZPoint end, EngravingStyle style, long beat, long dur = 0)
         {
             Context = context;
             ChildId = id;

@@ -158,7 +158,7 @@ internal class SpanEngraving : ConceptEngraving {
             ZContexts.Warning(Log, "[SPAN] unknown: {t}", spanFrame.Span);
         }
 
-        Size = new ZSize(Math.Max(_beatWidth, size.Width), size.Height);
+        Size = new ZSize(Math.Max(_beatWidth, (Size ?? size).Width), (Size ?? size).Height);
     }
     
     // ----------------------------------------------------------------------------

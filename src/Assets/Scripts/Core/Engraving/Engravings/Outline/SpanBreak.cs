@@ -1,7 +1,6 @@
 using System;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Time;
-using ZenUtilities;
 
 namespace Veldetro.Core.Engraving.Engravings.Outline
 {

@@ -6,7 +6,6 @@ using Veldetro.Core.Songs.Scores.Changes;
 using Veldetro.Core.Songs.Scores.Signatures;
 using Veldetro.Core.Songs.Scores.Spans;
 using Veldetro.Core.Time;
-using ZenUtilities;
 
 namespace Veldetro.Core.Engraving.Engravings.Outline
 {

@@ -5,6 +5,7 @@ using IZ.Core.Contexts;
 using IZ.Core.Data;
 using IZ.Core.Utils.Drawing;
 using Serilog;
+using Veldetro.Core.Engraving.Engravings.Concepts;
 using Veldetro.Core.Engraving.Engravings.Outline;
 using Veldetro.Core.Engraving.Engravings.Utils;
 using Veldetro.Core.Grading.Graded;
@@ -39,7 +40,7 @@ internal class ShapeGroup : TransientObject, IConstrainedBeatSpan
     internal List<ShapeEngraving> Shapes { get; } = new();
     internal List<EngraverOptions> Engravings { get; } = new();
     
-    public ShapeGroup(IZContext context, ZPoint pos, ZSize size, EngravingStyle style, string groupId, uint? staffIdx, ushort? voice, ShapeGroup parent, BeatRange beatRange, GradedObject graded, bool constrainOnset = false) : base(context)
+    public ShapeGroup(IZContext context, ZPoint pos, ZSize size, EngravingStyle style, string groupId, uint? staffIdx, ushort? voice, ShapeGroup parent, BeatRange beatRange, GradedObject graded = null, bool constrainOnset = false) : base(context)
     {
         Style = style;
         GroupId = groupId;

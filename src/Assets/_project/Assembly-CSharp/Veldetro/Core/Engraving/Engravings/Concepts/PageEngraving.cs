@@ -63,7 +63,7 @@ internal class PageEngraving : ConceptEngraving {
             TitleEngraving = new TextEngraving(
                 _engraver, title,
                 new ZPoint(centeredScoreX, atY),
-                EngravingStyle.Title, EngravingFontFace.Bold, Options.Scale * 300, Anchor.Top);
+                EngravingStyle.Title, EngravingFontFace.Bold, Options.Scale * 300, Anchor.Top, BeatNumber);
 
             atY -= TitleEngraving.Size.Height + 10 * Options.Scale;
         }
@@ -72,7 +72,7 @@ internal class PageEngraving : ConceptEngraving {
             SubtitleEngraving = new TextEngraving(
                 _engraver, subtitle,
                 new ZPoint(centeredScoreX, atY),
-                EngravingStyle.Subtitle, EngravingFontFace.Regular, Options.Scale * 240, Anchor.Top);
+                EngravingStyle.Subtitle, EngravingFontFace.Regular, Options.Scale * 240, Anchor.Top, BeatNumber);
 
             atY -= SubtitleEngraving.Size.Height + 10 * Options.Scale;
         }

@@ -1,0 +1,39 @@
+// Stand-in for the IZ framework's identity model: who makes a request (user, session, installation).
+using System;
+
+namespace IZ.Core.Auth;
+
+public interface IZUser {
+  string Id { get; }
+
+  string Username { get; }
+
+  ZUserRole Role { get; }
+}
+
+public interface IZSession {
+  string Id { get; }
+
+  string Token { get; }
+
+  string UserId { get; }
+
+  DateTime ExpiresAt { get; }
+
+  IZUser IZUser { get; }
+}
+
+public interface IZIdentity {
+  /// <summary>The signed-in user, or null for a visitor.</summary>
+  IZUser IZUser { get; }
+
+  /// <summary>The session the identity came from (null for a visitor).</summary>
+  IZSession UserSession { get; }
+
+  /// <summary>The installation (client) making the request, if known.</summary>
+  string ClientId { get; }
+
+  string UserId => IZUser?.Id ?? UserSession?.UserId;
+
+  ZUserRole Role => IZUser?.Role ?? ZUserRole.Visitor;
+}

@@ -12,7 +12,6 @@ using IZ.Core.Navigation.SchemaOrg;
 using IZ.Core.Utils;
 using Serilog;
 using Veldetro.Core.Files;
-using TuneLib;
 
 namespace Veldetro.Core.WebPages.Seed
 {

@@ -24,7 +24,6 @@ using Veldetro.Core.Users.Installs;
 using Veldetro.Core.Users.Songs;
 using Veldetro.Core.Users.Stats;
 using Veldetro.Core.Users.WebCams;
-using Veldetro.Core.Users.Workshops;
 
 namespace Veldetro.Core.Users {
     [Table("Users")]

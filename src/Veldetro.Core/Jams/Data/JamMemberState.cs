@@ -1,0 +1,10 @@
+namespace Veldetro.Core.Jams.Data;
+
+public enum JamMemberState
+{
+    None = 0,
+    Joined,
+    Connected,
+    Disconnected,
+    Left,
+}

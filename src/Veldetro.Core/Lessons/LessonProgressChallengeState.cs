@@ -1,0 +1,7 @@
+namespace Veldetro.Core.Lessons;
+
+public enum LessonProgressChallengeState
+{
+    None = 0,
+    Succeeded,
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Veldetro.Core.Lessons;
+
+[Flags]
+public enum LessonStepFlags : uint
+{
+    None = 0,
+}

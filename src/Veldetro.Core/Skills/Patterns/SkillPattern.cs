@@ -1,0 +1,10 @@
+using IZ.Core.Data;
+
+namespace Veldetro.Core.Skills.Patterns;
+
+/// <summary>
+/// A musical pattern a chunk of a score practices.
+/// </summary>
+public class SkillPattern : ModelId
+{
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Veldetro.Core.WebPages;
+
+[Flags]
+public enum WebPageActionFlags : uint
+{
+    None = 0,
+}

@@ -1,0 +1,7 @@
+namespace Veldetro.Core.WebPages;
+
+public enum WebPageActionType
+{
+    None = 0,
+    DownloadSheetMusicPdf,
+}

@@ -37,3 +37,10 @@ public interface IZIdentity {
 
   ZUserRole Role => IZUser?.Role ?? ZUserRole.Visitor;
 }
+
+/// <summary>Where a client keeps who is signed in: the last log-in, and an event when the identity changes.</summary>
+public interface IIdentityStore {
+  LastLoginInfo LastLogin { get; }
+
+  event System.EventHandler<IZIdentity> OnUserIdentityChanged;
+}

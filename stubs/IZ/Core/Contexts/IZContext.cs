@@ -24,3 +24,8 @@ public interface IZContext : IHaveLogger, IDisposable {
 }
 
 public interface IZRootContext : IZContext { }
+
+/// <summary>Gives the root context of a program (for services that need one).</summary>
+public interface IProvideRootContext {
+  IZRootContext GetRootContext(IServiceProvider sp);
+}

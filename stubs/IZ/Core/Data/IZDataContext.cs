@@ -9,7 +9,7 @@ namespace IZ.Core.Data;
 public interface IZDataContext {
   ZDataStore Store { get; }
 
-  /// <summary>Stores the model (and the models reachable from it).</summary>
+  /// <summary>Stores the model (and the models reachable from it); a list stores each of its models.</summary>
   Task AddAsync(object model);
 
   Task RemoveAsync(object model);
@@ -39,6 +39,10 @@ public class ZDataContext : IZDataContext {
   }
 
   public Task AddAsync(object model) {
+    if (model is System.Collections.IEnumerable many && model is not DataObject) {
+      foreach (var m in many) AddAsync(m);
+      return Task.CompletedTask;
+    }
     Track(model);
     foreach (var o in DataLinks.Reachable(model)) {
       DataLinks.Link(o);
@@ -49,6 +53,10 @@ public class ZDataContext : IZDataContext {
   }
 
   public Task RemoveAsync(object model) {
+    if (model is System.Collections.IEnumerable many && model is not DataObject) {
+      foreach (var m in many) RemoveAsync(m);
+      return Task.CompletedTask;
+    }
     lock (_tracked) _tracked.Remove(model);
     foreach (var child in DataLinks.CascadedChildren(model)) Store.Remove(child);
     Store.Remove(model);

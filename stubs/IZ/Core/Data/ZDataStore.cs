@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace IZ.Core.Data;
 
-public class ZDataStore {
+public class ZDataStore : IZDataRepository {
   /// <summary>The store of contexts that have no store of their own.</summary>
   public static ZDataStore Default { get; set; } = new();
 
@@ -67,4 +67,11 @@ public class ZDataStore {
   }
 
   public static string KeyOf(object o) => (o as DataObject)?.KeyId;
+}
+
+/// <summary>Where models are kept (the in-memory store here).</summary>
+public interface IZDataRepository {
+  List<T> All<T>();
+
+  T Find<T>(string key) where T : class;
 }

@@ -41,33 +41,6 @@ public class ModelId : DataObject, IItemizable {
   public static string CreateChildId(string parentId, string childId, string separator = ChildIdSeparator)
     => parentId + separator + childId;
 
-  /// <summary>A new child model (same context), keyed under this model.</summary>
-  public T CreateChildModelId<T, TKey>(TKey childKey) where T : DataObject, new()
-    => DataLinks.CreateChild<T>(this, Context, Id, childKey);
-
-  /// <summary>A new child model (same context) with a generated key under this model.</summary>
-  public T CreateChildModelId<T>() where T : DataObject, new()
-    => DataLinks.CreateChild<T>(this, Context, Id, GenerateId(16));
-
-  //- Resolvers -------------------
-
-  /// <summary>
-  /// Loads the models of type T whose foreign key points at the given id, puts them in this model's list property
-  /// and returns them.
-  /// </summary>
-  public Task<T[]> ResolveArray<T>(string id, string propertyName, string foreignKeyName,
-    Func<IZQueryable<T>, IZQueryable<T>> extraQueryFor = null, string cacheKey = null) where T : class
-    => DataLinks.ResolveArray(this, id, propertyName, foreignKeyName, extraQueryFor);
-
-  /// <summary>Loads the model that this model's property names through its own foreign key (property + "Id").</summary>
-  public ZResolution<T> ResolveLocalId<T>(string propertyName) where T : class
-    => new(Context, GetType().Name + "." + propertyName, () => DataLinks.ResolveLocalId<T>(this, propertyName));
-
-  /// <summary>Loads the model whose foreign key (on its side) points at this model.</summary>
-  public ZResolution<T> ResolveForeignId<T>(string propertyName, string foreignKeyName) where T : class
-    => new(Context, GetType().Name + "." + propertyName,
-      () => DataLinks.ResolveForeignId<T>(this, KeyId, propertyName, foreignKeyName));
-
   public override string ToString() => $"<{GetType().Name}#{Id} />";
 }
 

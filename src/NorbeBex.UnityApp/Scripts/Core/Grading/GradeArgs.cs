@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using LORVOTIA.Core.Data;
+using IZ.Core.Data;
 using Veldetro.Core.Grading.Gradings;
 namespace Veldetro.Core.Grading
 {

@@ -15,6 +15,13 @@ namespace Veldetro.Core.Grading.Training.Trainers
         private readonly List<LessonChallenge> _challenges;
 
         public LessonChallenge Challenge { get; }
+
+        public LessonChallengeTrainer(IUserTrainingState user, ScorePart scorePart, LessonChallenge challenge)
+            : base(user, scorePart, new GradePrepareOpts { Context = user.Context }.WithChallengeId(challenge.Id))
+        {
+            Challenge = challenge;
+            _challenges = new List<LessonChallenge> { challenge };
+        }
         
         protected override List<IScoreTrainingStep> GetSteps()
         {

@@ -1,0 +1,9 @@
+namespace Veldetro.Core.Users.Instruments;
+
+/// <summary>
+/// A device that can describe itself for registration as a user instrument.
+/// </summary>
+public interface IRegisterInstrument
+{
+    InstrumentRegistration ToInstrumentRegistration();
+}

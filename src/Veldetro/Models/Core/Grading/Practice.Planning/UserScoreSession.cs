@@ -113,7 +113,7 @@ namespace Veldetro.Core.Grading.PracticePlanning
 			// This keeps track of all the metrics for the attempt, such as the number of notes hit, missed, extra, etc.
 			ZMetrics.HistogramMetric( attempt, ZMetrics.PlayTimeGroup + ".attempt", ( double )attemptSeconds );
 			ZMetrics.HistogramMetric( attempt, ZMetrics.PlayPointsGroup + ".attempt", attempt.Points );
-			ZMetrics.HistogramMetric( attempt, ZMetrics.PlayPointsGroup + ".rate", ( double )( ( decimal )attempt.Points / attemptSeconds ) );
+			ZMetrics.HistogramMetric( attempt, ZMetrics.PlayPointsGroup + ".rate", attemptSeconds == 0 ? 0 : ( double )( ( decimal )attempt.Points / attemptSeconds ) );
 			ZMetrics.HistogramMetric( attempt, ZMetrics.PlayScoreGroup + ".attempt", attempt.Score / 100.0 );
 
 			ZMetrics.IncrementMetric( attempt, ZMetrics.PlayTimeGroup + ".total", ( int )attemptSeconds );

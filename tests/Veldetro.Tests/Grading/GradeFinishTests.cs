@@ -1,0 +1,80 @@
+using System.Linq;
+using System.Threading.Tasks;
+using IZ.Core;
+using IZ.Core.Auth;
+using IZ.Core.Contexts;
+using Veldetro.Core.Grading;
+using Veldetro.Core.Grading.Gradings;
+using Veldetro.Core.Grading.PracticePlanning;
+using Veldetro.Core.Skills.Levels;
+using Veldetro.Core.Songs;
+using Veldetro.Core.Users;
+using Xunit;
+
+namespace Veldetro.Tests.Grading;
+
+public class GradeFinishTests
+{
+    [Fact]
+    public async Task GradeFinishStoresTheHistoriesAndRaisesTheSkills()
+    {
+        var root = new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
+        var part = GradingTests.LoadPart(GradingTests.TwoMeasures, root);
+        part.Instrument = InstrumentType.Piano;
+        var user = new TuneUser { Context = root, Id = "user-1", CreatedAt = ZEnv.Now };
+        await root.Data.AddAsync(user);
+        await root.Data.AddAsync(part.Score);
+        await root.Data.SaveAsync();
+        var identity = new ZIdentity { IZUser = user };
+
+        // the client begins a practice session and opens the part (GradePrepare), each a request of its own
+        var begin = root.CreateRequestContext(identity);
+        var practice = await begin.BeginRequest<GradeMutations>()
+            .PracticeSessionBegin(new PracticeBeginArgs { Context = begin, InstrumentType = InstrumentType.Piano }).Execute();
+        await begin.Data.SaveAsync();
+        var prepare = root.CreateRequestContext(identity);
+        var session = await prepare.BeginRequest<GradeMutations>().GradePrepare(new GradePrepareArgs
+        {
+            Context = prepare, PracticeSessionId = practice.Id, ScoreId = part.ScoreId, ScorePartId = part.Id,
+        }).Execute();
+        await prepare.Data.SaveAsync();
+
+        // the whole part played right at the Beginner level (half speed: the score's seconds run at half the pace)
+        var options = part.ToGradingOptions().WithSkillLevel(SkillLevel.Beginner);
+        var notes = new[] { 60, 62, 64, 65, 67, 69, 71, 72 }
+            .Select((semitone, i) => GradingTests.Played(part, semitone, i, i + 0.9m).Pack(false)).ToList();
+        var finish = root.CreateRequestContext(identity);
+        var result = await finish.BeginRequest<GradeMutations>().GradeFinish(new GradeFinishArgs
+        {
+            Context = finish, ScoreSessionId = session.Id, Options = options, PackedNotes = notes,
+        }).Execute();
+        await finish.Data.SaveAsync();
+
+        Assert.Equal(8u, result.Attempt.NotesHit);
+        Assert.True(result.Attempt.IsLevelUp);
+        Assert.Equal(1, result.Session.AttemptCount);
+
+        // one history per chunk played, one for the whole part; all stored for the user
+        var check = root.CreateRequestContext(identity);
+        var histories = check.QueryFor<UserScoreHistory>().Where(h => h.UserId == user.Id).ToList();
+        var chunks = part.Segments.SelectMany(s => s.Chunks).ToList();
+        Assert.NotEmpty(chunks);
+        Assert.Equal(chunks.Count + 1, histories.Count);
+        Assert.Contains(histories, h => h.PlayableIndex == 0 && h.NotesHit == 8 && h.Score == result.Attempt.Score);
+        Assert.All(histories, h => Assert.Equal(part.Id, h.ScorePartId));
+
+        // a skill row per playable, new ones raised to the level passed; the key of the part and the instrument (key 0) counted once
+        var songs = check.QueryFor<UserSkillSong>().Where(s => s.UserId == user.Id).ToList();
+        Assert.Equal(histories.Select(h => h.PlayableIndex).Distinct().OrderBy(i => i), songs.Select(s => s.PlayableIndex).OrderBy(i => i));
+        Assert.All(songs, s => Assert.Equal(SkillLevel.Beginner, s.Skill));
+        Assert.All(songs, s => Assert.Equal(1, s.PlayCount));
+        var keys = check.QueryFor<UserSkillKey>().Where(k => k.UserId == user.Id).ToList();
+        Assert.Equal(new ushort[] { 0, part.GetKeySignature(0).Numeric }.OrderBy(k => k), keys.Select(k => k.KeySig).OrderBy(k => k));
+        Assert.All(keys, k => Assert.Equal(1, k.PlayCount));
+
+        // the minutes went to the score session, its practice session and the day
+        var stored = check.QueryFor<UserScoreSession>().Single(s => s.Id == session.Id);
+        Assert.True(stored.Minutes > 0);
+        Assert.Equal(stored.Minutes, check.QueryFor<UserPracticeSession>().Single(p => p.Id == practice.Id).MinutesPlayed);
+    }
+}

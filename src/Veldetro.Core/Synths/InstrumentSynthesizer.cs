@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -16,7 +15,7 @@ namespace Veldetro.Core.Synths;
 /// Public ones (PublicOrder &gt; 0) are offered to everyone, in that order; a user may own private ones.
 /// </summary>
 [Table("InstrumentSynthesizers")]
-public class InstrumentSynthesizer : ModelId
+public class InstrumentSynthesizer : ModelId, IMightBeOwned
 {
     [MaxLength(128)]
     public string Package { get; set; }
@@ -40,17 +39,6 @@ public class InstrumentSynthesizer : ModelId
     [ApiFormat("Seed")]
     public Task<InstrumentSynthSection[]> GetSections()
         => ResolveArray<InstrumentSynthSection>(Id, nameof(Sections), nameof(InstrumentSynthSection.SynthId));
-
-    /// <summary>
-    /// Only the owner may change a user's synthesizer, and only an admin a shared one.
-    /// </summary>
-    public void EnsureWriteOwnership(IZIdentity identity)
-    {
-        var user = identity.GetTuneUser();
-        if (UserId != null ? user.Id == UserId : user.Role >= ZUserRole.Admin)
-            return;
-        throw new UnauthorizedAccessException($"{user} may not change synthesizer {Id}");
-    }
 
     public override string ToString() => $"<Synth {Id} {Name} ({InstrumentCategory}) #{PublicOrder} />";
 }

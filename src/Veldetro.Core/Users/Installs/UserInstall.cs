@@ -4,6 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Threading.Tasks;
 using IZ.Core;
 using IZ.Core.Auth;
+using IZ.Core.Contexts;
 using IZ.Core.Data;
 
 namespace Veldetro.Core.Users.Installs;

@@ -3,7 +3,6 @@ using IZ.Core.Data;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using IZ.Core.Data.Policies;
 using IZ.Core.Navigation;
 
 namespace Veldetro.Core.Files {

@@ -75,6 +75,17 @@ namespace Veldetro.Core.Xml.MusicXml
                 note.Flags |= grace.Slash == true ? NoteFlag.Acciacatura : NoteFlag.Appoggiatura;
             if (xml.Stem?.Value?.Trim() == "down")
                 note.Flags |= NoteFlag.StemDown;
+            if (xml.Cue is not null)
+                note.Flags |= NoteFlag.Cue;
+            if (xml.Notehead?.Value is { } head)
+                note.NoteHead = MusicXmlAnnotations.ParseEnum<NoteHead>(this.Import, head);
+            if (xml.Beam.Any())
+            {
+                var beams = mark.Beams ?? new BeamFlags();
+                foreach (var b in xml.Beam)
+                    beams[(int) (b.Number ?? 1)] = MusicXmlAnnotations.ParseEnum<BeamFlag>(this.Import, b.Value);
+                mark.Beams = beams;
+            }
 
             if (xml.Rest is not null || xml.Pitch is null && xml.Unpitched is null)
                 note.Flags |= NoteFlag.Rest;
@@ -192,7 +203,7 @@ namespace Veldetro.Core.Xml.MusicXml
             {
                 if (el.LocalName == "fingering")
                 {
-                    note.Fingering = MusicXmlAnnotations.ParseEnum<FingerNumber>(this.Import, "Finger" + el.InnerText.Trim());
+                    note.Fingering = FingerNumbers.FromString(el.InnerText);
                     this.Import.FingeringCount++;
                 }
                 else

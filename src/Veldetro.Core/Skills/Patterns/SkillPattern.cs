@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using IZ.Core.Data;
 
 namespace Veldetro.Core.Skills.Patterns;
@@ -7,4 +8,6 @@ namespace Veldetro.Core.Skills.Patterns;
 /// </summary>
 public class SkillPattern : ModelId
 {
+    [MaxLength(128)]
+    public string Title { get; set; }
 }

@@ -1,0 +1,292 @@
+// Stand-in for UIElements' VisualTreeAsset and UIDocument: a UXML file is read into a template that is cloned into new
+// elements (ui:* tags by name, custom controls by namespace, ui:Template + ui:Instance); a UIDocument shows its clone.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace UnityEngine.UIElements
+{
+    public class VisualTreeAsset : Object
+    {
+        private static readonly Dictionary<string, VisualTreeAsset> _files = new();
+        private readonly XElement _root;
+        private readonly string _path;
+        private readonly Dictionary<string, string> _templates = new();
+
+        private VisualTreeAsset(string path)
+        {
+            _path = path;
+            _root = XDocument.Load(path).Root;
+            name = Path.GetFileNameWithoutExtension(path);
+            foreach (var t in _root.Elements().Where(e => e.Name.LocalName == "Template"))
+                _templates[(string)t.Attribute("name") ?? ""] = ResolvePath((string)t.Attribute("src") ?? (string)t.Attribute("path"));
+        }
+
+        /// <summary>loads (once) the UXML file at a path</summary>
+        public static VisualTreeAsset FromFile(string path)
+        {
+            path = Path.GetFullPath(path);
+            if (!_files.TryGetValue(path, out var asset))
+                _files[path] = asset = new VisualTreeAsset(path);
+            return asset;
+        }
+
+        public TemplateContainer Instantiate() => CloneTree();
+
+        public TemplateContainer CloneTree()
+        {
+            var container = new TemplateContainer(name);
+            CloneTree(container);
+            return container;
+        }
+
+        public void CloneTree(VisualElement target)
+        {
+            foreach (var child in _root.Elements())
+            {
+                var e = Build(child);
+                if (e != null)
+                    target.Add(e);
+            }
+        }
+
+        private VisualElement Build(XElement node)
+        {
+            switch (node.Name.LocalName)
+            {
+                case "Template":
+                case "Style":
+                case "AttributeOverrides":
+                    return null;
+                case "Instance":
+                {
+                    var id = (string)node.Attribute("template");
+                    var container = new TemplateContainer(id);
+                    if (id != null && _templates.TryGetValue(id, out var file))
+                        FromFile(file).CloneTree(container);
+                    Apply(container, node);
+                    foreach (var o in node.Elements().Where(e => e.Name.LocalName == "AttributeOverrides"))
+                        Override(container, o);
+                    return container;
+                }
+            }
+
+            var element = Create(node);
+            Apply(element, node);
+            foreach (var child in node.Elements())
+            {
+                var c = Build(child);
+                if (c != null)
+                    element.Add(c);
+            }
+
+            return element;
+        }
+
+        /// <summary>ui:* tags are the stand-in's controls; other tags name a control class by its namespace and name</summary>
+        private static VisualElement Create(XElement node)
+        {
+            var local = node.Name.LocalName;
+            var ns = node.Name.NamespaceName;
+            var full = local.Contains('.') ? local : string.IsNullOrEmpty(ns) ? "UnityEngine.UIElements." + local : ns + "." + local;
+            var type = typeof(VisualElement).Assembly.GetType(full) ??
+                       typeof(VisualElement).Assembly.GetType("UnityEngine.UIElements." + local.Split('.').Last()) ??
+                       AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(full)).FirstOrDefault(t => t != null);
+            if (type != null && typeof(VisualElement).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null)
+                return (VisualElement)Activator.CreateInstance(type);
+            return new VisualElement();
+        }
+
+        private static void Override(TemplateContainer container, XElement o)
+        {
+            var target = container.Q((string)o.Attribute("element-name"));
+            if (target != null)
+                Apply(target, o);
+        }
+
+        private static void Apply(VisualElement e, XElement node)
+        {
+            foreach (var a in node.Attributes())
+            {
+                var v = a.Value;
+                switch (a.Name.LocalName)
+                {
+                    case "name":
+                        e.name = v;
+                        break;
+                    case "class":
+                        foreach (var c in v.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                            e.AddToClassList(c);
+                        break;
+                    case "style":
+                        e.style.Parse(v);
+                        break;
+                    case "tooltip":
+                        e.tooltip = v;
+                        break;
+                    case "picking-mode":
+                        e.pickingMode = v == "Ignore" ? PickingMode.Ignore : PickingMode.Position;
+                        break;
+                    case "focusable":
+                        e.focusable = v == "true";
+                        break;
+                    case "enabled":
+                        e.SetEnabled(v != "false");
+                        break;
+                    case "text" when e is TextElement t:
+                        t.text = v;
+                        break;
+                    case "text" when e is Toggle t:
+                        t.text = v;
+                        break;
+                    case "text" when e is Foldout f:
+                        f.text = v;
+                        break;
+                    case "label" when e is Tab t:
+                        t.label = v;
+                        break;
+                    case "label" when e is BaseField<string> f:
+                        f.label = v;
+                        break;
+                    case "label" when e is BaseField<bool> f:
+                        f.label = v;
+                        break;
+                    case "label" when e is BaseField<float> f:
+                        f.label = v;
+                        break;
+                    case "label" when e is BaseField<int> f:
+                        f.label = v;
+                        break;
+                    case "title" when e is ProgressBar p:
+                        p.title = v;
+                        break;
+                    case "choices" when e is DropdownField d:
+                        d.choices = v.Split(',').Select(s => s.Trim()).ToList();
+                        break;
+                    case "index" when e is DropdownField d:
+                        d.index = int.Parse(v, CultureInfo.InvariantCulture);
+                        break;
+                    case "password" or "is-password-field" when e is TextField t:
+                        t.isPasswordField = v == "true";
+                        break;
+                    case "multiline" when e is TextField t:
+                        t.multiline = v == "true";
+                        break;
+                    case "max-length" when e is TextField t:
+                        t.maxLength = int.Parse(v, CultureInfo.InvariantCulture);
+                        break;
+                    case "low-value":
+                        SetNumber(e, "lowValue", v);
+                        break;
+                    case "high-value":
+                        SetNumber(e, "highValue", v);
+                        break;
+                    case "value":
+                        SetValue(e, v);
+                        break;
+                    case "selection-type" when e is ListView l:
+                        l.selectionType = Enum.Parse<SelectionType>(v);
+                        break;
+                    case "fixed-item-height" when e is ListView l:
+                        l.fixedItemHeight = float.Parse(v, CultureInfo.InvariantCulture);
+                        break;
+                    case "mode" when e is ScrollView s:
+                        s.mode = Enum.Parse<ScrollViewMode>(v);
+                        break;
+                }
+            }
+        }
+
+        private static void SetNumber(VisualElement e, string property, string v)
+        {
+            var p = e.GetType().GetProperty(property);
+            if (p != null)
+                p.SetValue(e, Convert.ChangeType(v, p.PropertyType, CultureInfo.InvariantCulture));
+        }
+
+        private static void SetValue(VisualElement e, string v)
+        {
+            switch (e)
+            {
+                case BaseField<string> f:
+                    f.SetValueWithoutNotify(v);
+                    break;
+                case BaseField<bool> f:
+                    f.SetValueWithoutNotify(v == "true");
+                    break;
+                case BaseField<float> f:
+                    f.SetValueWithoutNotify(float.Parse(v, CultureInfo.InvariantCulture));
+                    break;
+                case BaseField<int> f:
+                    f.SetValueWithoutNotify(int.Parse(v, CultureInfo.InvariantCulture));
+                    break;
+                case ProgressBar p:
+                    p.value = float.Parse(v, CultureInfo.InvariantCulture);
+                    break;
+            }
+        }
+
+        /// <summary>a template path: relative to this file, or "project://database/Assets/..." from the folder holding Assets</summary>
+        private string ResolvePath(string src)
+        {
+            if (src == null)
+                return null;
+            src = src.Replace("project://database/", "");
+            var q = src.IndexOfAny(new[] { '?', '#' });
+            if (q >= 0)
+                src = src[..q];
+            src = Uri.UnescapeDataString(src);
+            var dir = Path.GetDirectoryName(_path);
+            if (src.StartsWith("/Assets/") || src.StartsWith("Assets/"))
+            {
+                for (var d = new DirectoryInfo(dir); d != null; d = d.Parent)
+                    if (d.Name == "Assets")
+                        return Path.Combine(d.Parent!.FullName, src.TrimStart('/'));
+            }
+
+            return Path.GetFullPath(Path.Combine(dir, src));
+        }
+    }
+
+    public class StyleSheet : Object
+    {
+    }
+
+    /// <summary>shows a VisualTreeAsset on the panel while it is enabled; disabling it drops the tree, as Unity does</summary>
+    [DefaultExecutionOrder(-100)]
+    public class UIDocument : MonoBehaviour
+    {
+        public VisualTreeAsset visualTreeAsset { get; set; }
+        public float sortingOrder { get; set; }
+        public VisualElement rootVisualElement { get; private set; }
+
+        private void OnEnable()
+        {
+            rootVisualElement = new DocumentRoot(this, visualTreeAsset?.name) { name = gameObject.name + "-container" };
+            visualTreeAsset?.CloneTree(rootVisualElement);
+            var docs = Panel.Main.visualTree.hierarchy;
+            var index = 0;
+            while (index < docs.childCount && OrderOf(docs[index]) <= sortingOrder)
+                index++;
+            docs.Insert(index, rootVisualElement);
+        }
+
+        private void OnDisable()
+        {
+            rootVisualElement?.RemoveFromHierarchy();
+            rootVisualElement = null;
+        }
+
+        private static float OrderOf(VisualElement root) => (root as DocumentRoot)?.Document.sortingOrder ?? 0;
+
+        private sealed class DocumentRoot : TemplateContainer
+        {
+            internal DocumentRoot(UIDocument document, string templateId) : base(templateId) => Document = document;
+
+            internal UIDocument Document { get; }
+        }
+    }
+}

@@ -1,0 +1,143 @@
+// Stand-in for UnityEngine.Application (and UnityEngine.Device.Application): folders set by the host, log hooks, quit.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Application
+    {
+        private static string _persistentDataPath;
+        private static string _temporaryCachePath;
+
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        public static event LogCallback logMessageReceived;
+        public static event LogCallback logMessageReceivedThreaded;
+        public static event Action quitting;
+
+        /// <summary>the folder of the game's data (the host sets it)</summary>
+        public static string dataPath { get; set; } = AppContext.BaseDirectory;
+
+        public static string persistentDataPath
+        {
+            get => _persistentDataPath ??= Folder(Path.Combine(Path.GetTempPath(), "unity-player", "persistent"));
+            set => _persistentDataPath = Folder(value);
+        }
+
+        public static string temporaryCachePath
+        {
+            get => _temporaryCachePath ??= Folder(Path.Combine(Path.GetTempPath(), "unity-player", "cache"));
+            set => _temporaryCachePath = Folder(value);
+        }
+
+        public static string version { get; set; } = "0.0.0";
+        public static string productName { get; set; } = "Player";
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+        public static bool isEditor => false;
+        public static bool isMobilePlatform => platform is RuntimePlatform.Android or RuntimePlatform.IPhonePlayer;
+        public static bool isPlaying => !PlayerLoop.IsQuitRequested;
+        public static int targetFrameRate { get; set; } = -1;
+
+        /// <summary>the URLs the app asked to open; the stand-in has no browser, so they are kept and logged</summary>
+        public static List<string> OpenedUrls { get; } = new();
+
+        public static void OpenURL(string url)
+        {
+            OpenedUrls.Add(url);
+            Debug.Log($"[Application] OpenURL {url}");
+        }
+
+        public static void Quit() => Quit(0);
+
+        public static void Quit(int exitCode) => PlayerLoop.IsQuitRequested = true;
+
+        /// <summary>the stand-in device grants every permission</summary>
+        public static bool HasUserAuthorization(UserAuthorization mode) => true;
+
+        public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) => AsyncOperation.Done();
+
+        internal static void RaiseQuitting() => quitting?.Invoke();
+
+        internal static void RaiseLog(string condition, string stackTrace, LogType type)
+        {
+            logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
+            if (PlayerLoop.IsMainThread)
+                logMessageReceived?.Invoke(condition, stackTrace, type);
+            else
+                PlayerLoop.Post(() => logMessageReceived?.Invoke(condition, stackTrace, type));
+        }
+
+        private static string Folder(string path)
+        {
+            Directory.CreateDirectory(path);
+            return path;
+        }
+    }
+
+    public enum UserAuthorization
+    {
+        WebCam = 1,
+        Microphone = 2
+    }
+
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13,
+        LinuxEditor = 16,
+        WebGLPlayer = 17
+    }
+
+    public enum LogType
+    {
+        Error,
+        Assert,
+        Warning,
+        Log,
+        Exception
+    }
+}
+
+namespace UnityEngine.Device
+{
+    /// <summary>the device-simulator aware Application: the same player values</summary>
+    public static class Application
+    {
+        public static event UnityEngine.Application.LogCallback logMessageReceivedThreaded
+        {
+            add => UnityEngine.Application.logMessageReceivedThreaded += value;
+            remove => UnityEngine.Application.logMessageReceivedThreaded -= value;
+        }
+
+        public static event UnityEngine.Application.LogCallback logMessageReceived
+        {
+            add => UnityEngine.Application.logMessageReceived += value;
+            remove => UnityEngine.Application.logMessageReceived -= value;
+        }
+
+        public static string persistentDataPath => UnityEngine.Application.persistentDataPath;
+        public static string temporaryCachePath => UnityEngine.Application.temporaryCachePath;
+        public static string dataPath => UnityEngine.Application.dataPath;
+        public static string version => UnityEngine.Application.version;
+        public static RuntimePlatform platform => UnityEngine.Application.platform;
+        public static bool isEditor => UnityEngine.Application.isEditor;
+        public static bool isMobilePlatform => UnityEngine.Application.isMobilePlatform;
+        public static bool isPlaying => UnityEngine.Application.isPlaying;
+
+        public static int targetFrameRate
+        {
+            get => UnityEngine.Application.targetFrameRate;
+            set => UnityEngine.Application.targetFrameRate = value;
+        }
+
+        public static void OpenURL(string url) => UnityEngine.Application.OpenURL(url);
+
+        public static void Quit() => UnityEngine.Application.Quit();
+    }
+}

@@ -1,0 +1,104 @@
+// Stand-in for Unity's textures and sprites: pixel buffers that keep what is written to them; nothing is drawn.
+using System;
+
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        public virtual int width { get; protected set; }
+        public virtual int height { get; protected set; }
+        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+        public TextureWrapMode wrapMode { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        private Color32[] _pixels;
+
+        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true)
+        {
+        }
+
+        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
+        {
+            this.width = width;
+            this.height = height;
+            format = textureFormat;
+            _pixels = new Color32[width * height];
+        }
+
+        public TextureFormat format { get; }
+
+        public void SetPixel(int x, int y, Color color)
+        {
+            if (x >= 0 && y >= 0 && x < width && y < height)
+                _pixels[y * width + x] = color;
+        }
+
+        public Color GetPixel(int x, int y) => _pixels[y * width + x];
+
+        public void SetPixels32(Color32[] colors) => Array.Copy(colors, _pixels, Math.Min(colors.Length, _pixels.Length));
+
+        public Color32[] GetPixels32() => (Color32[])_pixels.Clone();
+
+        public void Apply()
+        {
+        }
+
+        public void Apply(bool updateMipmaps, bool makeNoLongerReadable = false)
+        {
+        }
+
+        /// <summary>keeps the encoded bytes; the stand-in does not decode images, so the size stays as it was</summary>
+        public bool LoadImage(byte[] data)
+        {
+            EncodedData = data;
+            return data is { Length: > 0 };
+        }
+
+        internal byte[] EncodedData { get; private set; }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; private set; }
+        public Rect rect { get; private set; }
+        public Vector2 pivot { get; private set; }
+        public float pixelsPerUnit { get; private set; } = 100f;
+
+        /// <summary>the sprite's box in world units around its pivot</summary>
+        public Bounds bounds
+        {
+            get
+            {
+                var size = new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0);
+                var offset = new Vector3((0.5f - pivot.x) * size.x, (0.5f - pivot.y) * size.y, 0);
+                return new Bounds(offset, size);
+            }
+        }
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f) =>
+            new() { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture?.name };
+    }
+
+    public enum TextureFormat
+    {
+        Alpha8 = 1,
+        RGB24 = 3,
+        RGBA32 = 4,
+        ARGB32 = 5
+    }
+
+    public enum FilterMode
+    {
+        Point,
+        Bilinear,
+        Trilinear
+    }
+
+    public enum TextureWrapMode
+    {
+        Repeat,
+        Clamp
+    }
+}

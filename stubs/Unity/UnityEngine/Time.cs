@@ -1,0 +1,37 @@
+// Stand-in for UnityEngine.Time: frame count and times measured on the real clock, advanced by PlayerLoop.RunFrame.
+using System.Diagnostics;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        private static readonly Stopwatch _clock = new();
+        private static float _lastFrameStart;
+
+        public static int frameCount { get; private set; }
+        public static float time { get; private set; }
+        public static float unscaledTime => time;
+        public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime => deltaTime;
+        public static float smoothDeltaTime => deltaTime;
+        public static float timeScale { get; set; } = 1f;
+        public static float realtimeSinceStartup => (float)_clock.Elapsed.TotalSeconds;
+        public static double realtimeSinceStartupAsDouble => _clock.Elapsed.TotalSeconds;
+        public static double timeAsDouble => time;
+
+        internal static void Start()
+        {
+            if (!_clock.IsRunning)
+                _clock.Start();
+        }
+
+        internal static void BeginFrame()
+        {
+            var now = realtimeSinceStartup;
+            deltaTime = frameCount == 0 ? 0f : now - _lastFrameStart;
+            _lastFrameStart = now;
+            time = now;
+            frameCount++;
+        }
+    }
+}

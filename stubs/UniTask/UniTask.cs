@@ -64,30 +64,9 @@ namespace Cysharp.Threading.Tasks
             return p.Task;
         }
 
-        public static UniTask FromCanceled(CancellationToken cancellationToken = default)
-        {
-            var p = new UniTaskCompletionSource();
-            p.TrySetCanceled(cancellationToken);
-            return p.Task;
-        }
-
         /// <summary>continues on the next frame of the player loop</summary>
         public static UniTask Yield(PlayerLoopTiming timing = PlayerLoopTiming.Update,
-            CancellationToken cancellationToken = default) => DelayFrame(1, timing, cancellationToken);
-
-        public static UniTask Yield(CancellationToken cancellationToken) =>
-            Yield(PlayerLoopTiming.Update, cancellationToken);
-
-        public static UniTask NextFrame(PlayerLoopTiming timing = PlayerLoopTiming.Update,
-            CancellationToken cancellationToken = default) => DelayFrame(1, timing, cancellationToken);
-
-        /// <summary>continues after the given number of frames</summary>
-        public static UniTask DelayFrame(int delayFrameCount, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update,
-            CancellationToken cancellationToken = default)
-        {
-            var frames = 0;
-            return OnFrames(() => ++frames >= delayFrameCount, cancellationToken);
-        }
+            CancellationToken cancellationToken = default) => OnFrames(() => true, cancellationToken);
 
         /// <summary>continues on the first frame at least this many milliseconds later</summary>
         public static UniTask Delay(int millisecondsDelay, bool ignoreTimeScale = false,
@@ -104,9 +83,6 @@ namespace Cysharp.Threading.Tasks
         /// <summary>continues on the first frame where the predicate holds (checked once a frame)</summary>
         public static UniTask WaitUntil(Func<bool> predicate, PlayerLoopTiming timing = PlayerLoopTiming.Update,
             CancellationToken cancellationToken = default) => OnFrames(predicate, cancellationToken);
-
-        public static UniTask WaitWhile(Func<bool> predicate, PlayerLoopTiming timing = PlayerLoopTiming.Update,
-            CancellationToken cancellationToken = default) => OnFrames(() => !predicate(), cancellationToken);
 
         /// <summary>continues on the main thread: at once when already there, else on the next frame</summary>
         public static UniTask SwitchToMainThread(CancellationToken cancellationToken = default)

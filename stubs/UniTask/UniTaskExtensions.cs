@@ -29,6 +29,11 @@ namespace Cysharp.Threading.Tasks
 
         public static void Forget<T>(this UniTask<T> task) => task.AsUniTask().Forget();
 
+        /// <summary>runs a Task without awaiting it; its exception (other than a cancellation) is logged</summary>
+        public static void Forget(this Task task) =>
+            task.ContinueWith(t => UniTaskScheduler.Publish(t.Exception!.InnerException!),
+                TaskContinuationOptions.OnlyOnFaulted | TaskContinuationOptions.ExecuteSynchronously);
+
         public static Task AsTask(this UniTask task)
         {
             var tcs = new TaskCompletionSource<bool>();

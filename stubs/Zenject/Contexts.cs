@@ -35,8 +35,6 @@ namespace Zenject
     {
         private readonly Dictionary<Scene, SceneContext> _contexts = new();
 
-        public IEnumerable<SceneContext> SceneContexts => _contexts.Values;
-
         public void Add(SceneContext context) => _contexts[context.gameObject.scene] = context;
 
         public void Remove(SceneContext context) => _contexts.Remove(context.gameObject.scene);

@@ -169,17 +169,9 @@ namespace Zenject
             return this;
         }
 
-        public ConcreteBinder ToSelf() => this;
-
         public ConcreteBinder FromInstance(object instance)
         {
             Binding.Provider = () => instance;
-            return this;
-        }
-
-        public ConcreteBinder FromNew()
-        {
-            Binding.Provider = null;
             return this;
         }
 
@@ -199,15 +191,11 @@ namespace Zenject
             return this;
         }
 
-        public ConcreteBinder AsCached() => AsSingle();
-
         public ConcreteBinder AsTransient()
         {
             Binding.Cached = false;
             return this;
         }
-
-        public ConcreteBinder NonLazy() => this;
     }
 
     public class ConcreteIdBinderGeneric<TContract> : ConcreteBinder

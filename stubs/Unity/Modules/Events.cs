@@ -11,20 +11,13 @@ namespace UnityEngine.Events
 
     public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
-    public abstract class UnityEventBase
-    {
-        public abstract void RemoveAllListeners();
-    }
-
-    public class UnityEvent : UnityEventBase
+    public class UnityEvent
     {
         private readonly List<UnityAction> _listeners = new();
 
         public void AddListener(UnityAction call) => _listeners.Add(call);
 
         public void RemoveListener(UnityAction call) => _listeners.Remove(call);
-
-        public override void RemoveAllListeners() => _listeners.Clear();
 
         public void Invoke()
         {
@@ -33,15 +26,13 @@ namespace UnityEngine.Events
         }
     }
 
-    public class UnityEvent<T0> : UnityEventBase
+    public class UnityEvent<T0>
     {
         private readonly List<UnityAction<T0>> _listeners = new();
 
         public void AddListener(UnityAction<T0> call) => _listeners.Add(call);
 
         public void RemoveListener(UnityAction<T0> call) => _listeners.Remove(call);
-
-        public override void RemoveAllListeners() => _listeners.Clear();
 
         public void Invoke(T0 arg0)
         {
@@ -50,15 +41,13 @@ namespace UnityEngine.Events
         }
     }
 
-    public class UnityEvent<T0, T1> : UnityEventBase
+    public class UnityEvent<T0, T1>
     {
         private readonly List<UnityAction<T0, T1>> _listeners = new();
 
         public void AddListener(UnityAction<T0, T1> call) => _listeners.Add(call);
 
         public void RemoveListener(UnityAction<T0, T1> call) => _listeners.Remove(call);
-
-        public override void RemoveAllListeners() => _listeners.Clear();
 
         public void Invoke(T0 arg0, T1 arg1)
         {
@@ -67,15 +56,13 @@ namespace UnityEngine.Events
         }
     }
 
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
+    public class UnityEvent<T0, T1, T2>
     {
         private readonly List<UnityAction<T0, T1, T2>> _listeners = new();
 
         public void AddListener(UnityAction<T0, T1, T2> call) => _listeners.Add(call);
 
         public void RemoveListener(UnityAction<T0, T1, T2> call) => _listeners.Remove(call);
-
-        public override void RemoveAllListeners() => _listeners.Clear();
 
         public void Invoke(T0 arg0, T1 arg1, T2 arg2)
         {

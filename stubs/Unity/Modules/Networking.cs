@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -20,7 +19,6 @@ namespace UnityEngine.Networking
             { Timeout = System.Threading.Timeout.InfiniteTimeSpan };
 
         private readonly Dictionary<string, string> _headers = new();
-        private Dictionary<string, string> _responseHeaders = new();
         private CancellationTokenSource _cancel;
 
         public enum Result
@@ -30,10 +28,6 @@ namespace UnityEngine.Networking
             ConnectionError,
             ProtocolError,
             DataProcessingError
-        }
-
-        public UnityWebRequest() : this(null, kHttpVerbGET)
-        {
         }
 
         public UnityWebRequest(string url) : this(url, kHttpVerbGET)
@@ -61,16 +55,12 @@ namespace UnityEngine.Networking
         public long responseCode { get; private set; }
         public string error { get; private set; }
         public bool isDone { get; private set; }
-        public ulong downloadedBytes => (ulong)(downloadHandler?.data?.Length ?? 0);
 
         public static UnityWebRequest Get(string uri) => new(uri, kHttpVerbGET, new DownloadHandlerBuffer());
 
         public static UnityWebRequest Post(string uri, string postData, string contentType) =>
             new(uri, kHttpVerbPOST, new DownloadHandlerBuffer(),
                 new UploadHandlerRaw(Encoding.UTF8.GetBytes(postData)) { contentType = contentType });
-
-        public static UnityWebRequest Post(string uri, List<IMultipartFormSection> multipartFormSections) =>
-            Post(uri, multipartFormSections, GenerateBoundary());
 
         public static UnityWebRequest Post(string uri, List<IMultipartFormSection> multipartFormSections, byte[] boundary)
         {
@@ -87,7 +77,7 @@ namespace UnityEngine.Networking
             return Encoding.ASCII.GetBytes(new string(Enumerable.Range(0, 40).Select(_ => chars[rnd.Next(chars.Length)]).ToArray()));
         }
 
-        public static byte[] SerializeFormSections(List<IMultipartFormSection> multipartFormSections, byte[] boundary)
+        private static byte[] SerializeFormSections(List<IMultipartFormSection> multipartFormSections, byte[] boundary)
         {
             var b = Encoding.ASCII.GetString(boundary);
             using var ms = new MemoryStream();
@@ -118,12 +108,6 @@ namespace UnityEngine.Networking
 
         public void SetRequestHeader(string name, string value) => _headers[name] = value;
 
-        public string GetRequestHeader(string name) => _headers.TryGetValue(name, out var v) ? v : null;
-
-        public string GetResponseHeader(string name) => _responseHeaders.TryGetValue(name, out var v) ? v : null;
-
-        public Dictionary<string, string> GetResponseHeaders() => _responseHeaders;
-
         /// <summary>starts the HTTP call; the operation is done (on the frame loop) once the response has been read</summary>
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
@@ -133,8 +117,6 @@ namespace UnityEngine.Networking
             var task = Task.Run(() => Send(_cancel.Token));
             return new UnityWebRequestAsyncOperation(this, task);
         }
-
-        public void Abort() => _cancel?.Cancel();
 
         private async Task<Action> Send(CancellationToken token)
         {
@@ -154,13 +136,10 @@ namespace UnityEngine.Networking
 
                 using var resp = await _http.SendAsync(msg, token);
                 var bytes = await resp.Content.ReadAsByteArrayAsync(token);
-                var headers = resp.Headers.Concat(resp.Content.Headers)
-                    .ToDictionary(h => h.Key, h => string.Join(", ", h.Value));
                 var code = (long)resp.StatusCode;
                 var reason = resp.ReasonPhrase;
                 return () =>
                 {
-                    _responseHeaders = headers;
                     responseCode = code;
                     downloadHandler?.Receive(bytes);
                     if (code >= 400)
@@ -213,13 +192,7 @@ namespace UnityEngine.Networking
 
         public string text => data == null ? null : Encoding.UTF8.GetString(data);
 
-        public bool isDone { get; private set; }
-
-        internal virtual void Receive(byte[] bytes)
-        {
-            data = bytes;
-            isDone = true;
-        }
+        internal void Receive(byte[] bytes) => data = bytes;
 
         public void Dispose()
         {

@@ -11,35 +11,21 @@ namespace UnityEngine.UIElements
     {
         private readonly VisualElement _content = new() { name = "unity-content-container" };
 
-        public ScrollView() : this(ScrollViewMode.Vertical)
+        public ScrollView()
         {
-        }
-
-        public ScrollView(ScrollViewMode scrollViewMode)
-        {
-            mode = scrollViewMode;
             contentViewport = new VisualElement { name = "unity-content-viewport" };
             hierarchy.Add(contentViewport);
             contentViewport.hierarchy.Add(_content);
         }
 
-        public ScrollViewMode mode { get; set; }
         public VisualElement contentViewport { get; }
         public override VisualElement contentContainer => _content;
-        public Vector2 scrollOffset { get; set; }
         public ScrollerVisibility horizontalScrollerVisibility { get; set; }
         public ScrollerVisibility verticalScrollerVisibility { get; set; }
 
         public void ScrollTo(VisualElement child)
         {
         }
-    }
-
-    public enum ScrollViewMode
-    {
-        Vertical,
-        Horizontal,
-        VerticalAndHorizontal
     }
 
     public enum ScrollerVisibility
@@ -70,24 +56,12 @@ namespace UnityEngine.UIElements
             RegisterCallback<ClickEvent>(OnClick);
         }
 
-        public ListView(IList itemsSource, float itemHeight = -1, Func<VisualElement> makeItem = null,
-            Action<VisualElement, int> bindItem = null) : this()
-        {
-            this.makeItem = makeItem;
-            this.bindItem = bindItem;
-            this.itemsSource = itemsSource;
-        }
-
         public Func<VisualElement> makeItem { get; set; }
         public Action<VisualElement, int> bindItem { get; set; }
         public Action<VisualElement, int> unbindItem { get; set; }
-        public Action<VisualElement> destroyItem { get; set; }
         public VisualTreeAsset itemTemplate { get; set; }
         public float fixedItemHeight { get; set; } = 22;
         public SelectionType selectionType { get; set; } = SelectionType.Single;
-        public bool showBorder { get; set; }
-        public bool reorderable { get; set; }
-        public ScrollView scrollView => _scrollView;
         public override VisualElement contentContainer => _scrollView.contentContainer;
 
         public IList itemsSource
@@ -100,26 +74,13 @@ namespace UnityEngine.UIElements
             }
         }
 
-        public event Action<IEnumerable<object>> selectionChanged;
         public event Action<IEnumerable<int>> selectedIndicesChanged;
-        public event Action<IEnumerable<object>> itemsChosen;
 
         public int selectedIndex
         {
             get => _selected.Count == 0 ? -1 : _selected[0];
             set => SetSelection(value);
         }
-
-        public IEnumerable<int> selectedIndices => _selected.ToArray();
-
-        public object selectedItem => selectedIndex >= 0 && selectedIndex < (_itemsSource?.Count ?? 0)
-            ? _itemsSource[selectedIndex]
-            : null;
-
-        public IEnumerable<object> selectedItems => _selected.Select(i => _itemsSource[i]).ToArray();
-
-        /// <summary>the rows made for the items, in item order</summary>
-        public IReadOnlyList<VisualElement> Rows => _rows;
 
         /// <summary>binds one row per item (making rows as needed, unbinding and dropping the extra ones)</summary>
         public void RefreshItems()
@@ -131,7 +92,6 @@ namespace UnityEngine.UIElements
                 _rows.RemoveAt(_rows.Count - 1);
                 unbindItem?.Invoke(row, _rows.Count);
                 row.RemoveFromHierarchy();
-                destroyItem?.Invoke(row);
             }
 
             for (var i = 0; i < count; i++)
@@ -161,21 +121,10 @@ namespace UnityEngine.UIElements
             {
                 unbindItem?.Invoke(row, i);
                 row.RemoveFromHierarchy();
-                destroyItem?.Invoke(row);
             }
 
             _rows.Clear();
             RefreshItems();
-        }
-
-        public void RefreshItem(int index)
-        {
-            if (index >= 0 && index < _rows.Count)
-                bindItem?.Invoke(_rows[index], index);
-        }
-
-        public void ScrollToItem(int index)
-        {
         }
 
         public void ClearSelection() => SetSelection(Array.Empty<int>());
@@ -187,7 +136,6 @@ namespace UnityEngine.UIElements
             if (!ApplySelection(indices))
                 return;
             selectedIndicesChanged?.Invoke(_selected.ToArray());
-            selectionChanged?.Invoke(selectedItems);
         }
 
         public void SetSelectionWithoutNotify(IEnumerable<int> indices) => ApplySelection(indices);
@@ -207,15 +155,11 @@ namespace UnityEngine.UIElements
             return true;
         }
 
-        /// <summary>a click on a row (or inside it) selects its item; a click on the selected row chooses it</summary>
+        /// <summary>a click on a row (or inside it) selects its item</summary>
         private void OnClick(ClickEvent evt)
         {
             var index = _rows.FindIndex(r => r.Contains(evt.target as VisualElement));
-            if (index < 0 || selectionType == SelectionType.None)
-                return;
-            if (_selected.Contains(index))
-                itemsChosen?.Invoke(new[] { _itemsSource[index] });
-            else
+            if (index >= 0)
                 SetSelection(index);
         }
     }
@@ -233,7 +177,6 @@ namespace UnityEngine.UIElements
         }
 
         public string label { get; set; }
-        public Texture2D iconImage { get; set; }
         public event Action<Tab> selected;
 
         internal TabView TabView => parent?.parent as TabView;

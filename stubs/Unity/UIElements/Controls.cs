@@ -35,7 +35,6 @@ namespace UnityEngine.UIElements
     public class TextElement : VisualElement
     {
         public virtual string text { get; set; } = "";
-        public bool enableRichText { get; set; } = true;
     }
 
     public class Label : TextElement
@@ -107,71 +106,6 @@ namespace UnityEngine.UIElements
 
         public bool isPasswordField { get; set; }
         public bool multiline { get; set; }
-        public bool isReadOnly { get; set; }
-        public bool isDelayed { get; set; }
-        public int maxLength { get; set; } = -1;
-
-        public override void SetValueWithoutNotify(string newValue) =>
-            base.SetValueWithoutNotify(maxLength >= 0 && newValue?.Length > maxLength ? newValue[..maxLength] : newValue);
-    }
-
-    /// <summary>a check box: a click toggles its value</summary>
-    public class Toggle : BaseField<bool>
-    {
-        public Toggle() : this(null)
-        {
-        }
-
-        public Toggle(string label) : base(label)
-        {
-        }
-
-        public string text { get; set; }
-
-        protected override void ExecuteDefaultAction(EventBase evt)
-        {
-            if (evt is ClickEvent && enabledInHierarchy)
-                value = !value;
-        }
-    }
-
-    public abstract class BaseSlider<TValueType> : BaseField<TValueType> where TValueType : IComparable<TValueType>
-    {
-        protected BaseSlider(string label, TValueType start, TValueType end) : base(label)
-        {
-            lowValue = start;
-            highValue = end;
-        }
-
-        public TValueType lowValue { get; set; }
-        public TValueType highValue { get; set; }
-        public bool showInputField { get; set; }
-
-        public override void SetValueWithoutNotify(TValueType newValue) =>
-            base.SetValueWithoutNotify(newValue.CompareTo(lowValue) < 0 ? lowValue
-                : newValue.CompareTo(highValue) > 0 ? highValue : newValue);
-    }
-
-    public class Slider : BaseSlider<float>
-    {
-        public Slider() : this(null)
-        {
-        }
-
-        public Slider(string label, float start = 0f, float end = 10f) : base(label, start, end)
-        {
-        }
-    }
-
-    public class SliderInt : BaseSlider<int>
-    {
-        public SliderInt() : this(null)
-        {
-        }
-
-        public SliderInt(string label, int start = 0, int end = 10) : base(label, start, end)
-        {
-        }
     }
 
     /// <summary>a drop-down of text choices: index and value follow each other</summary>
@@ -187,16 +121,6 @@ namespace UnityEngine.UIElements
         {
         }
 
-        public DropdownField(List<string> choices, int defaultIndex) : this(null, choices, defaultIndex)
-        {
-        }
-
-        public DropdownField(string label, List<string> choices, int defaultIndex) : base(label)
-        {
-            this.choices = choices;
-            index = defaultIndex;
-        }
-
         public List<string> choices
         {
             get => _choices;
@@ -210,44 +134,8 @@ namespace UnityEngine.UIElements
         }
     }
 
-    public class ProgressBar : VisualElement
-    {
-        public string title { get; set; }
-        public float lowValue { get; set; }
-        public float highValue { get; set; } = 100f;
-        public float value { get; set; }
-    }
-
     public class Image : VisualElement
     {
         public Texture image { get; set; }
-        public Sprite sprite { get; set; }
-        public ScaleMode scaleMode { get; set; } = ScaleMode.ScaleToFit;
-        public Color tintColor { get; set; } = Color.white;
-    }
-
-    public enum ScaleMode
-    {
-        StretchToFill,
-        ScaleAndCrop,
-        ScaleToFit
-    }
-
-    public class Foldout : VisualElement
-    {
-        private readonly VisualElement _content = new() { name = "unity-content" };
-
-        public Foldout() => hierarchy.Add(_content);
-
-        public string text { get; set; }
-        public bool value { get; set; } = true;
-        public override VisualElement contentContainer => _content;
-
-        internal override bool ShowsChild(VisualElement child) => value || child != _content;
-    }
-
-    public class GroupBox : VisualElement
-    {
-        public string text { get; set; }
     }
 }

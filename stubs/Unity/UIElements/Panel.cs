@@ -29,41 +29,21 @@ namespace UnityEngine.UIElements
             foreach (var e in element.SelfAndDescendants().ToList())
                 e.SendEvent(new AttachToPanelEvent { target = e });
         }
-
-        internal static void Detached(VisualElement element)
-        {
-            foreach (var e in element.SelfAndDescendants().ToList())
-                e.SendEvent(new DetachFromPanelEvent { target = e });
-        }
     }
 
     public interface IVisualElementScheduler
     {
         IVisualElementScheduledItem Execute(Action timerUpdateEvent);
-        IVisualElementScheduledItem Execute(Action<TimerState> timerUpdateEvent);
     }
 
     public interface IVisualElementScheduledItem
     {
-        VisualElement element { get; }
-        bool isActive { get; }
-        IVisualElementScheduledItem StartingIn(long delayMs);
-        IVisualElementScheduledItem Every(long intervalMs);
         IVisualElementScheduledItem Until(Func<bool> stopCondition);
-        IVisualElementScheduledItem ForDuration(long durationMs);
         void ExecuteLater(long delayMs);
-        void Resume();
-        void Pause();
     }
 
-    public struct TimerState
-    {
-        public long start { get; set; }
-        public long now { get; set; }
-        public long deltaTime => now - start;
-    }
-
-    /// <summary>runs scheduled items of elements that are on the panel, once or every interval, after LateUpdate</summary>
+    /// <summary>runs scheduled items of elements that are on the panel after LateUpdate: once (Execute, ExecuteLater), or
+    /// each frame until a condition holds (Until)</summary>
     internal sealed class Scheduler : IVisualElementScheduler
     {
         private static readonly List<Item> _items = new();
@@ -75,12 +55,10 @@ namespace UnityEngine.UIElements
 
         private static long Now => (long)(Time.realtimeSinceStartupAsDouble * 1000);
 
-        public IVisualElementScheduledItem Execute(Action timerUpdateEvent) => Execute(_ => timerUpdateEvent());
-
-        public IVisualElementScheduledItem Execute(Action<TimerState> timerUpdateEvent)
+        public IVisualElementScheduledItem Execute(Action timerUpdateEvent)
         {
             var item = new Item(_owner, timerUpdateEvent);
-            item.Resume();
+            item.Schedule(0);
             return item;
         }
 
@@ -93,87 +71,40 @@ namespace UnityEngine.UIElements
 
         private sealed class Item : IVisualElementScheduledItem
         {
-            private readonly Action<TimerState> _action;
-            private long _start;
-            private long _delay;
-            private long _interval = -1;
-            private long _end = -1;
-            private long _lastRun;
+            private readonly VisualElement _element;
+            private readonly Action _action;
+            private long _due;
             private Func<bool> _until;
 
-            internal Item(VisualElement element, Action<TimerState> action)
+            internal Item(VisualElement element, Action action)
             {
-                this.element = element;
+                _element = element;
                 _action = action;
             }
 
-            public VisualElement element { get; }
-            public bool isActive => _items.Contains(this);
-
-            public IVisualElementScheduledItem StartingIn(long delayMs)
-            {
-                _delay = delayMs;
-                return this;
-            }
-
-            public IVisualElementScheduledItem Every(long intervalMs)
-            {
-                _interval = intervalMs;
-                return this;
-            }
-
+            /// <summary>with a stop condition the item runs on every tick until the condition holds after a run</summary>
             public IVisualElementScheduledItem Until(Func<bool> stopCondition)
             {
                 _until = stopCondition;
                 return this;
             }
 
-            public IVisualElementScheduledItem ForDuration(long durationMs)
-            {
-                _end = durationMs;
-                return this;
-            }
+            public void ExecuteLater(long delayMs) => Schedule(delayMs);
 
-            public void ExecuteLater(long delayMs)
+            internal void Schedule(long delayMs)
             {
-                _delay = delayMs;
-                Resume();
-            }
-
-            public void Resume()
-            {
-                _start = Now;
-                _lastRun = -1;
+                _due = Now + delayMs;
                 if (!_items.Contains(this))
                     _items.Add(this);
             }
 
-            public void Pause() => _items.Remove(this);
-
             internal void Tick(long now)
             {
-                if (element.panel == null)
+                if (_element.panel == null || now < _due)
                     return;
-                if (_until != null && _until())
-                {
-                    Pause();
-                    return;
-                }
-
-                if (_end >= 0 && now - _start > _delay + _end)
-                {
-                    Pause();
-                    return;
-                }
-
-                var due = _lastRun < 0 ? _start + _delay : _lastRun + Math.Max(0, _interval);
-                if (now < due)
-                    return;
-                var last = _lastRun < 0 ? _start : _lastRun;
-                _lastRun = now;
-                if (_interval < 0)
-                    Pause();
-                _action(new TimerState { start = last, now = now });
+                _action();
+                if (_until == null || _until())
+                    _items.Remove(this);
             }
         }
     }

@@ -2,7 +2,6 @@
 // and prints the visible tree through this class.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -32,29 +31,13 @@ namespace UnityEngine.UIElements
             return true;
         }
 
-        /// <summary>focuses a field and sets its value from the text (a ChangeEvent follows)</summary>
+        /// <summary>sets a text field's value (a ChangeEvent follows)</summary>
         public static bool Type(VisualElement e, string text)
         {
-            if (e == null || !e.enabledInHierarchy)
+            if (e is not TextField field || !e.enabledInHierarchy)
                 return false;
-            e.Focus();
-            switch (e)
-            {
-                case INotifyValueChanged<string> s:
-                    s.value = text;
-                    return true;
-                case INotifyValueChanged<float> f:
-                    f.value = float.Parse(text, CultureInfo.InvariantCulture);
-                    return true;
-                case INotifyValueChanged<int> i:
-                    i.value = int.Parse(text, CultureInfo.InvariantCulture);
-                    return true;
-                case INotifyValueChanged<bool> b:
-                    b.value = bool.Parse(text);
-                    return true;
-                default:
-                    return false;
-            }
+            field.value = text;
+            return true;
         }
 
         /// <summary>a key press on an element (e.g. Return in a text field)</summary>
@@ -62,8 +45,7 @@ namespace UnityEngine.UIElements
         {
             if (e == null)
                 return false;
-            Send(e, KeyDownEvent.GetPooled(key == KeyCode.Return ? '\n' : '\0', key, EventModifiers.None));
-            Send(e, KeyUpEvent.GetPooled('\0', key, EventModifiers.None));
+            Send(e, KeyDownEvent.GetPooled(key == KeyCode.Return ? '\n' : '\0', key));
             return true;
         }
 
@@ -108,6 +90,8 @@ namespace UnityEngine.UIElements
 
         private static string Describe(VisualElement e)
         {
+            if (e.parent == Root)
+                return "UIDocument " + e.name;
             var parts = new List<string>();
             var classes = e.GetClasses().Where(c => !c.StartsWith("unity-")).ToList();
             switch (e)
@@ -120,18 +104,6 @@ namespace UnityEngine.UIElements
                     parts.Add(Quote(d.label));
                     parts.Add($"= {Quote(d.value)} of [{string.Join(", ", d.choices)}]");
                     break;
-                case Toggle t:
-                    parts.Add(Quote(t.label ?? t.text));
-                    parts.Add("= " + t.value);
-                    break;
-                case BaseField<float> f:
-                    parts.Add(Quote(f.label));
-                    parts.Add("= " + f.value.ToString(CultureInfo.InvariantCulture));
-                    break;
-                case BaseField<int> f:
-                    parts.Add(Quote(f.label));
-                    parts.Add("= " + f.value);
-                    break;
                 case TextElement t:
                     parts.Add(Quote(t.text));
                     break;
@@ -141,15 +113,11 @@ namespace UnityEngine.UIElements
                 case ListView l:
                     parts.Add($"[{l.itemsSource?.Count ?? 0} items{(l.selectedIndex >= 0 ? ", selected " + l.selectedIndex : "")}]");
                     break;
-                case ProgressBar p:
-                    parts.Add(Quote(p.title));
-                    parts.Add("= " + p.value.ToString(CultureInfo.InvariantCulture));
-                    break;
-                case Image i when i.image != null || i.sprite != null:
-                    parts.Add($"<{(i.sprite != null ? i.sprite.name : i.image.name)}>");
+                case Image i when i.image != null:
+                    parts.Add($"<{i.image.name}>");
                     break;
                 default:
-                    if (e.name == null && classes.Count == 0)
+                    if ((e.name == null || e.name.StartsWith("unity-")) && classes.Count == 0)
                         return null;
                     break;
             }

@@ -181,35 +181,9 @@ namespace UnityEngine.UIElements
         public override string ToString() => keyword == StyleKeyword.Undefined ? value.ToString() : keyword.ToString();
     }
 
-    public struct StyleColor
-    {
-        public StyleColor(Color v)
-        {
-            value = v;
-            keyword = StyleKeyword.Undefined;
-        }
-
-        public StyleColor(StyleKeyword keyword)
-        {
-            value = default;
-            this.keyword = keyword;
-        }
-
-        public Color value { get; set; }
-        public StyleKeyword keyword { get; set; }
-
-        public static implicit operator StyleColor(Color v) => new(v);
-        public static implicit operator StyleColor(StyleKeyword keyword) => new(keyword);
-    }
-
     public struct Background
     {
         public Texture2D texture { get; set; }
-        public Sprite sprite { get; set; }
-
-        public static Background FromTexture2D(Texture2D t) => new() { texture = t };
-
-        public static Background FromSprite(Sprite s) => new() { sprite = s };
     }
 
     public struct StyleBackground
@@ -230,8 +204,7 @@ namespace UnityEngine.UIElements
         public StyleKeyword keyword { get; set; }
 
         public static implicit operator StyleBackground(Background v) => new(v);
-        public static implicit operator StyleBackground(Texture2D v) => new(Background.FromTexture2D(v));
-        public static implicit operator StyleBackground(Sprite v) => new(Background.FromSprite(v));
+        public static implicit operator StyleBackground(Texture2D v) => new(new Background { texture = v });
         public static implicit operator StyleBackground(StyleKeyword keyword) => new(keyword);
     }
 
@@ -244,11 +217,9 @@ namespace UnityEngine.UIElements
         public StyleEnum<FlexDirection> flexDirection { get; set; } = StyleKeyword.Null;
         public StyleEnum<Wrap> flexWrap { get; set; } = StyleKeyword.Null;
         public StyleEnum<Align> alignItems { get; set; } = StyleKeyword.Null;
-        public StyleEnum<Align> alignSelf { get; set; } = StyleKeyword.Null;
         public StyleEnum<Justify> justifyContent { get; set; } = StyleKeyword.Null;
         public StyleFloat flexGrow { get; set; } = StyleKeyword.Null;
         public StyleFloat flexShrink { get; set; } = StyleKeyword.Null;
-        public StyleFloat opacity { get; set; } = StyleKeyword.Null;
         public StyleLength width { get; set; } = StyleKeyword.Null;
         public StyleLength height { get; set; } = StyleKeyword.Null;
         public StyleLength left { get; set; } = StyleKeyword.Null;
@@ -260,12 +231,7 @@ namespace UnityEngine.UIElements
         public StyleLength marginRight { get; set; } = StyleKeyword.Null;
         public StyleLength marginBottom { get; set; } = StyleKeyword.Null;
         public StyleLength paddingLeft { get; set; } = StyleKeyword.Null;
-        public StyleLength paddingTop { get; set; } = StyleKeyword.Null;
         public StyleLength paddingRight { get; set; } = StyleKeyword.Null;
-        public StyleLength paddingBottom { get; set; } = StyleKeyword.Null;
-        public StyleLength fontSize { get; set; } = StyleKeyword.Null;
-        public StyleColor color { get; set; } = StyleKeyword.Null;
-        public StyleColor backgroundColor { get; set; } = StyleKeyword.Null;
         public StyleBackground backgroundImage { get; set; } = StyleKeyword.Null;
 
         /// <summary>applies a UXML style attribute ("display: none; width: 50%") as far as the stand-in keeps it</summary>
@@ -320,21 +286,10 @@ namespace UnityEngine.UIElements
             ? Style.visibility.value
             : _owner.parent?.resolvedStyle.visibility ?? Visibility.Visible;
 
-        public float opacity => Style.opacity.keyword == StyleKeyword.Undefined ? Style.opacity.value : 1f;
-
-        public FlexDirection flexDirection =>
-            Style.flexDirection.keyword == StyleKeyword.Undefined ? Style.flexDirection.value : FlexDirection.Column;
-
         public float marginLeft => Pixels(Style.marginLeft);
         public float marginRight => Pixels(Style.marginRight);
-        public float marginTop => Pixels(Style.marginTop);
-        public float marginBottom => Pixels(Style.marginBottom);
         public float paddingLeft => Pixels(Style.paddingLeft);
         public float paddingRight => Pixels(Style.paddingRight);
-        public float paddingTop => Pixels(Style.paddingTop);
-        public float paddingBottom => Pixels(Style.paddingBottom);
-        public float left => Pixels(Style.left);
-        public float top => Pixels(Style.top);
 
         /// <summary>the inline width, else the width left by the parent (the screen for a panel's root); 0 when not shown</summary>
         public float width

@@ -49,11 +49,11 @@ namespace UnityEngine.UIElements
     {
         public bool focusable { get; set; }
         public int tabIndex { get; set; }
-        public bool delegatesFocus { get; set; }
 
-        public virtual void Focus() => FocusController.Focus(this as VisualElement);
-
-        public virtual void Blur() => FocusController.Focus(null);
+        /// <summary>the stand-in has no keyboard focus to move: typing goes to the element the host names</summary>
+        public virtual void Focus()
+        {
+        }
     }
 
     public class VisualElement : Focusable
@@ -71,10 +71,7 @@ namespace UnityEngine.UIElements
 
         public string name { get; set; }
         public object userData { get; set; }
-        public string tooltip { get; set; }
-        public string viewDataKey { get; set; }
         public PickingMode pickingMode { get; set; } = PickingMode.Position;
-        public UsageHints usageHints { get; set; }
         public InlineStyle style { get; }
         public ResolvedStyle resolvedStyle { get; }
 
@@ -88,12 +85,6 @@ namespace UnityEngine.UIElements
         public IVisualElementScheduler schedule => _schedule ??= new Scheduler(this);
 
         public Rect layout => new(0, 0, resolvedStyle.width, resolvedStyle.height);
-
-        public Rect worldBound => layout;
-
-        public Rect contentRect => layout;
-
-        public ITransform transform { get; } = new ElementTransform();
 
         //- enabled and visible -------------------
 
@@ -142,10 +133,6 @@ namespace UnityEngine.UIElements
                 RemoveFromClassList(className);
         }
 
-        public void ToggleInClassList(string className) => EnableInClassList(className, !ClassListContains(className));
-
-        public void ClearClassList() => _classes.Clear();
-
         //- hierarchy -------------------
 
         public int childCount => contentContainer._children.Count;
@@ -176,7 +163,7 @@ namespace UnityEngine.UIElements
             if (element == null)
                 return;
             var wasAttached = element.panel != null;
-            element.parent?.RemovePhysical(element, false);
+            element.parent?.RemovePhysical(element);
             element.parent = this;
             _children.Insert(Math.Min(index, _children.Count), element);
             if (!wasAttached && element.panel != null)
@@ -187,7 +174,7 @@ namespace UnityEngine.UIElements
         {
             if (!contentContainer._children.Contains(element))
                 throw new ArgumentException("This VisualElement is not my child");
-            contentContainer.RemovePhysical(element, true);
+            contentContainer.RemovePhysical(element);
         }
 
         public void RemoveAt(int index) => Remove(this[index]);
@@ -195,45 +182,20 @@ namespace UnityEngine.UIElements
         public void Clear()
         {
             foreach (var c in contentContainer._children.ToArray())
-                contentContainer.RemovePhysical(c, true);
+                contentContainer.RemovePhysical(c);
         }
 
-        public void RemoveFromHierarchy() => parent?.RemovePhysical(this, true);
+        public void RemoveFromHierarchy() => parent?.RemovePhysical(this);
 
-        internal void RemovePhysical(VisualElement element, bool notify)
+        internal void RemovePhysical(VisualElement element)
         {
-            var wasAttached = element.panel != null;
             _children.Remove(element);
             element.parent = null;
-            if (wasAttached)
-                Panel.Detached(element);
         }
-
-        internal List<VisualElement> PhysicalChildren => _children;
 
         public int IndexOf(VisualElement element) => contentContainer._children.IndexOf(element);
 
-        public VisualElement ElementAt(int index) => this[index];
-
-        public void BringToFront()
-        {
-            if (parent == null)
-                return;
-            var p = parent;
-            p._children.Remove(this);
-            p._children.Add(this);
-        }
-
-        public void SendToBack()
-        {
-            if (parent == null)
-                return;
-            var p = parent;
-            p._children.Remove(this);
-            p._children.Insert(0, this);
-        }
-
-        public bool Contains(VisualElement child)
+        internal bool Contains(VisualElement child)
         {
             for (var e = child; e != null; e = e.parent)
                 if (e == this)
@@ -320,19 +282,8 @@ namespace UnityEngine.UIElements
                 PointerCapture.Captured.Remove(pointerId);
         }
 
-        public bool HasPointerCapture(int pointerId) =>
-            PointerCapture.Captured.TryGetValue(pointerId, out var e) && e == this;
-
         /// <summary>the stand-in does no layout: every element's box starts at the panel's origin</summary>
         public Vector2 WorldToLocal(Vector2 p) => p;
-
-        public Vector2 LocalToWorld(Vector2 p) => p;
-
-        public bool ContainsPoint(Vector2 localPoint) => layout.Contains(localPoint);
-
-        public void MarkDirtyRepaint()
-        {
-        }
 
         public override string ToString() => $"{GetType().Name}{(name != null ? "#" + name : "")}";
 
@@ -346,21 +297,12 @@ namespace UnityEngine.UIElements
 
             public VisualElement this[int key] => _owner._children[key];
 
-            public VisualElement parent => _owner.parent;
-
             public IEnumerable<VisualElement> Children() => _owner._children.ToArray();
 
             public void Add(VisualElement child) => _owner.InsertPhysical(_owner._children.Count, child);
 
             public void Insert(int index, VisualElement child) => _owner.InsertPhysical(index, child);
 
-            public void Remove(VisualElement child) => _owner.RemovePhysical(child, true);
-
-            public void Clear()
-            {
-                foreach (var c in _owner._children.ToArray())
-                    _owner.RemovePhysical(c, true);
-            }
         }
 
         private static class PointerCapture
@@ -378,20 +320,6 @@ namespace UnityEngine.UIElements
         public TemplateContainer(string templateId) => this.templateId = templateId;
 
         public string templateId { get; }
-    }
-
-    public interface ITransform
-    {
-        Vector3 position { get; set; }
-        Quaternion rotation { get; set; }
-        Vector3 scale { get; set; }
-    }
-
-    internal sealed class ElementTransform : ITransform
-    {
-        public Vector3 position { get; set; }
-        public Quaternion rotation { get; set; } = Quaternion.identity;
-        public Vector3 scale { get; set; } = Vector3.one;
     }
 
     /// <summary>the results of Query: elements of type T with the name and classes asked for, in tree order</summary>
@@ -417,10 +345,6 @@ namespace UnityEngine.UIElements
 
         public T First() => Matches().FirstOrDefault();
 
-        public T Last() => Matches().LastOrDefault();
-
-        public T AtIndex(int index) => Matches().ElementAtOrDefault(index);
-
         public List<T> ToList() => Matches().ToList();
 
         public void ForEach(Action<T> funcCall)
@@ -429,23 +353,12 @@ namespace UnityEngine.UIElements
                 funcCall(e);
         }
 
-        public UQueryBuilder<T> Build() => this;
-
-        public UQueryBuilder<TNew> Children<TNew>(string name = null, string className = null) where TNew : VisualElement =>
-            new(First(), name, className == null ? Array.Empty<string>() : new[] { className });
     }
 
     public enum PickingMode
     {
         Position,
         Ignore
-    }
-
-    [Flags]
-    public enum UsageHints
-    {
-        None = 0,
-        DynamicTransform = 1
     }
 
     public enum TrickleDown

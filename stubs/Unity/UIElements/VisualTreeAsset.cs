@@ -107,6 +107,7 @@ namespace UnityEngine.UIElements
                 Apply(target, o);
         }
 
+        /// <summary>the attributes the stand-in keeps: name, class, inline style, enabled, text/label, value and choices</summary>
         private static void Apply(VisualElement e, XElement node)
         {
             foreach (var a in node.Attributes())
@@ -124,9 +125,6 @@ namespace UnityEngine.UIElements
                     case "style":
                         e.style.Parse(v);
                         break;
-                    case "tooltip":
-                        e.tooltip = v;
-                        break;
                     case "picking-mode":
                         e.pickingMode = v == "Ignore" ? PickingMode.Ignore : PickingMode.Position;
                         break;
@@ -139,29 +137,14 @@ namespace UnityEngine.UIElements
                     case "text" when e is TextElement t:
                         t.text = v;
                         break;
-                    case "text" when e is Toggle t:
-                        t.text = v;
-                        break;
-                    case "text" when e is Foldout f:
-                        f.text = v;
-                        break;
                     case "label" when e is Tab t:
                         t.label = v;
                         break;
                     case "label" when e is BaseField<string> f:
                         f.label = v;
                         break;
-                    case "label" when e is BaseField<bool> f:
-                        f.label = v;
-                        break;
-                    case "label" when e is BaseField<float> f:
-                        f.label = v;
-                        break;
-                    case "label" when e is BaseField<int> f:
-                        f.label = v;
-                        break;
-                    case "title" when e is ProgressBar p:
-                        p.title = v;
+                    case "value" when e is BaseField<string> f:
+                        f.SetValueWithoutNotify(v);
                         break;
                     case "choices" when e is DropdownField d:
                         d.choices = v.Split(',').Select(s => s.Trim()).ToList();
@@ -175,57 +158,13 @@ namespace UnityEngine.UIElements
                     case "multiline" when e is TextField t:
                         t.multiline = v == "true";
                         break;
-                    case "max-length" when e is TextField t:
-                        t.maxLength = int.Parse(v, CultureInfo.InvariantCulture);
-                        break;
-                    case "low-value":
-                        SetNumber(e, "lowValue", v);
-                        break;
-                    case "high-value":
-                        SetNumber(e, "highValue", v);
-                        break;
-                    case "value":
-                        SetValue(e, v);
-                        break;
                     case "selection-type" when e is ListView l:
                         l.selectionType = Enum.Parse<SelectionType>(v);
                         break;
                     case "fixed-item-height" when e is ListView l:
                         l.fixedItemHeight = float.Parse(v, CultureInfo.InvariantCulture);
                         break;
-                    case "mode" when e is ScrollView s:
-                        s.mode = Enum.Parse<ScrollViewMode>(v);
-                        break;
                 }
-            }
-        }
-
-        private static void SetNumber(VisualElement e, string property, string v)
-        {
-            var p = e.GetType().GetProperty(property);
-            if (p != null)
-                p.SetValue(e, Convert.ChangeType(v, p.PropertyType, CultureInfo.InvariantCulture));
-        }
-
-        private static void SetValue(VisualElement e, string v)
-        {
-            switch (e)
-            {
-                case BaseField<string> f:
-                    f.SetValueWithoutNotify(v);
-                    break;
-                case BaseField<bool> f:
-                    f.SetValueWithoutNotify(v == "true");
-                    break;
-                case BaseField<float> f:
-                    f.SetValueWithoutNotify(float.Parse(v, CultureInfo.InvariantCulture));
-                    break;
-                case BaseField<int> f:
-                    f.SetValueWithoutNotify(int.Parse(v, CultureInfo.InvariantCulture));
-                    break;
-                case ProgressBar p:
-                    p.value = float.Parse(v, CultureInfo.InvariantCulture);
-                    break;
             }
         }
 
@@ -265,7 +204,7 @@ namespace UnityEngine.UIElements
 
         private void OnEnable()
         {
-            rootVisualElement = new DocumentRoot(this, visualTreeAsset?.name) { name = gameObject.name + "-container" };
+            rootVisualElement = new DocumentRoot(this, visualTreeAsset?.name) { name = gameObject.name };
             visualTreeAsset?.CloneTree(rootVisualElement);
             var docs = Panel.Main.visualTree.hierarchy;
             var index = 0;

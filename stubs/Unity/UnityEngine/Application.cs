@@ -12,7 +12,6 @@ namespace UnityEngine
 
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
-        public static event LogCallback logMessageReceived;
         public static event LogCallback logMessageReceivedThreaded;
         public static event Action quitting;
 
@@ -32,10 +31,6 @@ namespace UnityEngine
         }
 
         public static string version { get; set; } = "0.0.0";
-        public static string productName { get; set; } = "Player";
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isEditor => false;
-        public static bool isMobilePlatform => platform is RuntimePlatform.Android or RuntimePlatform.IPhonePlayer;
         public static bool isPlaying => !PlayerLoop.IsQuitRequested;
         public static int targetFrameRate { get; set; } = -1;
 
@@ -48,9 +43,7 @@ namespace UnityEngine
             Debug.Log($"[Application] OpenURL {url}");
         }
 
-        public static void Quit() => Quit(0);
-
-        public static void Quit(int exitCode) => PlayerLoop.IsQuitRequested = true;
+        public static void Quit() => PlayerLoop.IsQuitRequested = true;
 
         /// <summary>the stand-in device grants every permission</summary>
         public static bool HasUserAuthorization(UserAuthorization mode) => true;
@@ -59,14 +52,8 @@ namespace UnityEngine
 
         internal static void RaiseQuitting() => quitting?.Invoke();
 
-        internal static void RaiseLog(string condition, string stackTrace, LogType type)
-        {
+        internal static void RaiseLog(string condition, string stackTrace, LogType type) =>
             logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
-            if (PlayerLoop.IsMainThread)
-                logMessageReceived?.Invoke(condition, stackTrace, type);
-            else
-                PlayerLoop.Post(() => logMessageReceived?.Invoke(condition, stackTrace, type));
-        }
 
         private static string Folder(string path)
         {
@@ -79,19 +66,6 @@ namespace UnityEngine
     {
         WebCam = 1,
         Microphone = 2
-    }
-
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
-        IPhonePlayer = 8,
-        Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16,
-        WebGLPlayer = 17
     }
 
     public enum LogType
@@ -115,19 +89,8 @@ namespace UnityEngine.Device
             remove => UnityEngine.Application.logMessageReceivedThreaded -= value;
         }
 
-        public static event UnityEngine.Application.LogCallback logMessageReceived
-        {
-            add => UnityEngine.Application.logMessageReceived += value;
-            remove => UnityEngine.Application.logMessageReceived -= value;
-        }
-
         public static string persistentDataPath => UnityEngine.Application.persistentDataPath;
-        public static string temporaryCachePath => UnityEngine.Application.temporaryCachePath;
-        public static string dataPath => UnityEngine.Application.dataPath;
         public static string version => UnityEngine.Application.version;
-        public static RuntimePlatform platform => UnityEngine.Application.platform;
-        public static bool isEditor => UnityEngine.Application.isEditor;
-        public static bool isMobilePlatform => UnityEngine.Application.isMobilePlatform;
         public static bool isPlaying => UnityEngine.Application.isPlaying;
 
         public static int targetFrameRate
@@ -135,9 +98,5 @@ namespace UnityEngine.Device
             get => UnityEngine.Application.targetFrameRate;
             set => UnityEngine.Application.targetFrameRate = value;
         }
-
-        public static void OpenURL(string url) => UnityEngine.Application.OpenURL(url);
-
-        public static void Quit() => UnityEngine.Application.Quit();
     }
 }

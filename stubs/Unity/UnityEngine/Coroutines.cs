@@ -20,11 +20,8 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             _owner = owner;
-            Routine = routine;
             _stack.Push(routine);
         }
-
-        internal IEnumerator Routine { get; }
 
         internal bool IsDone { get; private set; }
 
@@ -42,7 +39,6 @@ namespace UnityEngine
             return _wait switch
             {
                 WaitForSeconds w => Time.time - _waitStart >= w.Seconds,
-                WaitForSecondsRealtime w => Time.realtimeSinceStartup - _waitStart >= w.waitTime,
                 Coroutine c => c.IsDone,
                 AsyncOperation op => op.isDone,
                 _ => true
@@ -80,7 +76,7 @@ namespace UnityEngine
                 }
 
                 _wait = top.Current;
-                _waitStart = _wait is WaitForSecondsRealtime ? Time.realtimeSinceStartup : Time.time;
+                _waitStart = Time.time;
                 return;
             }
 
@@ -94,28 +90,6 @@ namespace UnityEngine
         internal readonly float Seconds;
 
         public WaitForSeconds(float seconds) => Seconds = seconds;
-    }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        private float? _until;
-
-        public WaitForSecondsRealtime(float time) => waitTime = time;
-
-        public float waitTime { get; set; }
-
-        public override bool keepWaiting
-        {
-            get
-            {
-                _until ??= Time.realtimeSinceStartup + waitTime;
-                return Time.realtimeSinceStartup < _until;
-            }
-        }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
     }
 
     public abstract class CustomYieldInstruction : IEnumerator
@@ -140,15 +114,6 @@ namespace UnityEngine
         public override bool keepWaiting => !_predicate();
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> _predicate;
-
-        public WaitWhile(Func<bool> predicate) => _predicate = predicate;
-
-        public override bool keepWaiting => _predicate();
-    }
-
     /// <summary>an operation that the PlayerLoop polls each frame until it is done, then raises completed</summary>
     public class AsyncOperation : YieldInstruction
     {
@@ -164,12 +129,6 @@ namespace UnityEngine
         internal static AsyncOperation Done() => new(() => true);
 
         public bool isDone { get; private set; }
-
-        public float progress => isDone ? 1f : 0f;
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
 
         public event Action<AsyncOperation> completed
         {

@@ -33,10 +33,6 @@ namespace UnityEngine
 
         public Scene scene { get; internal set; }
 
-        public string tag { get; set; } = "Untagged";
-
-        public int layer { get; set; }
-
         public bool activeSelf => _activeSelf;
 
         public bool activeInHierarchy =>
@@ -87,32 +83,7 @@ namespace UnityEngine
         public Component GetComponent(Type type) =>
             Components.FirstOrDefault(c => !c.IsDestroyed && type.IsInstanceOfType(c));
 
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = GetComponent<T>();
-            return component != null;
-        }
-
         public T[] GetComponents<T>() => Components.Where(c => !c.IsDestroyed).OfType<T>().ToArray();
-
-        public T GetComponentInChildren<T>(bool includeInactive = false) =>
-            GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
-            Descendants(this).Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>())
-                .ToArray();
-
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; t != null; t = t.parent)
-            {
-                var c = t.gameObject.GetComponent<T>();
-                if (c != null)
-                    return c;
-            }
-
-            return default;
-        }
 
         internal static IEnumerable<GameObject> Descendants(GameObject root)
         {
@@ -121,8 +92,5 @@ namespace UnityEngine
             foreach (var d in Descendants(child.gameObject))
                 yield return d;
         }
-
-        public static GameObject Find(string name) =>
-            PlayerLoop.GameObjects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
     }
 }

@@ -40,12 +40,6 @@ namespace UnityEngine
         /// <summary>destroys a GameObject or Component at the end of the current frame</summary>
         public static void Destroy(Object obj, float t = 0f) => PlayerLoop.QueueDestroy(obj);
 
-        public static void DestroyImmediate(Object obj) => PlayerLoop.DestroyNow(obj);
-
-        public static void DontDestroyOnLoad(Object target)
-        {
-        }
-
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
         public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
@@ -143,6 +137,5 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject, new() => new T();
     }
 }

@@ -10,7 +10,6 @@ namespace UnityEngine
         public static int height { get; set; } = 800;
         public static float dpi { get; set; } = 96f;
         public static Rect safeArea => new(0, 0, width, height);
-        public static bool fullScreen { get; set; }
     }
 
     public static class SystemInfo

@@ -8,7 +8,6 @@ namespace UnityEngine
         public virtual int width { get; protected set; }
         public virtual int height { get; protected set; }
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     public class Texture2D : Texture
@@ -35,28 +34,11 @@ namespace UnityEngine
                 _pixels[y * width + x] = color;
         }
 
-        public Color GetPixel(int x, int y) => _pixels[y * width + x];
-
         public void SetPixels32(Color32[] colors) => Array.Copy(colors, _pixels, Math.Min(colors.Length, _pixels.Length));
-
-        public Color32[] GetPixels32() => (Color32[])_pixels.Clone();
 
         public void Apply()
         {
         }
-
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable = false)
-        {
-        }
-
-        /// <summary>keeps the encoded bytes; the stand-in does not decode images, so the size stays as it was</summary>
-        public bool LoadImage(byte[] data)
-        {
-            EncodedData = data;
-            return data is { Length: > 0 };
-        }
-
-        internal byte[] EncodedData { get; private set; }
     }
 
     public class Sprite : Object
@@ -83,10 +65,7 @@ namespace UnityEngine
 
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
+        RGBA32 = 4
     }
 
     public enum FilterMode
@@ -94,11 +73,5 @@ namespace UnityEngine
         Point,
         Bilinear,
         Trilinear
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat,
-        Clamp
     }
 }

@@ -10,14 +10,9 @@ namespace UnityEngine
 
         public static int frameCount { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime => time;
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime => deltaTime;
-        public static float smoothDeltaTime => deltaTime;
-        public static float timeScale { get; set; } = 1f;
         public static float realtimeSinceStartup => (float)_clock.Elapsed.TotalSeconds;
         public static double realtimeSinceStartupAsDouble => _clock.Elapsed.TotalSeconds;
-        public static double timeAsDouble => time;
 
         internal static void Start()
         {

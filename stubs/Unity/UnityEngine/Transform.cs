@@ -1,10 +1,9 @@
 // Stand-in for UnityEngine.Transform and RectTransform: the scene hierarchy (parent, children) with positions kept as given.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         private Transform _parent;
         internal readonly List<Transform> Children = new();
@@ -19,11 +18,7 @@ namespace UnityEngine
             set => SetParent(value);
         }
 
-        public Transform root => _parent == null ? this : _parent.root;
-
         public int childCount => Children.Count;
-
-        public Transform GetChild(int index) => Children[index];
 
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
 
@@ -55,20 +50,6 @@ namespace UnityEngine
                 position = world;
             PlayerLoop.RefreshTree(gameObject);
         }
-
-        public void SetAsLastSibling()
-        {
-            if (_parent == null)
-                return;
-            _parent.Children.Remove(this);
-            _parent.Children.Add(this);
-        }
-
-        public int GetSiblingIndex() => _parent?.Children.IndexOf(this) ?? 0;
-
-        public Transform Find(string n) => Children.Find(c => c.name == n);
-
-        public IEnumerator GetEnumerator() => Children.ToArray().GetEnumerator();
 
         /// <summary>moves the hierarchy of a plain Transform over to this one (when a RectTransform replaces it)</summary>
         internal void TakeOver(Transform old)
@@ -104,14 +85,5 @@ namespace UnityEngine
         public Vector2 pivot { get; set; } = new(0.5f, 0.5f);
 
         public Rect rect => new(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
-
-        public enum Axis
-        {
-            Horizontal,
-            Vertical
-        }
-
-        public void SetSizeWithCurrentAnchors(Axis axis, float size) =>
-            sizeDelta = axis == Axis.Horizontal ? new Vector2(size, sizeDelta.y) : new Vector2(sizeDelta.x, size);
     }
 }

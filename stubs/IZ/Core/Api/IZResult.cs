@@ -1,7 +1,9 @@
 // Stand-in for the IZ framework's api results: a named resolver call with its arguments, run where the context says.
 using System;
 using System.Threading.Tasks;
+using IZ.Client;
 using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
 using IZ.Core.Utils;
 
 namespace IZ.Core.Api;
@@ -25,6 +27,9 @@ public interface IZResult {
 
   Type ResultType { get; }
 
+  /// <summary>The resolver class (query, mutation or subscription) whose method made the result.</summary>
+  Type ResolverType { get; }
+
   /// <summary>Runs the resolver's own code here (the server side of a request).</summary>
   Task<object> RunAsync(string fields = null);
 }
@@ -35,11 +40,6 @@ public interface IZResult<T> : IZResult {
 
   /// <summary>Runs the call, keeping the result under the name for later calls with the same arguments.</summary>
   ZTask<T> Cache(string name);
-}
-
-/// <summary>Runs results somewhere else than here (e.g. a client sending them to the server); found in the context's services.</summary>
-public interface IZResultExecutor {
-  ZTask<T> Execute<T>(IZResult<T> result, string fields, string cacheName);
 }
 
 public class ZResult<T> : IZResult<T> {
@@ -53,24 +53,24 @@ public class ZResult<T> : IZResult<T> {
 
   public Type ResultType => typeof(T);
 
-  public ZResult(IZContext context, string name, Func<ZSelectionSet, Task<T>> fn, object[] arguments) {
+  public Type ResolverType { get; }
+
+  public ZResult(IZContext context, string name, Func<ZSelectionSet, Task<T>> fn, object[] arguments, Type resolverType = null) {
     Context = context;
     Name = name;
     _fn = fn;
     Arguments = arguments ?? Array.Empty<object>();
+    ResolverType = resolverType;
   }
 
   public async Task<object> RunAsync(string fields = null) => await _fn(new ZSelectionSet(fields));
 
-  public ZTask<T> Execute(string fields = null) {
-    var executor = Context?.ServiceProvider?.GetService(typeof(IZResultExecutor)) as IZResultExecutor;
-    return executor != null ? executor.Execute(this, fields, null) : new ZTask<T>(_fn(new ZSelectionSet(fields)));
-  }
+  /// <summary>In a client context (one whose services hold an IHttpConnection) sends the call to the server; else runs it here.</summary>
+  public ZTask<T> Execute(string fields = null)
+    => ZApiClient.IsClient(Context) ? ZApiClient.SendAsync(this, fields ?? ApiFormat.Full, null) : new ZTask<T>(_fn(new ZSelectionSet(fields)));
 
-  public ZTask<T> Cache(string name) {
-    var executor = Context?.ServiceProvider?.GetService(typeof(IZResultExecutor)) as IZResultExecutor;
-    return executor != null ? executor.Execute(this, null, name) : new ZTask<T>(_fn(new ZSelectionSet(null)));
-  }
+  public ZTask<T> Cache(string name)
+    => ZApiClient.IsClient(Context) ? ZApiClient.SendAsync(this, name, name) : new ZTask<T>(_fn(new ZSelectionSet(name)));
 
   public override string ToString() => $"<{Name}({string.Join(", ", Arguments)}) />";
 }

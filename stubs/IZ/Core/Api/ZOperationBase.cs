@@ -10,7 +10,7 @@ public abstract class ZOperationBase : LogicBase {
 
   /// <summary>The result of the named method: fn computes it, args are the method's arguments (as sent to a server).</summary>
   protected IZResult<T> Result<T>(string name, Func<ZSelectionSet, Task<T>> fn, params object[] args)
-    => new ZResult<T>(Context, name, fn, args);
+    => new ZResult<T>(Context, name, fn, args, GetType());
 }
 
 public abstract class ZQueryBase : ZOperationBase {

@@ -28,3 +28,6 @@ public interface IZApp : IHaveLogger {
 
   IDisposable Profile(string func);
 }
+
+/// <summary>An app's settings, as a service.</summary>
+public interface IZAppSettings { }

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Parsing;
 using Veldetro.Core.Songs.Scores;
 
 namespace Veldetro.Core.Songs.SongCredits {

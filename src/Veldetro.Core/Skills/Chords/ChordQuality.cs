@@ -1,0 +1,40 @@
+namespace Veldetro.Core.Skills.Chords
+{
+    /// <summary>The kind of a chord (the MusicXML harmony kinds).</summary>
+    public enum ChordQuality : byte
+    {
+        None = 0,
+        Major,
+        Minor,
+        Augmented,
+        Diminished,
+        Dominant,
+        MajorSeventh,
+        MinorSeventh,
+        DiminishedSeventh,
+        AugmentedSeventh,
+        HalfDiminished,
+        MajorMinor,
+        MajorSixth,
+        MinorSixth,
+        DominantNinth,
+        MajorNinth,
+        MinorNinth,
+        Dominant11th,
+        Major11th,
+        Minor11th,
+        Dominant13th,
+        Major13th,
+        Minor13th,
+        SuspendedSecond,
+        SuspendedFourth,
+        Neapolitan,
+        Italian,
+        French,
+        German,
+        Pedal,
+        Power,
+        Tristan,
+        Other,
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for UnityEngine.WebCamTexture: one stand-in camera that "plays" without frames.
+namespace UnityEngine
+{
+    public struct WebCamDevice
+    {
+        public string name { get; internal set; }
+    }
+
+    public class WebCamTexture : Texture
+    {
+        public static WebCamDevice[] devices { get; } = { new() { name = "Stand-in Camera" } };
+
+        public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS = 30)
+        {
+            this.deviceName = deviceName;
+            width = requestedWidth;
+            height = requestedHeight;
+        }
+
+        public string deviceName { get; set; }
+        public bool isPlaying { get; private set; }
+
+        public void Play() => isPlaying = true;
+
+        public void Stop() => isPlaying = false;
+    }
+}

@@ -66,6 +66,8 @@ namespace Veldetro.Core.Xml.MusicXml
             note.BeatDuration = xml.Grace is null ? (long) (xml.Duration?.Value ?? 0) : 0;
             if (xml.Type?.Value is { } type && !string.IsNullOrWhiteSpace(type))
                 note.BeatFragment = MusicXmlAnnotations.GetBeatFragment(this.Import, type);
+            else if (xml.Rest?.Measure != true)
+                note.BeatFragment = BeatFragments.FromMilliBeats(note.BeatDuration, this._part.ScorePart.GetTempo(mark.BeatNumber).Divisions);
             note.DotCount = (byte) xml.Dot.Count;
             if (staffIdx is { } s)
                 note.RenderStaff = (byte) s;
@@ -216,21 +218,20 @@ namespace Veldetro.Core.Xml.MusicXml
         /// <summary>A barline: its style at the left, middle or right of the current measure, with repeat dots.</summary>
         public void HandleBarline(Barline barline)
         {
-            var style = barline.BarStyle is { Value: { } bs } ? MusicXmlAnnotations.ParseEnum<MeasureBarStyle>(this.Import, bs) : MeasureBarStyle.None;
+            var measure = this.CurrentMeasure;
+            var location = barline.Location?.Trim().ToLowerInvariant();
+            // without a bar-style the barline keeps its style (a regular one at the right)
+            var style = location switch { "left" => measure.BarStyleLeft, "middle" => measure.BarStyleMiddle, _ => measure.BarStyleRight };
+            if (barline.BarStyle is { Value: { } bs })
+                style = MusicXmlAnnotations.ParseEnum<MeasureBarStyle>(this.Import, bs);
             if (barline.Repeat is not null)
                 style |= MeasureBarStyle.Repeat;
-            switch (barline.Location?.Trim().ToLowerInvariant())
-            {
-                case "left":
-                    this.CurrentMeasure.BarStyleLeft = style;
-                    break;
-                case "middle":
-                    this.CurrentMeasure.BarStyleMiddle = style;
-                    break;
-                default:
-                    this.CurrentMeasure.BarStyleRight = style;
-                    break;
-            }
+            if (location == "left")
+                measure.BarStyleLeft = style;
+            else if (location == "middle")
+                measure.BarStyleMiddle = style;
+            else
+                measure.BarStyleRight = style;
             if (barline.Fermata.Any())
                 this.Import.AddUnsupported("Barline.Fermata");
         }

@@ -168,7 +168,7 @@ namespace Veldetro.Core.Xml.MusicXml
             }
             else if (val is "stop" or "discontinue")
             {
-                if (this._endings.TryGetValue(key, out var startBeat))
+                if (this._endings.Remove(key, out var startBeat))
                     this.FinalizeEnding(startBeat, this.CurrentBeat, val);
                 else
                     this._missingEndings[key] = new(this.CurrentBeat, val);
@@ -449,7 +449,7 @@ namespace Veldetro.Core.Xml.MusicXml
                         pedalSpan.Flags |= SpanFlag.Change;
                     break;
                 case "stop":
-                    var stopSpan = this.GetSpanNumber<PedalSpan>(p.Number);
+                    var stopSpan = this.ExtendSpanNumber<PedalSpan>(this.CurrentBeat + offset, p.Number);
                     if (stopSpan != null)
                     {
                         stopSpan.Flags |= SpanFlag.Stop;
@@ -901,7 +901,7 @@ namespace Veldetro.Core.Xml.MusicXml
                 this.AddJump(JumpType.DcAlCoda, this.CurrentBeat + offset, text);
             else if (txt.Contains("dcalfine"))
                 this.AddJump(JumpType.DcAlFine, this.CurrentBeat + offset, text);
-            else if (txt.EndsWith("alfine")) //optional D.C.?
+            else if (txt.EndsWith("alfine") && !txt.Contains("dsalfine")) //optional D.C.?
                 this.AddJump(JumpType.AlFine, this.CurrentBeat + offset, text);
             else if (txt == "fine" || text == "{fine}fine")
                 this.AddJump(JumpType.Fine, this.CurrentBeat + offset, text);

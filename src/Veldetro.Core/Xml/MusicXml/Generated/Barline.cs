@@ -71,9 +71,6 @@ namespace Veldetro.Core.Xml.MusicXml.Generated
         /// <summary>start, stop or discontinue.</summary>
         [XmlAttribute("type")]
         public string Type { get; set; }
-
-        [XmlText]
-        public string Value { get; set; }
     }
 
     public class Print
@@ -103,12 +100,6 @@ namespace Veldetro.Core.Xml.MusicXml.Generated
     {
         [XmlElement("duration")]
         public XmlValue<decimal> Duration { get; set; }
-
-        [XmlElement("voice")]
-        public XmlValue<string> Voice { get; set; }
-
-        [XmlElement("staff")]
-        public XmlValue<uint> Staff { get; set; }
     }
 
     public class FiguredBass

@@ -131,12 +131,6 @@ namespace Veldetro.Core.Xml.MusicXml.Generated
     {
         [XmlText]
         public string Value { get; set; }
-
-        [XmlAttribute("cautionary")]
-        public YesNo CautionaryXml { get => this.Cautionary == true ? YesNo.Yes : YesNo.No; set => this.Cautionary = value == YesNo.Yes; }
-
-        [XmlIgnore]
-        public bool? Cautionary { get; set; }
     }
 
     public class TimeModification

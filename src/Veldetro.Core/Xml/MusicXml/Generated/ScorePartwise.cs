@@ -7,9 +7,6 @@ namespace Veldetro.Core.Xml.MusicXml.Generated
     [XmlRoot("score-partwise")]
     public class ScorePartwise
     {
-        [XmlAttribute("version")]
-        public string Version { get; set; }
-
         [XmlElement("work")]
         public Work Work { get; set; }
 
@@ -34,9 +31,6 @@ namespace Veldetro.Core.Xml.MusicXml.Generated
 
     public class Work
     {
-        [XmlElement("work-number")]
-        public string WorkNumber { get; set; }
-
         [XmlElement("work-title")]
         public string WorkTitle { get; set; }
     }
@@ -80,9 +74,6 @@ namespace Veldetro.Core.Xml.MusicXml.Generated
 
         [XmlElement("part-name")]
         public string PartName { get; set; }
-
-        [XmlElement("part-abbreviation")]
-        public string PartAbbreviation { get; set; }
     }
 
     /// <summary>A &lt;part&gt; of a partwise score: its measures in order.</summary>
@@ -101,9 +92,6 @@ namespace Veldetro.Core.Xml.MusicXml.Generated
     /// </summary>
     public class MeasurePartwise
     {
-        [XmlAttribute("number")]
-        public string Number { get; set; }
-
         [XmlAttribute("implicit")]
         public YesNo ImplicitXml { get => this.Implicit == true ? YesNo.Yes : YesNo.No; set => this.Implicit = value == YesNo.Yes; }
 

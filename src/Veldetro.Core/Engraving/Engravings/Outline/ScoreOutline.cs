@@ -4,14 +4,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Changes;
-using Veldetro.Core.Songs.Scores.Marks;
 using Veldetro.Core.Songs.Scores.Signatures;
 using Veldetro.Core.Songs.Scores.Spans;
 using Veldetro.Core.Time;
 using IZ.Core.Contexts;
 using IZ.Core.Utils.Drawing;
 using Veldetro.Core.Sounds.Notes;
-using Veldetro.Core.Utils;
 
 namespace Veldetro.Core.Engraving.Engravings.Outline
 {

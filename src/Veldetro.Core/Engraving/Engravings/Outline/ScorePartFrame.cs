@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Songs.Scores.Collections;
 using Veldetro.Core.Songs.Scores.Spans;
 using Veldetro.Core.Time;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Songs.Scores.Quanta;
 using Veldetro.Core.Songs.Scores.Changes;
 using Veldetro.Core.Songs.Scores.Notations;
 using Veldetro.Core.Songs.Scores.Signatures;

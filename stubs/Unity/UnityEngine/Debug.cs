@@ -7,9 +7,9 @@ namespace UnityEngine
     {
         private static readonly object _lock = new();
 
-        public static void Log(object message) => Write(LogType.Log, message?.ToString(), Environment.StackTrace);
+        public static void Log(object message) => Write(LogType.Log, message?.ToString(), "");
 
-        public static void LogWarning(object message) => Write(LogType.Warning, message?.ToString(), Environment.StackTrace);
+        public static void LogWarning(object message) => Write(LogType.Warning, message?.ToString(), "");
 
         public static void LogError(object message) => Write(LogType.Error, message?.ToString(), Environment.StackTrace);
 
@@ -21,7 +21,7 @@ namespace UnityEngine
             lock (_lock)
             {
                 Console.Error.WriteLine(type == LogType.Log ? message : $"{type}: {message}");
-                if (type is LogType.Exception or LogType.Error)
+                if (type == LogType.Exception)
                     Console.Error.WriteLine(stackTrace);
             }
 

@@ -100,15 +100,16 @@ namespace UnityEngine.UIElements
             return new VisualElement();
         }
 
-        private static void Override(TemplateContainer container, XElement o)
+        private void Override(TemplateContainer container, XElement o)
         {
             var target = container.Q((string)o.Attribute("element-name"));
             if (target != null)
                 Apply(target, o);
         }
 
-        /// <summary>the attributes the stand-in keeps: name, class, inline style, enabled, text/label, value and choices</summary>
-        private static void Apply(VisualElement e, XElement node)
+        /// <summary>the attributes the stand-in keeps: name, class, inline style, enabled, text/label, value, choices and
+        /// a ListView's item template</summary>
+        private void Apply(VisualElement e, XElement node)
         {
             foreach (var a in node.Attributes())
             {
@@ -160,6 +161,9 @@ namespace UnityEngine.UIElements
                         break;
                     case "selection-type" when e is ListView l:
                         l.selectionType = Enum.Parse<SelectionType>(v);
+                        break;
+                    case "item-template" when e is ListView l:
+                        l.itemTemplate = FromFile(ResolvePath(v));
                         break;
                     case "fixed-item-height" when e is ListView l:
                         l.fixedItemHeight = float.Parse(v, CultureInfo.InvariantCulture);

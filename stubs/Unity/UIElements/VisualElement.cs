@@ -60,7 +60,6 @@ namespace UnityEngine.UIElements
     {
         private readonly List<VisualElement> _children = new();
         private readonly List<string> _classes = new();
-        private bool _enabledSelf = true;
         private IVisualElementScheduler _schedule;
 
         public VisualElement()
@@ -88,13 +87,9 @@ namespace UnityEngine.UIElements
 
         //- enabled and visible -------------------
 
-        public bool enabledSelf
-        {
-            get => _enabledSelf;
-            set => _enabledSelf = value;
-        }
+        public bool enabledSelf { get; set; } = true;
 
-        public bool enabledInHierarchy => _enabledSelf && (parent == null || parent.enabledInHierarchy);
+        public bool enabledInHierarchy => enabledSelf && (parent == null || parent.enabledInHierarchy);
 
         public void SetEnabled(bool value) => enabledSelf = value;
 

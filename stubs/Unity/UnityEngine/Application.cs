@@ -13,7 +13,6 @@ namespace UnityEngine
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
         public static event LogCallback logMessageReceivedThreaded;
-        public static event Action quitting;
 
         /// <summary>the folder of the game's data (the host sets it)</summary>
         public static string dataPath { get; set; } = AppContext.BaseDirectory;
@@ -49,8 +48,6 @@ namespace UnityEngine
         public static bool HasUserAuthorization(UserAuthorization mode) => true;
 
         public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) => AsyncOperation.Done();
-
-        internal static void RaiseQuitting() => quitting?.Invoke();
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type) =>
             logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);

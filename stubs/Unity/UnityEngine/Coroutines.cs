@@ -142,7 +142,7 @@ namespace UnityEngine
             remove => _completed -= value;
         }
 
-        internal virtual bool Poll() => _poll();
+        internal bool Poll() => _poll();
 
         internal void Complete()
         {

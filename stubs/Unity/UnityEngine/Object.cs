@@ -19,7 +19,7 @@ namespace UnityEngine
 
         public override string ToString() => $"{name} ({GetType().FullName})";
 
-        static bool IsNull(Object o) => ReferenceEquals(o, null) || o.IsDestroyed;
+        private static bool IsNull(Object o) => ReferenceEquals(o, null) || o.IsDestroyed;
 
         public static bool operator ==(Object a, Object b)
         {
@@ -76,13 +76,13 @@ namespace UnityEngine
             }
         }
 
-        static GameObject CloneGameObject(GameObject original, Transform parent)
+        private static GameObject CloneGameObject(GameObject original, Transform parent)
         {
             var map = new Dictionary<Object, Object>();
             PlayerLoop.BeginDefer();
             var clone = CloneTree(original, parent, map, true);
             // references to objects inside the cloned hierarchy point to their clones, as in Unity
-            foreach (var (from, to) in map.ToList())
+            foreach (var to in map.Values.ToList())
             {
                 if (to is not Component comp || comp is Transform)
                     continue;
@@ -95,7 +95,7 @@ namespace UnityEngine
             return clone;
         }
 
-        static GameObject CloneTree(GameObject original, Transform parent, Dictionary<Object, Object> map, bool isRoot)
+        private static GameObject CloneTree(GameObject original, Transform parent, Dictionary<Object, Object> map, bool isRoot)
         {
             var clone = new GameObject(isRoot ? original.name + "(Clone)" : original.name);
             map[original] = clone;
@@ -126,7 +126,7 @@ namespace UnityEngine
             return clone;
         }
 
-        internal static IEnumerable<FieldInfo> SerializedFields(Type t)
+        private static IEnumerable<FieldInfo> SerializedFields(Type t)
         {
             for (; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

@@ -26,9 +26,9 @@ namespace UnityEngine
         private static int _deferDepth;
         private static bool _initialized;
 
-        public static int MainThreadId { get; private set; }
+        private static int _mainThreadId;
 
-        public static bool IsMainThread => Thread.CurrentThread.ManagedThreadId == MainThreadId;
+        public static bool IsMainThread => Thread.CurrentThread.ManagedThreadId == _mainThreadId;
 
         /// <summary>true once Application.Quit was called: the host should call Shutdown() and stop running frames</summary>
         public static bool IsQuitRequested { get; internal set; }
@@ -44,9 +44,8 @@ namespace UnityEngine
             if (_initialized)
                 return;
             _initialized = true;
-            MainThreadId = Thread.CurrentThread.ManagedThreadId;
+            _mainThreadId = Thread.CurrentThread.ManagedThreadId;
             SynchronizationContext.SetSynchronizationContext(new UnitySynchronizationContext());
-            Time.Start();
         }
 
         /// <summary>builds a scene: objects made inside build() get Awake/OnEnable after it returns, in execution order</summary>
@@ -131,12 +130,11 @@ namespace UnityEngine
         /// <summary>tells every behaviour that the application was paused or resumed</summary>
         public static void SetPaused(bool paused) => Broadcast("OnApplicationPause", paused);
 
-        /// <summary>ends the player: OnApplicationQuit on every behaviour, Application.quitting, then every object is destroyed</summary>
+        /// <summary>ends the player: OnApplicationQuit on every behaviour, then every object is destroyed</summary>
         public static void Shutdown()
         {
             IsQuitRequested = true;
             Broadcast("OnApplicationQuit");
-            Invoke(Application.RaiseQuitting);
             foreach (var go in _gameObjects.Where(g => g.transform.parent == null).ToArray())
                 DestroyNow(go);
         }
@@ -170,19 +168,23 @@ namespace UnityEngine
 
         internal static void Track(AsyncOperation op)
         {
-            if (!_operations.Contains(op))
+            lock (_operations)
                 _operations.Add(op);
         }
 
         private static void PollOperations()
         {
-            foreach (var op in _operations.ToArray())
+            AsyncOperation[] ops;
+            lock (_operations)
+                ops = _operations.ToArray();
+            foreach (var op in ops)
             {
                 var done = false;
                 Invoke(() => done = op.Poll());
                 if (!done)
                     continue;
-                _operations.Remove(op);
+                lock (_operations)
+                    _operations.Remove(op);
                 Invoke(op.Complete);
             }
         }

@@ -5,7 +5,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        private static readonly Stopwatch _clock = new();
+        private static readonly Stopwatch _clock = Stopwatch.StartNew();
         private static float _lastFrameStart;
 
         public static int frameCount { get; private set; }
@@ -13,12 +13,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float realtimeSinceStartup => (float)_clock.Elapsed.TotalSeconds;
         public static double realtimeSinceStartupAsDouble => _clock.Elapsed.TotalSeconds;
-
-        internal static void Start()
-        {
-            if (!_clock.IsRunning)
-                _clock.Start();
-        }
 
         internal static void BeginFrame()
         {

@@ -1,7 +1,6 @@
 // Stand-in for the UIElements controls: text elements, buttons and value fields that raise ChangeEvent on new values.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine.UIElements
 {

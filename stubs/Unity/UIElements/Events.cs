@@ -1,6 +1,5 @@
 // Stand-in for UIElements events: pooled event objects that VisualElement.SendEvent dispatches to the callbacks.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.UIElements
 {
@@ -13,7 +12,6 @@ namespace UnityEngine.UIElements
         public bool bubbles { get; protected set; } = true;
         public bool tricklesDown { get; protected set; } = true;
         public bool isPropagationStopped { get; private set; }
-        public bool isImmediatePropagationStopped { get; private set; }
 
         internal virtual bool IsPointerEvent => false;
 

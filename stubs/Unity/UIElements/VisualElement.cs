@@ -31,8 +31,6 @@ namespace UnityEngine.UIElements
             evt.currentTarget = this;
             foreach (var (type, callback, trickle) in _callbacks.ToArray())
             {
-                if (evt.isImmediatePropagationStopped)
-                    return;
                 if (type != evt.GetType())
                     continue;
                 if (phase == PropagationPhase.TrickleDown && trickle != TrickleDown.TrickleDown ||

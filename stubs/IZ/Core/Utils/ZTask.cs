@@ -1,10 +1,11 @@
-// Stand-in for the IZ framework's task type: an awaitable over System.Threading.Tasks with its own async method builder.
+// Stand-in for the IZ framework's task type: an awaitable over System.Threading.Tasks with its own async method builder (UniTask converts to it).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using Cysharp.Threading.Tasks;
 
 namespace IZ.Core.Utils;
 
@@ -65,6 +66,11 @@ public readonly struct ZTask {
   public static implicit operator ZTask(Task task) => new(task);
 
   public static implicit operator Task(ZTask task) => task.AsTask();
+
+  /// <summary>A client's UniTask as a ZTask (e.g. in the startup task lists).</summary>
+  public static implicit operator ZTask(UniTask task) => new(task.AsTask());
+
+  public UniTask ToUniTask() => AsTask().AsUniTask();
 }
 
 [AsyncMethodBuilder(typeof(ZTaskMethodBuilder<>))]
@@ -92,6 +98,10 @@ public readonly struct ZTask<T> {
   public static implicit operator Task<T>(ZTask<T> task) => task.AsTask();
 
   public static implicit operator ZTask(ZTask<T> task) => new(task.AsTask());
+
+  public static implicit operator ZTask<T>(UniTask<T> task) => new(task.AsTask());
+
+  public UniTask<T> ToUniTask() => AsTask().AsUniTask();
 }
 
 internal static class ZTaskLog {

@@ -12,21 +12,12 @@ using IZ.Client.Queries;
 using IZ.Core.Api;
 using IZ.Core.Api.Fragments;
 using IZ.Core.Contexts;
+using IZ.Core.Data;
 using IZ.Core.Exceptions;
 using IZ.Core.Utils;
 using StrawberryShake;
 
 namespace IZ.Client;
-
-/// <summary>Builds the operation that asks the server for a resolver call.</summary>
-public interface IApiRequestFactory {
-  Task<OperationRequest> CreateRequestAsync(IZResult result, string fields);
-}
-
-/// <summary>A client's cache of api results, kept under DiskPath.</summary>
-public interface IZClientCache {
-  string DiskPath { get; }
-}
 
 /// <summary>Names the root field of the call (its key in the type map), its arguments as variables and the field group as a fragment spread.</summary>
 public class ZApiRequestFactory : IApiRequestFactory, IFragmentProvider {

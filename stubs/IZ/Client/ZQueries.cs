@@ -2,12 +2,9 @@
 using System.Collections.Generic;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
-using IZ.Core.Sockets;
+using IZ.Client.WebSockets;
 
 namespace IZ.Client;
-
-/// <summary>Makes the platform's web socket to the url.</summary>
-public delegate IZWebSocket ZSocketBuilder(IZContext context, string url);
 
 public static class ZQueries {
   /// <summary>Carries the session token as "Bearer TOKEN".</summary>

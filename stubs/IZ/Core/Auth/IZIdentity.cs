@@ -36,6 +36,18 @@ public interface IZIdentity {
   string UserId => IZUser?.Id ?? UserSession?.UserId;
 
   ZUserRole Role => IZUser?.Role ?? ZUserRole.Visitor;
+
+  /// <summary>The account the identity acts for: its user's id, else (a visitor) its installation's client id.</summary>
+  string AccountNumber => UserId ?? ClientId;
+}
+
+/// <summary>The identity a context acts as, seen from the framework's side (IZ) of an app.</summary>
+public class ZMyIdentity {
+  public IZIdentity IZ { get; }
+
+  public ZMyIdentity(IZIdentity identity) {
+    IZ = identity ?? new ZIdentity();
+  }
 }
 
 /// <summary>Where a client keeps who is signed in: the last log-in, and an event when the identity changes.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for the IZ framework's context helpers: Serilog-style logging, services, identity, queries, new models, requests.
 using System;
+using IZ.Core.Auth;
 using IZ.Core.Data;
 using Serilog;
 
@@ -33,6 +34,9 @@ public static class ZContexts {
   //- Identity -------------------
 
   public static string CurrentUserId(IZContext context) => context?.CurrentIdentity?.UserId;
+
+  /// <summary>The identity the context acts as (a visitor's when nobody is signed in).</summary>
+  public static ZMyIdentity GetMyIdentity(this IZContext context) => new(context.CurrentIdentity);
 
   //- Data -------------------
 

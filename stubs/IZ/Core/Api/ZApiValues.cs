@@ -169,9 +169,21 @@ public class ZApiReader : IParameterConverter {
     var fields = descriptor.GetFields();
     foreach (var (name, value) in obj) {
       if (!fields.TryGetValue(name, out var f) || f.Property is not { IsSettable: true } p || (_input && p.IsInputIgnored)) continue;
-      p.SetValue(o, Convert(value, p.Type));
+      var converted = Convert(value, p.Type);
+      p.SetValue(o, converted);
+      if (p.ChildPropertyName != null) LinkChildren(o, converted, p.ChildPropertyName);
     }
     return o;
+  }
+
+  /// <summary>Points the children back at their parent (the writer leaves such back references out).</summary>
+  private void LinkChildren(object parent, object children, string childPropertyName) {
+    foreach (var child in children is IEnumerable list and not string ? list.Cast<object>() : new[] { children }) {
+      if (child == null) continue;
+      var back = _typeMap.GetObjectDescriptor(child.GetType())?.GetFields().Values
+        .FirstOrDefault(f => f.Property?.Name == childPropertyName)?.Property;
+      if (back is { IsSettable: true } && back.Type.IsInstanceOfType(parent) && back.GetValue(child) == null) back.SetValue(child, parent);
+    }
   }
 
   private object ConvertList(JsonArray array, Type type, Type element) {

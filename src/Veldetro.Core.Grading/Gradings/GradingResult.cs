@@ -1,3 +1,4 @@
+using IZ.Core;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
 using IZ.Core.Data.Attributes;

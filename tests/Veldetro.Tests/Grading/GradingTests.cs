@@ -193,8 +193,10 @@ public class GradingTests
         var part = LoadPart(TwoMeasures);
         var attempt = part.Context.CreateModelId<GradedAttempt>();
         attempt.LoadScorePartGrading(part, part.ToGradingOptions().WithSkillLevel(SkillLevel.Expert));
+        // nothing of the first measure is hit (a wrong key near its last note), so a drill-down stops the attempt
+        attempt.AddPlayedNote(Played(part, 72, 3.2m, 3.3m), true);
         attempt.UpdateCurrentBeatTime(3.6m);
-        attempt.AddPlayedNote(Played(part, 72, 3.8m, 3.9m), true);
+        Assert.True(attempt.HasPendingDrillDown);
         attempt.OnEnding();
 
         attempt.RemoveExtraGrades();

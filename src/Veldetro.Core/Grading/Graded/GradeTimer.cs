@@ -52,22 +52,23 @@ public class GradeTimer
     {
         get
         {
-            var divisions = Math.Max(1L, (long)CurrentTempo.Divisions);
+            var divisions = Math.Max(1L, CurrentTempo.SingleBeatDuration);
             if (CurrentBeat < BeatStart)
                 return (int)(Math.Max(0L, CurrentBeat - (BeatStart - _attempt.CountInBeats)) / divisions);
             var measure = CurrentMeasures.FirstOrDefault();
-            return measure == null ? 0 : (int)((CurrentBeatBounded - measure.BeatNumber) / divisions);
+            return measure == null ? 0 : (int)((CurrentBeatBounded - measure.ExpectedMeasure.BeatNumber) / divisions);
         }
     }
 
     /// <summary>
-    /// The measure of each staff at the current beat.
+    /// The graded measure of each staff at the current beat.
     /// </summary>
-    public List<Measure> CurrentMeasures => Part.Staves
-        .Select(s => s.Measures.FirstOrDefault(m => m.BeatNumber <= CurrentBeatBounded && CurrentBeatBounded < m.BeatNumber + m.BeatDuration))
+    public List<GradedMeasure> CurrentMeasures => _attempt.Staves
+        .Select(s => s.GradedMeasures.FirstOrDefault(m => m.ExpectedMeasure != null && m.ExpectedMeasure.ContainsBeatNumber(CurrentBeatBounded)))
         .Where(m => m != null).ToList();
 
-    public KeySignature CurrentKeySignature => CurrentMeasures.FirstOrDefault()?.KeySignature;
+    public KeySignature CurrentKeySignature => CurrentMeasures.FirstOrDefault()?.ExpectedMeasure.KeySignature
+                                               ?? Part.GetKeySignature(CurrentBeatBounded);
 
     /// <summary>
     /// The marks to be played now, each with its notes not played yet: waiting for the player, the marks of the
@@ -103,7 +104,7 @@ public class GradeTimer
     internal void Update(decimal time)
     {
         CurrentTime = time;
-        CurrentBeat = GetBeatAtTime(time);
+        CurrentBeat = BeatToTime.GetBeatNumberAtTime(Part, time);
     }
 
     /// <summary>
@@ -114,37 +115,6 @@ public class GradeTimer
         var next = _attempt.OrderedMarks.FirstOrDefault(m => !m.IsComplete);
         CurrentBeat = next?.ExpectedMark.BeatNumber ?? BeatStop;
         CurrentTime = BeatToTime.GetTimeOfBeatNumber(Part, CurrentBeat);
-    }
-
-    /// <summary>
-    /// The last beat whose time is not after the given time (before the score starts, at the first tempo).
-    /// </summary>
-    private long GetBeatAtTime(decimal time)
-    {
-        if (time <= 0)
-        {
-            var ticks = Math.Max(1L, (long)BeatToTime.GetTempoAtBeatNumber(Part, 0).Divisions);
-            var perTick = BeatToTime.GetTimeOfBeatNumber(Part, ticks) / ticks;
-            return perTick <= 0 ? 0 : (long)Math.Floor(time / perTick);
-        }
-
-        long lo = 0, hi = Math.Max(1L, BeatStop);
-        for (var i = 0; i < 62 && BeatToTime.GetTimeOfBeatNumber(Part, hi) <= time; i++)
-        {
-            lo = hi;
-            hi *= 2;
-        }
-
-        while (hi - lo > 1)
-        {
-            var mid = lo + (hi - lo) / 2;
-            if (BeatToTime.GetTimeOfBeatNumber(Part, mid) <= time)
-                lo = mid;
-            else
-                hi = mid;
-        }
-
-        return lo;
     }
 
     public override string ToString() => $"<GradeTimer beat={CurrentBeat} time={CurrentTime} />";

@@ -202,8 +202,8 @@ public class GradedAttempt : GradedObject, ICreatedAt
         var tempo = BeatToTime.GetTempoAtBeatNumber(part, options.BeatStart);
         var firstMeasure = part.Staves.FirstOrDefault()?.Measures
             .FirstOrDefault(m => m.BeatNumber <= options.BeatStart && options.BeatStart < m.BeatNumber + m.BeatDuration);
-        CountInBeats = WaitForMe ? 0 : firstMeasure?.BeatDuration ?? 4L * (long)tempo.Divisions;
-        DrawBeatsAhead = 8L * Math.Max(1L, (long)tempo.Divisions);
+        CountInBeats = WaitForMe ? 0 : firstMeasure?.BeatDuration ?? tempo.MeasureBeatDuration;
+        DrawBeatsAhead = 8L * Math.Max(1L, tempo.SingleBeatDuration);
         _timer = new GradeTimer(this);
         RollupRange();
         LastGrade = new IncrementalGrade(this);

@@ -89,10 +89,10 @@ public class GradedNote : GradedObject
     {
         var note = ExpectedNote;
         var last = note.TieEndNote ?? note;
-        var halfBeat = Math.Max(1L, (long)BeatToTime.GetTempoAtBeatNumber(part, note.BeatNumber).Divisions / 2);
+        var halfBeat = Math.Max(1L, BeatToTime.GetTempoAtBeatNumber(part, note.BeatNumber).SingleBeatDuration / 2);
         ExpectedAttackTime = BeatToTime.GetTimeOfBeatNumber(part, note.BeatNumber);
         ExpectedReleaseTime = BeatToTime.GetTimeOfBeatNumber(part, last.BeatNumber + last.BeatDuration);
-        WindowStart = BeatToTime.GetTimeOfBeatNumber(part, Math.Max(0L, note.BeatNumber - halfBeat));
+        WindowStart = BeatToTime.GetTimeOfBeatNumber(part, note.BeatNumber - halfBeat);
         WindowEnd = BeatToTime.GetTimeOfBeatNumber(part, note.BeatNumber + halfBeat);
     }
 

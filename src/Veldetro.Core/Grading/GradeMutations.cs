@@ -12,7 +12,6 @@ namespace Veldetro.Core.Grading
     using IZ.Core.Contexts;
     using IZ.Core.Data;
     using IZ.Core.Observability;
-    using Melanchall.DryWetMidi.MusicTheory;
     using Veldetro.Core.Coins;
     using Veldetro.Core.Lessons;
     using Veldetro.Core.Recording;
@@ -20,7 +19,6 @@ namespace Veldetro.Core.Grading
     using Veldetro.Core.Songs.Scores;
     using Veldetro.Core.Grading.Gradings;
     using Veldetro.Core.Grading.PracticePlanning;
-    using Veldetro.Core.Instruments;
     using Veldetro.Core.Users;
     using Veldetro.Core.Users.Instruments;
 

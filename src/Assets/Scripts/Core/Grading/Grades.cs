@@ -3,7 +3,6 @@ using Veldetro.Core.Recording;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Playables;
 using Veldetro.Core.Songs.Scores.Segmentation;
-using Veldetro.Core.Songs.Scores.SheetMusic;
 using Veldetro.Core.Skills.Levels;
 using IZ.Core.Contexts;
 

@@ -178,7 +178,8 @@ public class GradedAttempt : GradedObject, ICreatedAt
     //- Loading -------------------
 
     /// <summary>
-    /// Sets up the grades of the part's beats that the options play (their voices only, the melody for a single-staff skill).
+    /// Sets up the grades of the part's beats that the options play (their voices only; for a single-staff skill, the
+    /// melody, else the voices of the first staff).
     /// </summary>
     public void LoadScorePartGrading(ScorePart part, GradingOptions options, DrillDown drillDown = null)
     {
@@ -191,7 +192,9 @@ public class GradedAttempt : GradedObject, ICreatedAt
         DrillDown = drillDown;
         CreatedAt = ZEnv.Now;
         if (!options.Voices.Any() && options.Skill.IsSingleStaff())
-            options.Voices = part.MelodyVoices.ToList();
+            options.Voices = part.MelodyVoices.Any()
+                ? part.MelodyVoices
+                : part.PrimaryStaff?.Measures.SelectMany(m => m.Marks).Select(m => m.Voice).Distinct().ToList() ?? new List<ushort>();
 
         Staves = part.Staves.Select(s => new GradedStaff(this, s)).ToList();
         _marks = null;

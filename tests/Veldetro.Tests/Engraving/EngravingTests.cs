@@ -29,13 +29,13 @@ public class EngravingTests
         var context = CreateContext();
         var score = (await MusicXmlSongs.ScoreFromMusicXmlFile(context, Path.Combine(FindRoot(), PianoScore))).Score;
 
-        // as Grader.StartAttempt engraves a piano part
+        // as Grader.StartAttempt engraves the part it grades
         var engraver = new ScoreEngraver(context, score, new EngravingOptions
         {
             Context = context,
             Visualization = EngravingVisualization.InfiniteScroll,
             Flags = EngravingFlags.HideSections | EngravingFlags.HideLyrics,
-            IncludedInstruments = new List<InstrumentType> { InstrumentType.Piano },
+            IncludedInstruments = new List<InstrumentType> { score.Parts[0].Instrument },
             NoteSpacing = 100,
             MeasurePadding = 0,
         });

@@ -55,8 +55,8 @@ public static class FrameRectExtensions
 
                 if (newY > rects[i].Rect.Y)
                 {
-                    totalShiftY = Math.Max(totalShiftY, rects[i].Rect.Y - oldRects[i]);
                     rects[i].Rect.Y = newY;
+                    totalShiftY = Math.Max(totalShiftY, rects[i].Rect.Y - oldRects[i]);
                     mustShift = true;
                 }
             } while (mustShift);

@@ -27,13 +27,9 @@ public enum GeneralMidiPreset : ushort
 
 public static class GeneralMidiPresets
 {
+    /// <summary>
+    /// The General MIDI family of the preset (eight presets a family, in the order of <see cref="InstrumentCategory"/>).
+    /// </summary>
     public static InstrumentCategory ToInstrumentCategory(this GeneralMidiPreset preset)
-        => preset switch
-        {
-            <= GeneralMidiPreset.Clavinet => InstrumentCategory.Piano,
-            <= GeneralMidiPreset.Dulcimer => InstrumentCategory.Percussion,
-            >= GeneralMidiPreset.ChoirAahs and <= GeneralMidiPreset.SynthVoice => InstrumentCategory.Vocal,
-            >= GeneralMidiPreset.TinkleBell and <= GeneralMidiPreset.ReverseCymbal => InstrumentCategory.Percussion,
-            _ => InstrumentCategory.Unset
-        };
+        => (InstrumentCategory)((ushort)preset / 8 + (int)InstrumentCategory.Piano);
 }

@@ -160,20 +160,27 @@ namespace Veldetro.Core.Songs.Scores
 
         //- Resolvers -------------------
 
-        [ApiFormat("Score")]
-        public Task<Staff[]> GetStaves() => ResolveArray<Staff>(Id, nameof(Staves), nameof(Staff.ScorePartId));
+        // a part's id is only unique within its score: its children are found by both
 
         [ApiFormat("Score")]
-        public Task<ScorePartSpan[]> GetSpans() => ResolveArray<ScorePartSpan>(Id, nameof(Spans), nameof(ScorePartSpan.ScorePartId));
+        public Task<Staff[]> GetStaves() => ResolveArray<Staff>(Id, nameof(Staves), nameof(Staff.ScorePartId),
+            q => q.Filter(s => s.ScorePartScoreId == ScoreId).SortAsc(s => s.Id));
 
         [ApiFormat("Score")]
-        public Task<ScoreTempo[]> GetTempos() => ResolveArray<ScoreTempo>(Id, nameof(Tempos), nameof(ScoreTempo.ScorePartId));
+        public Task<ScorePartSpan[]> GetSpans() => ResolveArray<ScorePartSpan>(Id, nameof(Spans), nameof(ScorePartSpan.ScorePartId),
+            q => q.Filter(s => s.ScorePartScoreId == ScoreId).SortAsc(s => s.Id));
 
         [ApiFormat("Score")]
-        public Task<ScoreKey[]> GetKeys() => ResolveArray<ScoreKey>(Id, nameof(Keys), nameof(ScoreKey.ScorePartId));
+        public Task<ScoreTempo[]> GetTempos() => ResolveArray<ScoreTempo>(Id, nameof(Tempos), nameof(ScoreTempo.ScorePartId),
+            q => q.Filter(s => s.ScorePartScoreId == ScoreId).SortAsc(s => s.BeatNumber));
 
         [ApiFormat("Score")]
-        public Task<ScoreSegment[]> GetSegments() => ResolveArray<ScoreSegment>(Id, nameof(Segments), nameof(ScoreSegment.ScorePartId));
+        public Task<ScoreKey[]> GetKeys() => ResolveArray<ScoreKey>(Id, nameof(Keys), nameof(ScoreKey.ScorePartId),
+            q => q.Filter(s => s.ScorePartScoreId == ScoreId).SortAsc(s => s.BeatNumber));
+
+        [ApiFormat("Score")]
+        public Task<ScoreSegment[]> GetSegments() => ResolveArray<ScoreSegment>(Id, nameof(Segments), nameof(ScoreSegment.ScorePartId),
+            q => q.Filter(s => s.ScorePartScoreId == ScoreId).SortDesc(s => s.PlayableIndex));
 
         [ApiFormat]
         public Task<ScorePartTrainingPlan> GetTrainingPlan() => ResolveLocalId<ScorePartTrainingPlan>(nameof(TrainingPlan)).Optional();
@@ -314,6 +321,56 @@ namespace Veldetro.Core.Songs.Scores
             {
                 var next = i + 1 < Keys.Count ? Keys[i + 1].BeatNumber : Math.Max(end, Keys[i].BeatNumber);
                 Keys[i].BeatDuration = next - Keys[i].BeatNumber;
+            }
+        }
+
+        /// <summary>
+        /// Moves the part to a score (another score, or its score stored under another id): the keys and uuids of its
+        /// pieces, segments and chunks follow, and so do the spans that name notes by uuid.
+        /// </summary>
+        public void MoveToScore(Score score)
+        {
+            var notes = Staves.SelectMany(s => s.Measures).SelectMany(m => m.Marks).SelectMany(m => m.Notes).ToList();
+            var oldUuids = notes.ToDictionary(n => n, n => n.GetScoreUuid());
+            Score = score;
+            ScoreId = score.Id;
+            _parentUuid = null;
+            foreach (var staff in Staves)
+            {
+                staff.SetParent(this);
+                foreach (var measure in staff.Measures)
+                {
+                    measure.SetParent(staff);
+                    foreach (var mark in measure.Marks)
+                    {
+                        mark.SetParent(measure);
+                        foreach (var note in mark.Notes)
+                            note.SetParent(mark);
+                    }
+                }
+            }
+            var newUuids = notes.ToDictionary(n => oldUuids[n], n => n.GetScoreUuid());
+            foreach (var span in Spans)
+            {
+                span.SetParent(this);
+                if (span.StartId != null && newUuids.TryGetValue(span.StartId, out var start)) span.StartId = start;
+                if (span.StopId != null && newUuids.TryGetValue(span.StopId, out var stop)) span.StopId = stop;
+            }
+            foreach (var change in Tempos.Cast<ScorePartChange>().Concat(Keys).Concat(Changes))
+                change.SetParent(this);
+            for (var i = 0; i < Segments.Count; i++)
+            {
+                var segment = Segments[i];
+                segment.Id = CreateChildId(GetScoreUuid(), i.ToString());
+                segment.ScorePartScoreId = ScoreId;
+                segment.ScorePartScore = score;
+                foreach (var chunk in segment.Chunks)
+                {
+                    chunk.Id = PlayableIdentifier.GetPlayableUuid(ScoreId, Id, chunk.PlayableIndex);
+                    chunk.SegmentId = segment.Id;
+                    foreach (var mark in chunk.Marks)
+                        mark.ChunkId = chunk.Id;
+                }
             }
         }
 

@@ -24,6 +24,9 @@ namespace Veldetro.Core.Songs.Scores.Signatures
 
         public List<NoteProperName> Notes { get; }
 
+        /// <summary>The pitch classes of the scale.</summary>
+        public List<NoteName> NoteNames => Notes.Select(n => n.ToNoteName()).ToList();
+
         /// <summary>
         /// How the key spells a pitch class: as its scale note when it has one, else natural when it can be,
         /// else with sharps in sharp keys and flats in flat keys.
@@ -32,7 +35,7 @@ namespace Veldetro.Core.Songs.Scores.Signatures
         {
             var inScale = Notes.Where(n => n.ToNoteName() == name).ToList();
             if (inScale.Any()) return inScale.First();
-            var spellings = NoteNames.GetPossibleNoteProperNames(name);
+            var spellings = Sounds.Notes.NoteNames.GetPossibleNoteProperNames(name);
             var natural = spellings.Where(s => s.GetAlter() == 0).ToList();
             if (natural.Any()) return natural.First();
             var preferFlats = Key.Fifths < 0;

@@ -31,8 +31,6 @@ namespace UnityEngine.UIElements
             evt.currentTarget = this;
             foreach (var (type, callback, trickle) in _callbacks.ToArray())
             {
-                if (evt.isImmediatePropagationStopped)
-                    return;
                 if (type != evt.GetType())
                     continue;
                 if (phase == PropagationPhase.TrickleDown && trickle != TrickleDown.TrickleDown ||
@@ -60,7 +58,6 @@ namespace UnityEngine.UIElements
     {
         private readonly List<VisualElement> _children = new();
         private readonly List<string> _classes = new();
-        private bool _enabledSelf = true;
         private IVisualElementScheduler _schedule;
 
         public VisualElement()
@@ -88,13 +85,9 @@ namespace UnityEngine.UIElements
 
         //- enabled and visible -------------------
 
-        public bool enabledSelf
-        {
-            get => _enabledSelf;
-            set => _enabledSelf = value;
-        }
+        public bool enabledSelf { get; set; } = true;
 
-        public bool enabledInHierarchy => _enabledSelf && (parent == null || parent.enabledInHierarchy);
+        public bool enabledInHierarchy => enabledSelf && (parent == null || parent.enabledInHierarchy);
 
         public void SetEnabled(bool value) => enabledSelf = value;
 

@@ -9,6 +9,7 @@ using Veldetro.Core.Grading.PracticePlanning;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Users;
+using Veldetro.Core.Users.Stats;
 using Xunit;
 
 namespace Veldetro.Tests.Grading;
@@ -18,14 +19,7 @@ public class GradeFinishTests
     [Fact]
     public async Task GradeFinishStoresTheHistoriesAndRaisesTheSkills()
     {
-        var root = new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
-        var part = GradingTests.LoadPart(GradingTests.TwoMeasures, root);
-        part.Instrument = InstrumentType.Piano;
-        var user = new TuneUser { Context = root, Id = "user-1", CreatedAt = ZEnv.Now };
-        await root.Data.AddAsync(user);
-        await root.Data.AddAsync(part.Score);
-        await root.Data.SaveAsync();
-        var identity = new ZIdentity { IZUser = user };
+        var (root, part, user, identity) = await Setup();
 
         // the client begins a practice session and opens the part (GradePrepare), each a request of its own
         var begin = root.CreateRequestContext(identity);
@@ -76,5 +70,36 @@ public class GradeFinishTests
         var stored = check.QueryFor<UserScoreSession>().Single(s => s.Id == session.Id);
         Assert.True(stored.Minutes > 0);
         Assert.Equal(stored.Minutes, check.QueryFor<UserPracticeSession>().Single(p => p.Id == practice.Id).MinutesPlayed);
+        }
+
+    [Fact]
+    public async Task APlayerAtTheDailyCapCannotOpenAPart()
+    {
+        var (root, part, _, identity) = await Setup();
+        var begin = root.CreateRequestContext(identity);
+        var practice = await begin.BeginRequest<GradeMutations>()
+            .PracticeSessionBegin(new PracticeBeginArgs { Context = begin, InstrumentType = InstrumentType.Piano }).Execute();
+        await begin.Data.SaveAsync();
+
+        // today's free minutes are played
+        practice.PracticeDay.MinutesPlayed = TuneUserStats.FreeMinutesPerDay;
+        var prepare = root.CreateRequestContext(identity);
+        await Assert.ThrowsAsync<UsageCapException>(async () => await prepare.BeginRequest<GradeMutations>().GradePrepare(new GradePrepareArgs
+        {
+            Context = prepare, PracticeSessionId = practice.Id, ScoreId = part.ScoreId, ScorePartId = part.Id,
+        }).Execute());
+        Assert.Empty(root.CreateRequestContext(identity).QueryFor<UserScoreSession>());
+    }
+
+    private static async Task<(ZRootContext, Veldetro.Core.Songs.Scores.ScorePart, TuneUser, ZIdentity)> Setup()
+    {
+        var root = new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
+        var part = GradingTests.LoadPart(GradingTests.TwoMeasures, root);
+        part.Instrument = InstrumentType.Piano;
+        var user = new TuneUser { Context = root, Id = "user-1", CreatedAt = ZEnv.Now };
+        await root.Data.AddAsync(user);
+        await root.Data.AddAsync(part.Score);
+        await root.Data.SaveAsync();
+        return (root, part, user, new ZIdentity { IZUser = user });
     }
 }

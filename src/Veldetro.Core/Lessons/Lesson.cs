@@ -9,6 +9,7 @@ using Veldetro.Core.Files;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
 using Veldetro.Core.WebPages;
+using ZCore.Data;
 
 namespace Veldetro.Core.Lessons;
 
@@ -16,7 +17,7 @@ namespace Veldetro.Core.Lessons;
 /// A lesson: a web page to preview it, steps (each a web page, maybe with challenges to play or a quiz) and a page on completion.
 /// </summary>
 [Table("Lessons")]
-public class Lesson : ModelId, IMightHaveCoverImageFile
+public class Lesson : ModelId, IMightHaveCoverImageFile, ICardItem
 {
     [MaxLength(128)]
     public string Title { get; set; }
@@ -57,7 +58,10 @@ public class Lesson : ModelId, IMightHaveCoverImageFile
     public Task<DataFile> GetCoverImageFile() => ResolveLocalId<DataFile>(nameof(CoverImageFile)).Optional();
 
     [NotMapped, JsonIgnore]
-    public string CoverImagePath => CoverImageFile?.PublicPath;
+    public string CoverImagePath => CoverImageFile?.HostedPath;
+
+    public string GetCoverImageUrlForHost(string host)
+        => CoverImagePath == null ? null : host?.TrimEnd('/') + "/" + CoverImagePath;
 
     public List<LessonStep> Steps { get; set; } = new();
 

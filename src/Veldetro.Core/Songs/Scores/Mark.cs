@@ -19,7 +19,7 @@ namespace Veldetro.Core.Songs.Scores
     [Table("Marks")]
     public class Mark : ScoreModelId, IScoreComponent
     {
-        [NotMapped, JsonIgnore, OutputIgnore]
+        /// <summary>Where the mark starts, in the part's beat units.</summary>
         public long BeatNumber { get; set; }
 
         public ushort Voice { get; set; }

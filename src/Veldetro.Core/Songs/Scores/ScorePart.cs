@@ -389,6 +389,8 @@ namespace Veldetro.Core.Songs.Scores
             foreach (var (beat, harmony) in import.Chords)
                 harmony.ToHarmonySpan(AddSpanType<HarmonySpan>(beat));
             ScoreSegment.CreateSegments(this, import);
+            // the chords read so far were this part's; the next part reads its own
+            import.Chords.Clear();
             import.SegmentCount += Segments.Count;
         }
 

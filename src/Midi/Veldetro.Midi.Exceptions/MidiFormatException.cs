@@ -1,8 +1,6 @@
 using System;
-using IZ.Core.Causes;
 using IZ.Core.Contexts;
 using IZ.Core.Exceptions;
-using IZ.Core.StringResources;
 
 namespace Veldetro.Midi.Exceptions
 {

@@ -8,7 +8,6 @@ using Veldetro.Core.Sounds.Notes;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Signatures;
-using Veldetro.Core.Songs.Scores.Toolings;
 using Veldetro.Core.Time;
 using IZContext = IZ.Core.Contexts.IZContext;
 

@@ -10,7 +10,6 @@ using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Changes;
 using Veldetro.Core.Songs.Scores.Signatures;
-using Veldetro.Core.Songs.Scores.Toolings;
 using Veldetro.Core.Time;
 using Veldetro.Midi.Exceptions;
 

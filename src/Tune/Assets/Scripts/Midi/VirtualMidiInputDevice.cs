@@ -1,21 +1,12 @@
 using System;
 using Cysharp.Threading.Tasks;
 using IZ.Core;
-using IZ.Core.Causes;
-using IZ.Core.Coroutines;
 using IZ.Core.Data;
-using IZ.Core.Data.Rows;
 using IZ.Core.Data.Seeds;
-using IZ.Core.Data.Utils;
-using IZ.Core.Http;
 using IZ.Core.Observability;
-using IZ.Core.Platform;
-using IZ.Core.StringResources;
 using IZ.Core.Utils;
 using Melanchall.DryWetMidi.Common;
-using Melanchall.DryWetMidi.Standard;
 using Veldetro.Core.Sounds.Notes;
-using Veldetro.Core.Util;
 using Veldetro.Core.Users.Instruments;
 
 

@@ -91,7 +91,7 @@ public class GradeFinishTests
         Assert.Empty(root.CreateRequestContext(identity).QueryFor<UserScoreSession>());
     }
 
-    private static async Task<(ZRootContext, Veldetro.Core.Songs.Scores.ScorePart, TuneUser, ZIdentity)> Setup()
+    internal static async Task<(ZRootContext, Veldetro.Core.Songs.Scores.ScorePart, TuneUser, ZIdentity)> Setup()
     {
         var root = new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
         var part = GradingTests.LoadPart(GradingTests.TwoMeasures, root);

@@ -47,7 +47,7 @@ public class GradingTests
         var part = LoadPart(TwoMeasures);
         var firstMeasure = part.ToGradingOptions().WithSkillLevel(SkillLevel.UpperIntermediate);
         firstMeasure.BeatStop = 8;
-        firstMeasure.MeasureStop = 1;
+        firstMeasure.MeasureStop = 0;
 
         var attempt = part.Grade(firstMeasure,
             Played(part, 60, 0.00m, 0.90m), // C on time
@@ -202,7 +202,7 @@ public class GradingTests
         attempt.RemoveExtraGrades();
 
         Assert.Equal(8L, attempt.Options.BeatStop);
-        Assert.Equal(1L, attempt.Options.MeasureStop);
+        Assert.Equal(0L, attempt.Options.MeasureStop);
         Assert.Equal(4u, attempt.NoteCount);
         Assert.Equal(0u, attempt.NotesHit);
         Assert.Equal(1u, attempt.NotesExtra);

@@ -40,7 +40,7 @@ public class DrillDown
         options.BeatStart = measure.BeatNumber;
         options.BeatStop = measure.BeatNumber + measure.BeatDuration;
         options.MeasureStart = measure.Id;
-        options.MeasureStop = measure.Id + 1;
+        options.MeasureStop = measure.Id;
         options.DrillDownAttempt = 1;
         options.RetryAttempt = 0;
         options.IsDrillDownResume = false;

@@ -164,8 +164,8 @@ public class GradedAttempt : GradedObject, ICreatedAt
                                  (Options.Speed > 0 ? $" at {Options.Speed}% speed" : "");
 
     [NotMapped, JsonIgnore]
-    public string SubHeadingText => Options.MeasureStop - Options.MeasureStart > 1
-        ? $"Measures {Options.MeasureStart + 1} to {Options.MeasureStop}"
+    public string SubHeadingText => Options.MeasureStop > Options.MeasureStart
+        ? $"Measures {Options.MeasureStart + 1} to {Options.MeasureStop + 1}"
         : $"Measure {Options.MeasureStart + 1}";
 
     /// <summary>
@@ -415,7 +415,7 @@ public class GradedAttempt : GradedObject, ICreatedAt
         foreach (var staff in Staves)
             staff.GradedMeasures.RemoveAll(m => m.ExpectedMeasure != null && m.ExpectedMeasure.BeatNumber >= cut);
         Options.BeatStop = cut;
-        Options.MeasureStop = open.MeasureIndex;
+        Options.MeasureStop = open.MeasureIndex - 1;
         _marks = null;
         _notes = null;
         RollupRange();

@@ -29,7 +29,7 @@ public class GradingOptions : ModelId
 
     public long MeasureStart { get; set; }
 
-    [ApiDocs("First measure after the attempt")]
+    [ApiDocs("Last measure of the attempt")]
     public long MeasureStop { get; set; }
 
     [ApiDocs("Percent of the written tempo; 0 waits for the player")]
@@ -65,7 +65,7 @@ public class GradingOptions : ModelId
     public BeatRange BeatRange => new(BeatStart, BeatStop);
 
     [NotMapped, JsonIgnore]
-    public MeasureRange MeasureRange => new(MeasureStart, MeasureStop - 1);
+    public MeasureRange MeasureRange => new(MeasureStart, MeasureStop);
 
     [NotMapped, JsonIgnore]
     public bool WaitForMe => Speed <= 0;
@@ -159,7 +159,7 @@ public static class GradingOptionsExtensions
             BeatStart = playable.BeatNumber,
             BeatStop = beatStop,
             MeasureStart = measures.Any() ? measures.Min(m => m.Id) : 0,
-            MeasureStop = measures.Any() ? measures.Max(m => m.Id) + 1 : 0,
+            MeasureStop = measures.Any() ? measures.Max(m => m.Id) : 0,
             ScorePart = part,
         };
     }

@@ -89,7 +89,7 @@ public class ZApiExecutor {
         var output = (field.Alias?.Name ?? field.Name).StringValue;
         w.WritePropertyName(output);
         try {
-          await ExecuteField(w, context, request, opType, field, fragments);
+          w.WriteRawValue(await ExecuteField(context, request, opType, field, fragments), true);
         } catch (Exception e) {
           var ex = Unwrap(e);
           if (ex is ZException) ZContexts.Warning(context.Log, "[API] {field} failed: {msg}", output, ex.Message);
@@ -126,7 +126,8 @@ public class ZApiExecutor {
     return ms.ToArray();
   }
 
-  private async Task ExecuteField(Utf8JsonWriter w, IZContext context, ZApiRequest request, Type opType, GraphQLField field,
+  /// <summary>The JSON value of one root field (written apart, so that a failure midway leaves the response whole).</summary>
+  private async Task<byte[]> ExecuteField(IZContext context, ZApiRequest request, Type opType, GraphQLField field,
     Dictionary<string, GraphQLFragmentDefinition> fragments) {
     var name = field.Name.StringValue;
     var (_, resolverType, _, method) = _typeMap.FindRootMethod(opType, name);
@@ -144,12 +145,15 @@ public class ZApiExecutor {
     var selection = ToSelection(field.SelectionSet, fragments);
     var value = await ZApiTypes.AwaitValue(method.Invoke(context, resolver, args), selection?.Groups.FirstOrDefault());
     await context.Data.SaveAsync();
-    await new ZApiWriter(_typeMap, context, false).WriteAsync(w, value, ZApiTypes.ResultType(method.ReturnType), selection, null);
+    using var ms = new MemoryStream();
+    await using (var w = new Utf8JsonWriter(ms))
+      await new ZApiWriter(_typeMap, context, false).WriteAsync(w, value, ZApiTypes.ResultType(method.ReturnType), selection, null);
+    return ms.ToArray();
   }
 
   /// <summary>The identity of the session with the token (a visitor's when there is none, or it has expired).</summary>
   private IZIdentity ResolveIdentity(string token, string clientId) {
-    var store = (_root as ZContext)?.Store;
+    var store = _root.Data?.Store;
     var session = string.IsNullOrEmpty(token) ? null : store?.All<IZSession>().FirstOrDefault(s => s.Token == token);
     if (session != null && session.ExpiresAt != default && session.ExpiresAt < DateTime.UtcNow) session = null;
     var user = session?.IZUser ?? (session?.UserId == null ? null : store?.Find<IZUser>(session.UserId));

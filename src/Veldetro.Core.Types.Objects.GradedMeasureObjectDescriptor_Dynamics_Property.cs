@@ -1,7 +1,6 @@
 using System;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Attributes;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Observability.Logging;
 using Veldetro.Core.Grading.Graded;

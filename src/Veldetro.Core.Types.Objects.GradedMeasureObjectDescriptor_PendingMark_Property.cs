@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Attributes;
 using IZ.Core.Data.Attributes;
 using Veldetro.Core.Grading.Graded;
 using Veldetro.Core.Recording;

@@ -4,11 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics;
 using IZ.Core;
 using IZ.Core.Data;
-using IZ.Core.Data.Providers;
-using IZ.Core.Extensions;
-using IZ.Core.Observability.Tracing;
-using IZ.Core.Work;
-using IZ.Core.Work.Providers;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Veldetro.Core.Types.Objects {

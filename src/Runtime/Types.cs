@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using LORVOTIA.Core.Api;
-using LORVOTIA.Core.Api.Types;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
 
 namespace Veldetro.Core.Types.Objects
 {

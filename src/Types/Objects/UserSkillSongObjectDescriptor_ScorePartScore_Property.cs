@@ -10,7 +10,6 @@ using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Grading.PracticePlanning;
 using Veldetro.Core.Skills;
-using Veldetro.Core.Auth.Users;
 using Veldetro.Core.Skills.Levels;
 
 namespace Veldetro.Core.Types.Objects

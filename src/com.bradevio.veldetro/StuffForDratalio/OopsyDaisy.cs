@@ -4,14 +4,11 @@ using System.ComponentModel.DataAnnotations;
 using IZ.Core;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Collections;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Data.Common;
 using IZ.Core.Observability.Logging;
 using MessagePack;
 using Veldetro.Core.Lessons;
-using Veldetro.Core.Sessions;
 using Veldetro.Core.WebPages;
 
 namespace Veldetro.Core.Types.Objects
@@ -31,12 +28,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).WebPageContent;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).WebPageContent;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).WebPageContent = val as Veldetro.Core.WebPages.WebPageContent;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).WebPageContent = val as Veldetro.Core.WebPages.WebPageContent;
         }
 
         #endregion
@@ -58,12 +55,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).WebPageContentId;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).WebPageContentId;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).WebPageContentId = (string) val;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).WebPageContentId = (string) val;
         }
 
         #endregion
@@ -81,12 +78,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Order;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Order;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Order = (int) val;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Order = (int) val;
         }
 
         #endregion
@@ -105,12 +102,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Flags;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Flags;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Flags = (Veldetro.Core.Lessons.LessonStepFlags) val;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Flags = (Veldetro.Core.Lessons.LessonStepFlags) val;
         }
 
         #endregion
@@ -128,12 +125,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).FlagVal;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).FlagVal;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).FlagVal = (uint) val;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).FlagVal = (uint) val;
         }
 
         #endregion
@@ -151,12 +148,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).ChallengeRequirement;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).ChallengeRequirement;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).ChallengeRequirement = (int) val;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).ChallengeRequirement = (int) val;
         }
 
         #endregion
@@ -178,12 +175,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Challenges;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Challenges;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Challenges = val as System.Collections.Generic.List<Veldetro.Core.Lessons.LessonChallenge>;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Challenges = val as System.Collections.Generic.List<Veldetro.Core.Lessons.LessonChallenge>;
         }
 
         #endregion
@@ -202,12 +199,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).QuizId;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).QuizId;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).QuizId = (string) val;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).QuizId = (string) val;
         }
 
         #endregion
@@ -229,12 +226,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Quiz;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Quiz;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Quiz = val as Veldetro.Core.Lessons.Quiz;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Quiz = val as Veldetro.Core.Lessons.Quiz;
         }
 
         #endregion
@@ -252,12 +249,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).LessonId;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).LessonId;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).LessonId = (string) val;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).LessonId = (string) val;
         }
 
         #endregion
@@ -275,12 +272,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Lesson;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Lesson;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Lesson = val as Veldetro.Core.Lessons.Lesson;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Lesson = val as Veldetro.Core.Lessons.Lesson;
         }
 
         #endregion
@@ -299,12 +296,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Id;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Id;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Id = (string) val;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Id = (string) val;
         }
 
         #endregion
@@ -324,7 +321,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).KeyId;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).KeyId;
         }
 
         #endregion
@@ -344,7 +341,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).ItemId;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).ItemId;
         }
 
         #endregion
@@ -364,7 +361,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Uuid;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Uuid;
         }
 
         #endregion
@@ -384,7 +381,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).EventProperties;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).EventProperties;
         }
 
         #endregion
@@ -404,7 +401,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).EventTags;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).EventTags;
         }
 
         #endregion
@@ -424,7 +421,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Log;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Log;
         }
 
         #endregion
@@ -445,12 +442,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Context;
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Context;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).Context = val as IZ.Core.Contexts.IZContext;
+            ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).Context = val as IZ.Core.Contexts.IZContext;
         }
 
         #endregion
@@ -472,7 +469,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override object Invoke(IZ.Core.Contexts.IZContext context, object o, params object[] args)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).GetWebPageContent();
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).GetWebPageContent();
         }
 
         #endregion
@@ -495,7 +492,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override object Invoke(IZ.Core.Contexts.IZContext context, object o, params object[] args)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).GetChallenges();
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).GetChallenges();
         }
 
         #endregion
@@ -518,7 +515,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override object Invoke(IZ.Core.Contexts.IZContext context, object o, params object[] args)
         {
-            return ((o as Veldetro.Core.Lessons.LessonStep) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep"))).GetQuiz();
+            return ((o as Veldetro.Core.Lessons.LessonStep) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LessonStep")).GetQuiz();
         }
 
         #endregion
@@ -567,12 +564,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).ClientId;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).ClientId;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).ClientId = (string) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).ClientId = (string) val;
         }
 
         #endregion
@@ -590,12 +587,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).FileName;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).FileName;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).FileName = (string) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).FileName = (string) val;
         }
 
         #endregion
@@ -613,12 +610,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).LineNumber;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).LineNumber;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).LineNumber = (int) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).LineNumber = (int) val;
         }
 
         #endregion
@@ -636,12 +633,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).UserId;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).UserId;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).UserId = (string) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).UserId = (string) val;
         }
 
         #endregion
@@ -659,12 +656,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).Level;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).Level;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).Level = (string) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).Level = (string) val;
         }
 
         #endregion
@@ -682,12 +679,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).Message;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).Message;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).Message = (string) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).Message = (string) val;
         }
 
         #endregion
@@ -705,12 +702,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).Exception;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).Exception;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).Exception = (string) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).Exception = (string) val;
         }
 
         #endregion
@@ -728,12 +725,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).Properties;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).Properties;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).Properties = (string) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).Properties = (string) val;
         }
 
         #endregion
@@ -751,12 +748,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).ByteSize;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).ByteSize;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).ByteSize = (ulong) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).ByteSize = (ulong) val;
         }
 
         #endregion
@@ -774,12 +771,12 @@ namespace Veldetro.Core.Types.Objects
 
         public override object GetValue(object o)
         {
-            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).LoggedAt;
+            return ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).LoggedAt;
         }
 
         public override void SetValue(object o, object val)
         {
-            ((o as IZ.Core.Observability.Logging.LogEntry) ?? ( throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry"))).LoggedAt = (System.DateTime) val;
+            ((o as IZ.Core.Observability.Logging.LogEntry) ?? throw new System.NullReferenceException($"{o.GetType()} is not a LogEntry")).LoggedAt = (System.DateTime) val;
         }
 
         #endregion

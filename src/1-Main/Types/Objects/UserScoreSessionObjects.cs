@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Data.Validations;
 using IZ.Core.Observability.Logging;
 using IZ.Core.Contexts;
 using Veldetro.Core.Grading.PracticePlanning;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Data.Validations;
-using IZ.Core.Data.Queries;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores.Signatures;

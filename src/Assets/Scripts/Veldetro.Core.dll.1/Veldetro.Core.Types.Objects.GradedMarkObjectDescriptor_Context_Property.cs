@@ -1,5 +1,4 @@
 using IZ.Core.Api;
-using IZ.Core.Api.Helpers;
 using IZ.Core.Api.Types;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;

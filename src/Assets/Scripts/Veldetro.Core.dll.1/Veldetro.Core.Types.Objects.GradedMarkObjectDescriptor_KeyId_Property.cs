@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using IZ.Core.Api;
-using IZ.Core.Api.Helpers;
 using IZ.Core.Api.Types;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Observability.Logging;

@@ -1,5 +1,4 @@
 using IZ.Core.Api;
-using IZ.Core.Api.Helpers;
 using IZ.Core.Api.Types;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Observability.Logging;

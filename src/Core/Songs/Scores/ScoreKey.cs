@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using IZ.Core.BaseTypes;
 using IZ.Core.Contexts;
 using IZ.Core.Observability.Logging;
 using IZ.Core.Data;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Contexts.Services;
 using System.Collections.Immutable;
 using Melanchall.DryWetMidi.Core;
 using Veldetro.Core.Songs.Scores.Signatures;

@@ -7,7 +7,6 @@ using IZ.Core.Api.Types;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Exceptions;
 using IZ.Core.Observability.Logging;
-using IZ.Core.Parsing;
 using IZ.Core.Contexts;
 
 using Veldetro.Core.Files;

@@ -11,16 +11,10 @@ using System.Text.Json.Serialization;
 using Cysharp.Threading.Tasks;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Objects;
-using IZ.Core.Connections;
 using IZ.Core.Data;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Defaults.Serialization;
-using IZ.Core.Documents;
-using IZ.Core.Messaging.Events;
 using IZ.Core.Observability.Logging;
 using Veldetro.Core;
-using Veldetro.Core.Settings;
 using Veldetro.Core.Songs.Scores.Spans;
 
 namespace Veldetro.Core.Types.Objects

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using IZ.Core.Messaging.Implementation.Requests;
 using IZ.Core.Data.Attributes;
 using System.Text.Json.Serialization;
 using MessagePack.Formatters;

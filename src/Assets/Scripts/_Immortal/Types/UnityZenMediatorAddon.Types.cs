@@ -6,11 +6,8 @@ using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Observability.Logging;
 using Melanchall.DryWetMidi.Common;
-using Melanchall.DryWetMidi.Composing;
 using Melanchall.DryWetMidi.Core;
 using Melanchall.DryWetMidi.Interaction;
-using Melanchall.DryWetMidi.MusicTheory;
-using Melanchall.DryWetMidi.Tools;
 
 namespace Veldetro.Core.Types.Objects {
   public class SignUpArgsObjectDescriptor_Email_Property : IZ.Core.Api.Types.ZPropertyDescriptor {

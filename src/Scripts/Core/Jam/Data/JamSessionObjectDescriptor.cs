@@ -1,15 +1,10 @@
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using IZ.Core.Api;
-using IZ.Core.Api.Paging;
 using IZ.Core.Api.Types;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Data.Caching;
-using IZ.Core.Extensions;
-using IZ.Core.Logic;
-using IZ.Core.Logic.Validation;
 using IZ.Core.Observability.Logging;
 using MessagePack;
 using Veldetro.Core.Jams.Data;

@@ -1,8 +1,6 @@
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Data.Children;
-using IZ.Core.Data.Events;
 using IZ.Core.Observability.Logging;
 using System;
 using System.Collections.Generic;

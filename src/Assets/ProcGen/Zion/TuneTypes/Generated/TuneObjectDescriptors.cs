@@ -1,20 +1,12 @@
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Types;
 using IZ.Core.Data.Attributes;
 using Veldetro.Core.Songs.Scores.Spans;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Songs.Scores.Clefs;
+using Veldetro.Core.Sounds.Notes;
 using Veldetro.Core.Users.Stats;
 using Veldetro.Core.Songs;
-using Veldetro.Core.Songs.Scores.Times;
-using Veldetro.Core.Songs.Tracks;
 using Veldetro.Core.Engraving.Engravings.Utils;
-using Veldetro.Core.Retrieval.Entities;
-using Veldetro.Core.Retrieval.Roster;
-using Veldetro.Core.Identity;
-using Veldetro.Core.Songs.Scores.Keys;
-using Veldetro.Core.Songs.Scores.Barlines;
 using System.Collections.Generic;
 using System;
 

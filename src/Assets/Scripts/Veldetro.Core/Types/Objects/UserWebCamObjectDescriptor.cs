@@ -4,8 +4,6 @@ using IZ.Core.Api;
 using IZ.Core.Api.Types;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Extensions;
-using IZ.Core.Identification;
 using IZ.Core.Observability.Logging;
 using IZ.Core.Storage;
 using MessagePack;

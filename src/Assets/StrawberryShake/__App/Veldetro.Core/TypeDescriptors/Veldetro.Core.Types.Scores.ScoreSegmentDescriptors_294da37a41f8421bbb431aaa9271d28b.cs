@@ -10,7 +10,6 @@ using Veldetro.Core.Songs.Scores.Segmentation;
 using Veldetro.Core.Time;
 using Veldetro.Core.Songs.Scores.Signatures;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Radar;
 
 namespace Veldetro.Core.Types.Objects {
     public class ScoreSegmentObjectDescriptor_Slug_Property : IZ.Core.Api.Types.ZPropertyDescriptor  {

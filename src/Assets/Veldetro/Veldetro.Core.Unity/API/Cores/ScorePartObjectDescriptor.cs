@@ -12,9 +12,7 @@ using StrawberryShake;
 using Veldetro.Core.Files;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Songs.Scores.Staves;
 using Veldetro.Core.Songs.SongCredits;
-using Veldetro.Core.Songs.TrainingPlans;
 using Veldetro.Core.WebPages;
 
 namespace Veldetro.Core.Types.Objects

@@ -1,22 +1,9 @@
 using System;
 using IZ.Core.Api;
-using IZ.Core.Api.Descriptors;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Operations;
-using IZ.Core.Api.Requests;
-using IZ.Core.Authentication.Token;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
-using IZ.Core.Data.Subscriptions;
-using IZ.Core.Data.Batching;
-using IZ.Core.Data.Input;
 using IZ.Core.Observability.Logging;
-using IZ.Core.Data.Exceptions;
-using IZ.Core.Data.Newtonsoft;
-using IZ.Core.Observability.Diagnostics.Profiling;
-using IZ.Core.Processors;
-using IZ.Core.Serialization;
-using IZ.Core.Threading;
 using IZ.Core.Data.Attributes;
 
 namespace Veldetro.Core.Types.Objects {

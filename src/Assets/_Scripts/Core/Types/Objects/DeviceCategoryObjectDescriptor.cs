@@ -1,25 +1,16 @@
 using System;
-using TD.BrewedInk.MarkdownSupport;
 using IZ.Core.Api.Types;
 using IZ.Core.Api;
-using IZ.Core.Common.Extensions;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Observability.Logging;
-using IZ.Core.Resiliency;
-using IZ.Core.Security;
 using RestEase;
-using Veldetro.Core.Types.ObjectInputs;
 using Veldetro.Core.Users.Instruments;
 using Veldetro.Core.Files;
 using Veldetro.Core.Sounds.Notes;
 using Veldetro.Core.Songs.Diagrams;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Songs.Scores.Historic;
 using Veldetro.Core.Songs.Scores.Notations;
-using Veldetro.Core.Views.Home;
-using Veldetro.Core.Views.Metadata;
-using Veldetro.Core.Views.Shared;
 
 namespace Veldetro.Core.Types.Objects {
 	/// <summary>Type of device source to differentiate it from other kinds of device there are in the device type system</summary>

@@ -1,28 +1,15 @@
 using System;
 using System.Collections.Generic;
 using IZ.Core;
-using IZ.Core.Api.Instancing;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Lifecycle;
 using IZ.Core.Observability.Logging;
 using Veldetro.Core.Lessons;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Songs.Scores.Logging;
 using Veldetro.Core.Songs.Scores.Playables;
 using Veldetro.Core.Songs.Scores.Segmentation;
-using Veldetro.Core.App;
-using Veldetro.Core.Songs.Instruments.NotePitches;
-using Veldetro.Core.Songs.Instruments;
-using Veldetro.Core.Songs.Instruments.Logging;
-using Veldetro.Core.Skills.Logging;
-using Veldetro.Core.Skills.Metrics;
-using Veldetro.Core.Skills.Patterns.Mistakes;
-using Veldetro.Core.Songs.Instruments.Percussion;
-using Veldetro.Core.Songs.Scores.Editing;
-using Veldetro.Core.UI.Inputs;
  
 namespace Veldetro.Core.Types.Objects {
     public class QuestionObjectDescriptor_Heading_Property : ZPropertyDescriptor {

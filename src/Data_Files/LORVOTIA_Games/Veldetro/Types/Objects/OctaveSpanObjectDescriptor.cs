@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using LORVOTIA.Core.Api;
-using LORVOTIA.Core.Api.Types;
-using LORVOTIA.Core.Data.Attributes;
-using LORVOTIA.Core.Data.Types;
-using LORVOTIA.Core.Observability.Logging;
-using LORVOTIA.Core.Reflection;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Observability.Logging;
 using Veldetro.Core.Engraving.Engravings.Utils;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Spans;
@@ -323,7 +321,7 @@ namespace Veldetro.Core.Types.Objects
     public class OctaveSpanObjectDescriptor_Context_Property : ZPropertyDescriptor
     {
         public OctaveSpanObjectDescriptor_Context_Property(IZTypeMap typeMap)
-            : base(typeMap, "Context", "context", typeof(LORVOTIA.Core.Contexts.IZContext), null, new HashSet<string>(), null, false)
+            : base(typeMap, "Context", "context", typeof(IZ.Core.Contexts.IZContext), null, new HashSet<string>(), null, false)
         {
             IsInputIgnored = true;
             IsOutputIgnored = true;
@@ -338,7 +336,7 @@ namespace Veldetro.Core.Types.Objects
 
         public override void SetValue(object o, object val)
         {
-            (o as OctaveSpan ?? throw new NullReferenceException(String.Format("{0} is not a OctaveSpan", o.GetType()))).Context = val as LORVOTIA.Core.Contexts.IZContext;
+            (o as OctaveSpan ?? throw new NullReferenceException(String.Format("{0} is not a OctaveSpan", o.GetType()))).Context = val as IZ.Core.Contexts.IZContext;
         }
     }
 

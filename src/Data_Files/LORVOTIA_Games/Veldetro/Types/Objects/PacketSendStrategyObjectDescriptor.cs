@@ -1,10 +1,8 @@
-using LORVOTIA.Core.Api;
-using LORVOTIA.Core.Api.Types;
-using LORVOTIA.Core.Data.Attributes;
-using LORVOTIA.Core.Data.Types;
-using LORVOTIA.Core.Observability.Logging;
-using LORVOTIA.Core.Reflection;
-using LORVOTIA.P2P.Packets;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Observability.Logging;
+using IZ.P2P.Packets;
 
 namespace Veldetro.Core.Types.Objects
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using LORVOTIA.Core.Api;
-using LORVOTIA.Core.Api.Types;
-using LORVOTIA.Core.Data.Attributes;
-using LORVOTIA.Core.Data.Types;
-using LORVOTIA.Core.Observability.Logging;
-using LORVOTIA.Core.Reflection;
-using Veldetro.Core.Api;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Observability.Logging;
 using Veldetro.Core.Meta;
 using Veldetro.Core.Payments;
 using Veldetro.Core.Users;

@@ -3,7 +3,6 @@ using IZ.Core.Api;
 using IZ.Core.Api.Types;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Files;
 using IZ.Core.Observability.Logging;
 using Veldetro.Core.Files;
 using Veldetro.Core.Lessons;

@@ -4,7 +4,6 @@ using IZ.Core.Api.Types;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Observability.Logging;
-using Veldetro.Core.Challenges;
 using Veldetro.Core.Lessons;
 using Veldetro.Core.Skills.Levels;
 

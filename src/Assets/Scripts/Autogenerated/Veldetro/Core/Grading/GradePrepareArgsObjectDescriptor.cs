@@ -1,23 +1,17 @@
 using System;
 using System.Collections.Generic;
 using IZ.Core.Api;
-using IZ.Core.Api.Services;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Utils;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
 using IZ.Core.Observability.Logging;
-using IZ.Json;
-using IZ.Json.Linq;
 
 namespace Veldetro.Core.Types.Objects
 {
 	using Veldetro.Core.Grading;
 	using IZ.Core.Api;
-	using IZ.Core.Api.Services;
 	using IZ.Core.Api.Types;
-	using IZ.Core.Api.Utils;
 	using IZ.Core.Data.Attributes;
 	using IZ.Core.Contexts;
 	using IZ.Core.Data;
@@ -27,8 +21,6 @@ namespace Veldetro.Core.Types.Objects
 	using Veldetro.Core.Grading;
 	using Newtonsoft.Json;
 	using Newtonsoft.Json.Linq;
-	using IZ.Json;
-	using IZ.Json.Linq;
 
     public class GradePrepareArgsObjectDescriptor_Log_Property : ZPropertyDescriptor
     {

@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using IZ.Core.Api.Types;
 using IZ.Core.Api;
-using IZ.Core.Observability.Auditing;
 using IZ.Core.Observability.Logging;
-using IZ.Core.Caching;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
-using IZ.Core.Data.Visibility;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Data.Transformations;
-using IZ.Core.Data.Fragments;
 using Veldetro.Core.Users.WebCams;
 
 namespace Veldetro.Core.Types.Objects

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using IZ.Core.Api;
-using IZ.Core.Api.Services;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Utils;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
 using IZ.Core.Observability.Logging;
-using IZ.Json;
-using IZ.Json.Linq;
 
 namespace Veldetro.Core.Types.Objects
 {
@@ -20,9 +16,7 @@ namespace Veldetro.Core.Types.Objects
 	using Veldetro.Core.Songs.Scores.Segmentation;
 	using Veldetro.Core.Time;
 	using IZ.Core.Api;
-	using IZ.Core.Api.Services;
 	using IZ.Core.Api.Types;
-	using IZ.Core.Api.Utils;
 	using IZ.Core.Data.Attributes;
 	using IZ.Core.Contexts;
 	using IZ.Core.Data;
@@ -31,8 +25,6 @@ namespace Veldetro.Core.Types.Objects
 	using System.Collections.Generic;
 	using Newtonsoft.Json;
 	using Newtonsoft.Json.Linq;
-	using IZ.Json;
-	using IZ.Json.Linq;
 
     public class GradingOptionsObjectDescriptor : ZObjectDescriptor
     {

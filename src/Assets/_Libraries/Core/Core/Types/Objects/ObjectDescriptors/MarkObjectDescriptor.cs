@@ -1,6 +1,5 @@
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Methods;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Observability.Logging;

@@ -1,16 +1,13 @@
 using IZ.Core;
 using IZ.Core.Contexts;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Validations;
 using IZ.Core.Auth;
 using IZ.Core.Api;
-using IZ.Core.Api.Types.Scalars;
 using System.Buffers;
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Threading.Tasks;
-using IZ.Core.Shared.Collections;
 using IZ.Core.Utils;
 using MessagePack;
 using Microsoft.Extensions.DependencyInjection;

@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using System;
 using Veldetro.Core.Recording;
-using Veldetro.Core.Facets.Sheets;
-using Veldetro.Core.Latency;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Grading.Performers;
 using Veldetro.Core.Grading.Graded;
-using Veldetro.Core.Consistency;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
 using IZ.Core.Data.Attributes;

@@ -2,21 +2,15 @@ using System.Net.Mime;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
 using IZ.Core.Auth;
-using IZ.Core.Contents.Objects;
 
 using IZ.Core.Data.Attributes;
-using IZ.Core.Files.Objects;
 using Veldetro.Core.Files;
-using Veldetro.Core.Files.Objects;
 
 using Veldetro.Core.Skills;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Songs.Scores.Objects;
 using Veldetro.Core.Songs.SongCredits;
-using Veldetro.Core.Songs.SongCredits.Objects;
-using Veldetro.Core.Songs.Sources;
 using Veldetro.Core.Users.Songs;
 using Veldetro.Core.WebPages;
 

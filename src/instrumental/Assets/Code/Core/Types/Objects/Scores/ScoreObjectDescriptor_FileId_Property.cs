@@ -1,11 +1,9 @@
 using System;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Match;
 using IZ.Core.Auth;
 using IZ.Core.Data.Attributes;
 using Veldetro.Core.Auth;
-using Veldetro.Core.Sort;
 using Veldetro.Core.Songs.Scores;
 
 namespace Veldetro.Core.Types.Objects

@@ -1,10 +1,8 @@
 using System;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Match;
 using IZ.Core.Auth;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Files.Objects;
 using Veldetro.Core.Auth;
 using Veldetro.Core.Files;
 using Veldetro.Core.Songs.Scores;

@@ -1,9 +1,7 @@
 using System;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Match;
 using Veldetro.Core.Auth;
-using Veldetro.Core.Sort;
 using Veldetro.Core.Songs.Scores;
 
 namespace Veldetro.Core.Types.Objects

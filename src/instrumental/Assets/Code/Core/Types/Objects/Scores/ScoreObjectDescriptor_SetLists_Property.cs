@@ -2,25 +2,16 @@ using System;
 using System.Collections.Generic;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Match;
-using IZ.Core.Contents.Entities;
 
 using IZ.Core.Data.Attributes;
-using IZ.Core.Files.Objects;
-using IZ.Core.Orm;
-using IZ.Core.Search;
-using IZ.Core.Sort;
 using Veldetro.Core.Auth;
 using Veldetro.Core.Skills;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.SongCredits;
-using Veldetro.Core.Songs.Sources;
 using Veldetro.Core.Users;
 using Veldetro.Core.Users.Songs;
-using Veldetro.Core.Users.Songs.Search;
-using Veldetro.Core.Users.Songs.Sort;
 using Veldetro.Core.WebPages;
 
 

@@ -1,7 +1,6 @@
 using System;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Match;
 using Veldetro.Core.Auth;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs;

@@ -1,7 +1,6 @@
 using System;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Match;
 using IZ.Core.Auth;
 using IZ.Core.Data.Attributes;
 using Veldetro.Core.Auth;

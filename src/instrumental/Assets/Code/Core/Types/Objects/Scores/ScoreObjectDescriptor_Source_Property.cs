@@ -1,11 +1,8 @@
 using System;
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Api.Types.Match;
 using Veldetro.Core.Auth;
-using Veldetro.Core.Sort;
 using Veldetro.Core.Songs.Scores;
-using Veldetro.Core.Songs.Sources;
 
 namespace Veldetro.Core.Types.Objects
 {

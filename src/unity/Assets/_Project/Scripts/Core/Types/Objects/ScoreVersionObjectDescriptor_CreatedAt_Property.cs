@@ -1,8 +1,6 @@
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Errors;
 using IZ.Core.Observability.Logging;
-using IZ.Core.Utilities.Exceptions;
 using MessagePack;
 using System;
 using System.Security.Cryptography;
@@ -11,8 +9,6 @@ using System.Collections.Generic;
 using System.Text.Json.Serialization;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
-using IZ.Core.Versions;
-using IZ.Core.Utilities.Extensions;
 namespace Veldetro.Core.Types.Objects
 {
     /// <summary>

@@ -1,12 +1,9 @@
 using IZ.Core.Api;
 using IZ.Core.Api.Types;
-using IZ.Core.Types;
 using IZ.Core.Data.Attributes;
 using Veldetro.Core.Users.Stats;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs;
-using Veldetro.Core.Retrieval.Entities;
-using Veldetro.Core.Retrieval.Roster;
 using System.Collections.Generic;
 using System;
 

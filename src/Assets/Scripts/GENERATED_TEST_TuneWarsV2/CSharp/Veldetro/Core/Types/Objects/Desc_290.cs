@@ -8,8 +8,6 @@ using Veldetro.Core;
 using Veldetro.Core.Engraving.Engravings.Utils;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Spans;
-using Veldetro.Core.Songs.Songs;
-using Veldetro.Core.Types.Enums;
 
 namespace Veldetro.Core.Types.Objects
 {

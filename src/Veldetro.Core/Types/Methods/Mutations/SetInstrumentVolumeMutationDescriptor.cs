@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Contexts;
+using Veldetro.Core.Auth;
+using IZ.Core.Data.Attributes;
+using Veldetro.Core.Songs;
+using Veldetro.Core.Users;
+using Veldetro.Core.Skills.Levels;
+using Veldetro.Core.WebPages;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.Args;
+using Veldetro.Core.Jams.Data;
+using IZ.Core.Auth;
+using Veldetro.Core.Grading;
+using Veldetro.Core.Grading.Gradings;
+using Veldetro.Core.Grading.PracticePlanning;
+using IZ.Core.Auth.Args;
+using Veldetro.Core.Users.Instruments;
+using Veldetro.Core.Users.WebCams;
+
+namespace Veldetro.Core.Types.Methods.Mutations
+{
+    public class SetInstrumentVolumeMutationDescriptor : ZMethodDescriptor
+    {
+        public SetInstrumentVolumeMutationDescriptor(IZTypeMap typeMap) : base(typeMap, "SetInstrumentVolume", ApiExecutionType.Query, new List<ZParameterDescriptor>() {
+				new ZParameterDescriptor(typeMap, "instrumentId", typeof(string),  null , false, false, false),
+				new ZParameterDescriptor(typeMap, "volume", typeof(short),  (short)0 , false, false, false)
+            }, typeof(IZResult<UserInstrument>), new HashSet<string>(), null, false) { 
+}
+        public override object Invoke(IZContext context, object o, params object[] args)
+        {
+            return ((o as InstrumentMutation) ?? throw new NullReferenceException($"{o.GetType()} is not a {nameof(InstrumentMutation)}")).SetInstrumentVolume((string)args[0], (short)args[1]);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using IZ.Core.Api;
+using IZ.Core.Api.Types;
+using IZ.Core.Contexts;
+using Veldetro.Core.Auth;
+using IZ.Core.Data.Attributes;
+using Veldetro.Core.Songs;
+using Veldetro.Core.Users;
+using Veldetro.Core.Skills.Levels;
+using Veldetro.Core.WebPages;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.Args;
+using Veldetro.Core.Jams.Data;
+using IZ.Core.Auth;
+using Veldetro.Core.Grading;
+using Veldetro.Core.Grading.Gradings;
+using Veldetro.Core.Grading.PracticePlanning;
+using IZ.Core.Auth.Args;
+using Veldetro.Core.Users.Instruments;
+using Veldetro.Core.Users.WebCams;
+using IZ.Core.Observability.Logging;
+
+namespace Veldetro.Core.Types.Methods.Mutations
+{
+    public class SubmitLogFileMutationDescriptor : ZMethodDescriptor
+    {
+        public SubmitLogFileMutationDescriptor(IZTypeMap typeMap) : base(typeMap, "SubmitLogFile", ApiExecutionType.Query, new List<ZParameterDescriptor>() {
+				new ZParameterDescriptor(typeMap, "fileName", typeof(string),  null , false, false, false),
+				new ZParameterDescriptor(typeMap, "clientId", typeof(string),  null , false, false, false),
+				new ZParameterDescriptor(typeMap, "text", typeof(string),  null , false, false, false)
+            }, typeof(IZResult<List<LogEntry>>), new HashSet<string>(), null, false) { 
+}
+        public override object Invoke(IZContext context, object o, params object[] args)
+        {
+            return ((o as AuthMutation) ?? throw new NullReferenceException($"{o.GetType()} is not a {nameof(AuthMutation)}")).SubmitLogFile((string)args[0], (string)args[1], (string)args[2]);
+        }
+    }
+}

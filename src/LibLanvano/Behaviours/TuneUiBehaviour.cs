@@ -1,3 +1,9 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Cysharp.Threading.Tasks;
+using UnityEngine;
 using System.Diagnostics;
 using IZ.Core.Contexts;
 using IZ.Core.Exceptions;

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
 using Lib.UI;

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using Cysharp.Threading.Tasks;
+using UnityEngine;
 using IZ.Client.Queries;
 using IZ.Core.Contexts;
 using IZ.Core.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CodeBelt;
 using Cysharp.Threading.Tasks;
 using IZ.Core.Contexts;
 using Lib.Behaviours;

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CodeBelt;
-using CsharpVitamins;
 using IZ.Core.Auth;
-using IZ.Core.Configuration;
 using IZ.Core.Contexts;
 using IZ.Core.Utils;
-using IZ.Unity;
-using Lib.Audio;
+using Audio;
 using Veldetro.Core;
 using Veldetro.Core.Auth;
 using Veldetro.Core.Sitemap;

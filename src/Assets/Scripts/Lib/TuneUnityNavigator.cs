@@ -1,7 +1,7 @@
 using Cysharp.Threading.Tasks;
 using IZ.Core.Contexts;
 using IZ.Core.Navigation;
-using Lib.Pages;
+using Pages;
 using Veldetro.Core.Clients;
 using Veldetro.Core.Sitemap;
 

@@ -10,7 +10,6 @@ using Components.Toasts;
 using Cysharp.Threading.Tasks;
 using Lib;
 using Lib.Behaviours;
-using Lib.BulkData;
 using Pages.Play;
 using Pages.Play.Prompts;
 using Serilog;

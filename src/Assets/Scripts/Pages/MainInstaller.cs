@@ -13,7 +13,6 @@ namespace Pages
 
     using Cysharp.Threading.Tasks;
 
-    using Lib.BulkData;
     using Veldetro.Core.Sitemap;
 
     public class MainInstaller : Zenject.MonoInstaller<MainInstaller>

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Audio;
 using IZ.Core.Contexts;
 using Lib.Behaviours;

@@ -3,7 +3,6 @@ using System.Linq;
 using IZ.Core.Contexts;
 using IZ.Core.Utils;
 using Lib.Behaviours;
-using Lib.Events;
 using Lib.UI;
 using Veldetro.Core;
 using Veldetro.Core.Songs;

@@ -59,6 +59,13 @@ namespace Lib.UniTasks
             this.task = task;
             this.awaiter = task.GetAwaiter();
         }
+
+        public ValueTaskSourceStatus GetStatus(short token) => (ValueTaskSourceStatus)task.Status;
+
+        public void OnCompleted(System.Action<object> continuation, object state, short token, ValueTaskSourceOnCompletedFlags flags)
+            => awaiter.OnCompleted(() => continuation(state));
+
+        public void GetResult(short token) => awaiter.GetResult();
     }
 
     internal class UniTaskValueTaskSource<T> : IValueTaskSource<T>
@@ -71,5 +78,12 @@ namespace Lib.UniTasks
             this.task = task;
             this.awaiter = task.GetAwaiter();
         }
+
+        public ValueTaskSourceStatus GetStatus(short token) => (ValueTaskSourceStatus)task.Status;
+
+        public void OnCompleted(System.Action<object> continuation, object state, short token, ValueTaskSourceOnCompletedFlags flags)
+            => awaiter.OnCompleted(() => continuation(state));
+
+        public T GetResult(short token) => awaiter.GetResult();
     }
 }

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Reflection;
 using IZ.Core.Contexts;
 using IZ.Core.Exceptions;
-using IZ.Core.Extensions;
 using IZ.Core.Observability.Logging;
-using IZ.GraphQL.Serialization;
 using Lib.Utils;
 using UnityEngine;
 

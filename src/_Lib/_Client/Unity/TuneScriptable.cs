@@ -1,9 +1,6 @@
 using IZ.Core.Contexts;
 using IZ.Core.Exceptions;
-using IZ.Core.Extensions;
 using IZ.Core.Observability.Logging;
-using Lib.Audio;
-using Lib.Messaging;
 using Lib.UniTasks;
 using UnityEngine;
 

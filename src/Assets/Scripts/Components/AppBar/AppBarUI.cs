@@ -4,7 +4,6 @@ using Lib.Behaviours;
 using Lib.UI;
 using Veldetro.Core;
 using Veldetro.Core.Sitemap.Account;
-using Veldetro.Core.Sitemap.SiteApi.Members;
 using UnityEngine.UIElements;
 using Zenject;
 

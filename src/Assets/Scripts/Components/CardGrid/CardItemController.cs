@@ -1,10 +1,9 @@
 using System;
+using Cysharp.Threading.Tasks;
 using IZ.Core.Contexts;
 using Lib;
 using Lib.Behaviours;
 using Lib.UI;
-using Veldetro.Core.Sitemap.SiteApi.Resources;
-using Veldetro.Core.Songs.Charts;
 using ZCore.Data;
 using UnityEngine.Events;
 using UnityEngine.UIElements;

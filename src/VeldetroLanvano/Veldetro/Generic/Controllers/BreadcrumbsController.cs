@@ -1,3 +1,4 @@
+using System;
 using IZ.Core.Contexts;
 using Lib.Behaviours;
 using Veldetro.Core.WebPages;

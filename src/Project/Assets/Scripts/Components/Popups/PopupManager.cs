@@ -5,7 +5,6 @@ using Cysharp.Threading.Tasks;
 using Lib.Behaviours;
 using Lib.UI;
 using Pages;
-using Veldetro.Core.Analytics;
 using Veldetro.Core.Files;
 using UnityEngine.UIElements;
 using Zenject;

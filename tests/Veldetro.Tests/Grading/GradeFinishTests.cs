@@ -6,6 +6,7 @@ using IZ.Core.Contexts;
 using Veldetro.Core.Grading;
 using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Grading.PracticePlanning;
+using Veldetro.Core.Lessons;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Users;
@@ -89,6 +90,49 @@ public class GradeFinishTests
             Context = prepare, PracticeSessionId = practice.Id, ScoreId = part.ScoreId, ScorePartId = part.Id,
         }).Execute());
         Assert.Empty(root.CreateRequestContext(identity).QueryFor<UserScoreSession>());
+    }
+
+    [Fact]
+    public async Task PassingALessonChallengeCompletesItAndRewardsItsCoinsOnce()
+    {
+        var (root, part, user, identity) = await Setup();
+        var challenge = new LessonChallenge
+        {
+            Context = root, Id = "challenge-1", LessonId = "lesson-1", InstrumentType = InstrumentType.Piano,
+            ScorePartScoreId = part.ScoreId, ScorePartId = part.Id, PassingLevel = SkillLevel.Beginner, MinRewardCoins = 10,
+        };
+        await root.Data.AddAsync(challenge);
+        var begin = root.CreateRequestContext(identity);
+        var practice = await begin.BeginRequest<GradeMutations>()
+            .PracticeSessionBegin(new PracticeBeginArgs { Context = begin, InstrumentType = InstrumentType.Piano }).Execute();
+        await begin.Data.SaveAsync();
+        var prepare = root.CreateRequestContext(identity);
+        var session = await prepare.BeginRequest<GradeMutations>().GradePrepare(new GradePrepareArgs
+        {
+            Context = prepare, PracticeSessionId = practice.Id, ScoreId = part.ScoreId, ScorePartId = part.Id, ChallengeId = challenge.Id,
+        }).Execute();
+        await prepare.Data.SaveAsync();
+        var notes = new[] { 60, 62, 64, 65, 67, 69, 71, 72 }
+            .Select((semitone, i) => GradingTests.Played(part, semitone, i, i + 0.9m).Pack(false)).ToList();
+
+        // below the passing level the challenge is only tried; at it, it succeeds and pays; again, it pays nothing more
+        foreach (var level in new[] { SkillLevel.TotalBeginner, SkillLevel.Beginner, SkillLevel.Beginner })
+        {
+            var finish = root.CreateRequestContext(identity);
+            await finish.BeginRequest<GradeMutations>().GradeFinish(new GradeFinishArgs
+            {
+                Context = finish, ScoreSessionId = session.Id, Options = part.ToGradingOptions().WithSkillLevel(level), PackedNotes = notes,
+            }).Execute();
+            await finish.Data.SaveAsync();
+            var progress = root.CreateRequestContext(identity).QueryFor<LessonProgressChallenge>().Single(c => c.ChallengeId == challenge.Id);
+            Assert.Equal(level == SkillLevel.TotalBeginner ? 0u : 10u, progress.CoinReward);
+        }
+
+        var done = root.CreateRequestContext(identity).QueryFor<LessonProgressChallenge>().Single(c => c.ChallengeId == challenge.Id);
+        Assert.Equal(LessonProgressChallengeState.Succeeded, done.CompletionState);
+        Assert.Equal(3u, done.AttemptCount);
+        Assert.Equal(SkillLevel.Beginner, done.LastSkillLevel);
+        Assert.Equal(10u, user.Coins);
     }
 
     internal static async Task<(ZRootContext, Veldetro.Core.Songs.Scores.ScorePart, TuneUser, ZIdentity)> Setup()

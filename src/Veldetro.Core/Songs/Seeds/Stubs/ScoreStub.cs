@@ -7,11 +7,12 @@ using IZ.Core.Contexts;
 using IZ.Core.Data.Seeds;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Xml.MusicXml;
+using ZCore.Data;
 
 namespace Veldetro.Core.Songs.Seeds.Stubs
 {
     /// <summary>A score of the library, read from a MusicXML file and stored under a fixed id.</summary>
-    public class ScoreStub : DataStubId<Score>
+    public class ScoreStub : DataStubId<Score>, ICardItem
     {
         private readonly IZContext _context;
         private ScoreImport _import;
@@ -39,6 +40,9 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
         public string About => Score.About;
 
         public List<ScorePart> Parts => Score.Parts;
+
+        public string GetCoverImageUrlForHost(string host)
+            => Score.CoverImagePath == null ? null : host?.TrimEnd('/') + "/" + Score.CoverImagePath;
 
         protected override Task UpdateDataModel(IZContext context, Score data, bool isInsert)
         {

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Audio.Wave.BassNet.Speakers;
 using Cysharp.Threading.Tasks;
-using IZ.WebCore.Tools;
 using Un4seen.Bass;
 using UnityEngine;
 using UnityEngine.Events;
-using Veldetro.Core.Users.Microphones;
 
 namespace Audio.Wave.BassNet.Microphones
 {

@@ -1,13 +1,9 @@
 using System;
-using Alteruna.Unity;
 using Cysharp.Threading.Tasks;
 using Un4seen.Bass;
 using UnityEngine;
 using UnityEngine.Events;
 using IZ.Core.Contexts;
-using Veldetro.Core.Users.Microphones;
-using Veldetro.Core.Users.Speakers;
-using Veldetro.Core.Users.Wave;
 using Debug = UnityEngine.Debug;
 
 namespace Audio.Wave.BassNet.Speakers

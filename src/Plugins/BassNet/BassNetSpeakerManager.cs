@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using Audio.Wave.BassNet.BassNet;
 using Cysharp.Threading.Tasks;
-using IZ.WebCore.Tools;
 using Un4seen.Bass;
 using UnityEngine;
-using Veldetro.Core.Users.Speakers;
 
 namespace Audio.Wave.BassNet.Speakers
 {

@@ -9,7 +9,6 @@ using Un4seen.Bass;
 using UnityEngine;
 using UnityEngine.Events;
 using IZ.Core.Contexts;
-using Veldetro.Core.Users.Microphones;
 
 namespace Audio.Wave.BassNet.Microphones
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Alteruna.Unity;
 using Un4seen.Bass;
 using UnityEngine;
 

@@ -7,7 +7,6 @@ using IZ.Core.Data;
 using IZ.Core.Json;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.Serialization;
 
 namespace Audio.Wave.Juce.Speakers
 {

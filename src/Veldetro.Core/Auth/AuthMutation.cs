@@ -210,13 +210,13 @@ public class AuthMutation : ZMutationBase
 
     //- Sessions -------------------
 
-    /// <summary>A user by username or email (either case).</summary>
+    /// <summary>A user by id, or by username or email (either case).</summary>
     private async Task<TuneUser> FindUser(string name)
     {
         if (string.IsNullOrWhiteSpace(name)) return null;
         var lower = name.ToLowerInvariant();
         return await DataModelLoader.LoadDataModelAsync(Context.QueryFor<TuneUser>()
-            .Filter(u => u.UsernameLower == lower || (u.Email != null && u.Email.ToLower() == lower)));
+            .Filter(u => u.Id == name || u.UsernameLower == lower || (u.Email != null && u.Email.ToLower() == lower)));
     }
 
     private static string NewCode() => Random.Shared.Next(100000, 1000000).ToString();

@@ -53,10 +53,16 @@ public class SongsMutation : ZMutationBase
     public IZResult<Score> ScoreDelete(string scoreId) =>
         Result<Score>(nameof(ScoreDelete), async _ =>
         {
-            var score = await DataModelLoader.LoadRequiredModelId<Score>(Context, scoreId);
+            var score = await DataModelLoader.LoadDataModelAsync(DataModelLoader.QueryForId<Score>(Context, scoreId)
+                .Fetch(s => s.Song), $"Missing Score {scoreId}");
             if (score.UserId != ZContexts.CurrentUserId(Context) && Context.CurrentIdentity.Role < ZUserRole.Admin)
                 throw new ZUnauthorizedException($"{score} does not belong to {ZContexts.CurrentUserId(Context)}", Context);
             await Context.Data.RemoveAsync(score);
+            if (score.Song != null)
+            {
+                score.Song.Scores.Remove(score);
+                if (!score.Song.Scores.Any() && score.Song.UserId == score.UserId) await Context.Data.RemoveAsync(score.Song);
+            }
             ZContexts.Information(Log, "[SCORE] deleted {score}", score);
             return score;
         }, scoreId);

@@ -47,7 +47,8 @@ public static class DataLinks {
       return;
     }
     if (t == typeof(string)) fk.SetValue(o, key);
-    else if (t.IsPrimitive) fk.SetValue(o, Convert.ChangeType(key, t, System.Globalization.CultureInfo.InvariantCulture));
+    // a numeric key holds the model's own id: the last part of a child key such as "score/P1/0/3"
+    else if (t.IsPrimitive) fk.SetValue(o, Convert.ChangeType(key[(key.LastIndexOf(ModelId.ChildIdSeparator) + 1)..], t, System.Globalization.CultureInfo.InvariantCulture));
   }
 
   //- Graph -------------------

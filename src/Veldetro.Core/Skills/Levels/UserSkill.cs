@@ -63,9 +63,9 @@ public abstract class UserSkill : DataObject, IAmOwned<TuneUser>, ICreatedAt
     public int PracticeWeight => (int)SkillLevel.Master - Math.Max((int)Skill, (int)SkillLevel.TotalBeginner);
 
     /// <summary>
-    /// Applies a played history: the level first decays for the time not played, then goes up or down
-    /// by the history's outcome when the history was played at the current level (or up to the history's
-    /// level when a higher one was passed).
+    /// Applies a played history: the level first decays for the time not played; then a history that levels up
+    /// raises the level to the one it was played at, and one that levels down puts it below the one it was played at
+    /// (so the histories of one attempt count once).
     /// </summary>
     public virtual void AddHistory(UserScoreHistory history)
     {
@@ -75,17 +75,10 @@ public abstract class UserSkill : DataObject, IAmOwned<TuneUser>, ICreatedAt
         if (history.Outcome == ScoringOutcome.Unknown)
             history.Outcome = SkillLevels.GetOutcome(history.Score);
 
-        if (history.Skill == Skill)
-        {
-            if (history.Outcome == ScoringOutcome.LevelUp)
-                Skill = Skill.Next();
-            else if (history.Outcome == ScoringOutcome.LevelDown)
-                Skill = Skill.Previous();
-        }
-        else if (history.Skill > Skill && history.Outcome == ScoringOutcome.LevelUp)
-        {
+        if (history.Outcome == ScoringOutcome.LevelUp && history.Skill > Skill)
             Skill = history.Skill;
-        }
+        else if (history.Outcome == ScoringOutcome.LevelDown && history.Skill <= Skill)
+            Skill = history.Skill.Previous();
 
         if (Skill > SkillMax)
             SkillMax = Skill;

@@ -69,7 +69,7 @@ namespace Components.SideMenu
         protected override void RenderData()
         {
             base.RenderData();
-            _listController.Items = MenuItems;
+            _listController.RestoreList(MenuItems);
             var smv = Tune.Install.SemVer;
             _versionLabel.text = $"v{smv.Major}.{smv.Minor}.{smv.Patch} #{smv.Metadata}";
         }

@@ -217,4 +217,11 @@ public abstract class TuneUiItemPoolController<T, TC, TV>(IZContext context, TV 
 
         RenderData();
     }
+
+    public override void SetItems(params T[] data)
+    {
+        RemoveAllControllers<TC>(true);
+        _items.Clear();
+        AddItems(data);
+    }
 }

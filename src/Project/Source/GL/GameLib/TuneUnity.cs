@@ -97,7 +97,7 @@ public class TuneUnity : TuneClientContext<UnityIdentityStore> {
         Me.Prefs.Install = new Installation {
             Context = Context,
             ClientId = TuneUnityApp.Singleton.ClientId,
-            LaunchNumber = sessionNum,
+            LaunchNumber = sessionNum + 1,
             DeviceType = GetDeviceType(),
             TimeZone = DateTimeUtils.GetTimeZoneString(TimeZoneInfo.Local),
             Language = LocaleHelper.GetLanguageCode(),

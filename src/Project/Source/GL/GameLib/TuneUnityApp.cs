@@ -142,6 +142,7 @@ public class TuneUnityApp : TuneClientApp, IProvideRootContext {
     public TuneUnity InstallBindings(GameObject sceneContext) {
         SceneContext = sceneContext;
         Theme = sceneContext.GetComponent<Components.Theme.ComponentTheme>();
+        _tuneUnity.Blazor = sceneContext.GetComponent<BlazorBridge>();
         return _tuneUnity;
     }
 

@@ -181,12 +181,5 @@ namespace Veldetro.Midi
             var tempo = part.Tempos.LastOrDefault(t => t.Ts <= seconds) ?? part.Tempos.First();
             return tempo.BeatNumber + (long)Math.Round(tempo.GetBeatsOfTime(seconds - tempo.Ts));
         }
-
-        public override void Dispose()
-        {
-            Notes.Clear();
-            _pressed.Clear();
-            base.Dispose();
-        }
     }
 }

@@ -20,7 +20,7 @@ namespace Audio.Wave.Juce
         public static extern void Init(LogCallbackDelegate cb);
         public static void Initialize(LogCallbackDelegate cb)
         {
-            Init(cb);
+            Init(_logCallback = cb);
         }
 
         [DllImport(PluginName, EntryPoint = "JuceHaveInputDevicesChanged")]
@@ -81,6 +81,10 @@ namespace Audio.Wave.Juce
         public delegate void DevicesCallbackDelegate(string json);
 
         private static Action<float[], int>? _micCallback = null;
+
+        // the native side keeps calling these: they must stay alive
+        private static LogCallbackDelegate _logCallback;
+        private static readonly MicCallbackDelegate MicCallback = HandleMicData;
         
         [MonoPInvokeCallback(typeof(MicCallbackDelegate))]
         private static void HandleMicData(IntPtr ptr, int numSamples, int numChannels)
@@ -99,7 +103,7 @@ namespace Audio.Wave.Juce
         public static void StartAudioInput(string name, Action<float[], int> micCallback) 
         {
             _micCallback = micCallback;
-            HandleException(JuceStartAudioInput(EncodeString(name), HandleMicData));
+            HandleException(JuceStartAudioInput(EncodeString(name), MicCallback));
         }
         
         public static void StopAudioOutput()

@@ -1,5 +1,4 @@
 using Lib.Behaviours;
-using Veldetro.Core.Api;
 using Veldetro.Core.Sitemap;
 using Veldetro.Core.Sitemap.Admin;
 using Veldetro.Core.Synths;
@@ -23,7 +22,7 @@ namespace Pages.Admin
 
         protected override void InflateUI()
         {
-            _synthList = new SynthTesterListController(Context, Q<ListView>("synthList"));
+            _synthList = new SynthTesterListController(Context, Q<ListView>("synthList"), null);
             _deepLinkForm = new DeepLinkForm(Context, Q<VisualElement>("deepLinkContainer"));
         }
 

@@ -8,17 +8,12 @@ using Lib.UI;
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
-using Veldetro.Core.Api;
 using Veldetro.Core.Auth;
-using Veldetro.Core.Contacts.Args;
-using Veldetro.Core.Main;
 using Veldetro.Core.Sitemap;
 using Veldetro.Core.Sitemap.Account;
 using Veldetro.Core.Sitemap.Auths;
 using Veldetro.Core.Sitemap.Home;
 using Veldetro.Core.Users;
-using Veldetro.Core.Users.Seeds;
-using UnityEngine.Diagnostics;
 using UnityEngine.UIElements;
 using Button = UnityEngine.UIElements.Button;
 
@@ -326,7 +321,7 @@ namespace Pages.Auth
         {
             _planName = planName;
             _planBk = Q<VisualElement>("planBk");
-            var selectPlanBtn = Q<Button>(nameof(selectPlanBtn));
+            var selectPlanBtn = Q<Button>("selectPlanBtn");
             var current = Tune.Me.CurrentUser is { Role: < ZUserRole.Subscriber };
             var otherRole = GetRoleFromPlanName(planName);
             if ((otherRole == null && current) || (otherRole != null && otherRole == Tune.Me.CurrentUser?.Role))

@@ -4,7 +4,6 @@ using IZ.Core.Contexts;
 using Lib.Behaviours;
 using Lib.UI;
 using System.Threading.Tasks;
-using Veldetro.Core.Contacts.Args;
 using Veldetro.Core.Sitemap;
 using Veldetro.Core.Sitemap.Auths;
 using UnityEngine.UIElements;

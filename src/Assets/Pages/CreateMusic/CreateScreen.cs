@@ -8,7 +8,6 @@ using Pages.WebPages;
 using Serilog;
 using Veldetro.Core.Sitemap;
 using Veldetro.Core.Sitemap.CreateMusic;
-using UnityEngine.InputSystem.Processors;
 using UnityEngine.UIElements;
 
 

@@ -2,36 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Components.Pausing;
-using Components.Settings;
 using Components.Splash;
 using Cysharp.Threading.Tasks;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
 using IZ.Core.Utils;
 using Lib.Behaviours;
-using Pages.Play.Erront;
 using Pages.Play.InfiniteScroll;
-using Pages.Select;
 using Veldetro.Core.Engraving;
 using Veldetro.Core.Grading;
 using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Grading.PracticePlanning;
 using Veldetro.Core.Grading.Training;
-using Veldetro.Core.Grading.Training.Challenges;
-using Veldetro.Core.Grading.Training.Triggers;
 using Veldetro.Core.Grading.Training.Trainers;
 using Veldetro.Core.Grading.Training.Trainers.PlayableTrainers;
-using Veldetro.Core.Instruments;
-using Veldetro.Core.Instruments.Features;
-using Veldetro.Core.Instruments.Features.Tuning;
-using Veldetro.Core.Instruments.Variants;
 using Veldetro.Core.Lessons;
-using Veldetro.Core.Lessons.Localization;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Playables;
-using Veldetro.Core.Songs.Scores.Sessions;
 using Veldetro.Midi.Recording;
 using Veldetro.Midi.Songs;
 using UnityEngine;
@@ -211,6 +200,7 @@ namespace Pages.Play
                     .GetInstrumentTrainingState(instrumentType);
                 if (state == null)
                 {
+                    SetPlayEnded(delly);
                     return false;
                 }
 

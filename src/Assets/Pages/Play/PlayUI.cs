@@ -1,18 +1,12 @@
 using Components.Pausing;
-using Components.Toasting;
 using IZ.Core.Contexts;
 using IZ.Core.Utils;
 using Lib.Behaviours;
-using Pages.Play.Erront;
 using Veldetro.Core.Engraving;
 using Veldetro.Core.Grading.Graded;
 using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Grading.Training;
 using Veldetro.Core.Grading.Training.Trainers;
-using Veldetro.Core.Instruments;
-using Veldetro.Core.Instruments.Features;
-using Veldetro.Core.Instruments.Features.Tuning;
-using Veldetro.Core.Songs.Scores.Cursors;
 using UnityEngine;
 using Zenject;
 

@@ -3,7 +3,7 @@ using Cysharp.Threading.Tasks;
 using IZ.Core.Api;
 using IZ.Core.Contexts;
 using Lib.Behaviours;
-using Pages.Account.UserSettings.Lists;
+using Pages.Account.UserSettings.Search;
 using Pages.Play.MusicLib.Stubs;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
@@ -14,6 +14,7 @@ namespace Pages.Play.MusicLib
     public class MyMusicController : TuneUiController
     {
         private readonly ScoreListController _listController;
+        private readonly SearchMusicFormController _searchController;
         private UploadMusicController _uploadMusicController;
         private List<Score> _myScores = new();
         private IPlayBehaviourDelegate _delly;
@@ -23,6 +24,7 @@ namespace Pages.Play.MusicLib
             _delly = delly;
             _uploadMusicController = AddController(new UploadMusicController(this, Q<Button>("uploadStartBtn")));
             _listController = AddController(new ScoreListController(Context, Q<ListView>("scoreList"), OnSelectedScore));
+            _searchController = AddController(new SearchMusicFormController(Context, Root, OnSearching));
         }
 
         public async UniTask LoadMyScores()
@@ -33,7 +35,7 @@ namespace Pages.Play.MusicLib
 
         public override void RenderData()
         {
-            _listController.Items = _myScores;
+            _listController.Items = _searchController?.Results ?? _myScores;
             _listController.RenderData();
         }
 

@@ -7,8 +7,6 @@ using IZ.Core.Contexts;
 using Lib.Behaviours;
 using Lib.UI;
 using Pages.WebPages;
-using Tune.AppFlow;
-using Tune.Database;
 using Veldetro.Core.Lessons;
 using Veldetro.Core.Sitemap;
 using Veldetro.Core.Users;
@@ -161,7 +159,7 @@ namespace Pages.Lessons
                 if (completedChallenges.Count >= _curStep.ChallengeRequirement)
                 {
                     
-                    bool replayChallenge = await Popups.ShowYesNoPopupAsync("Play Again?",
+                    bool replayChallenge = await Tune.AppFlow.Popups.ShowYesNoPopupAsync("Play Again?",
                         "You've already completed this challenge. Do you want to play it again?");
 
                     if (!replayChallenge)
@@ -236,7 +234,7 @@ namespace Pages.Lessons
         {
             _nextBtn.text = NextIsChallenge ? "play!" : "next";
             _nextBtn.SetDisplayVisible(HasNext);
-            _prevBtn.SetDisplayVisible(HasNext);
+            _prevBtn.SetDisplayVisible(HasPrev);
 
             _joinBtn.SetDisplayVisible(_curStep == null && !_isComplete);
 
@@ -274,7 +272,7 @@ namespace Pages.Lessons
             WebPageContent content = ItemData.WebPageContent;
             if (stepId != null)
             {
-                _curStepIdx = ItemData.Steps.FindIndex(s => s.Id == stepId);
+                _curStepIdx = Steps.FindIndex(s => s.Id == stepId);
                 if (_curStepIdx >= 0)
                 {
                     _curStep = Steps[_curStepIdx];
@@ -302,7 +300,7 @@ namespace Pages.Lessons
             }
 
             RenderData();
-            await _webPageController.ShowWebPage(content, displayChildren: true, updateSitemapDeepLink: true);
+            await _webPageController.ShowWebPage(content);
             RenderData();
         }
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using IZ.Core.Contexts;
 using Lib.Behaviours;
+using Lib.UI;
 using Veldetro.Core.Lessons;
 using UnityEngine.Events;
 using UnityEngine.UIElements;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Components.CardGrid;
-using Components.Dropdowns;
 using Components.Music;
 using Lib.Behaviours;
 using Lib.UI;

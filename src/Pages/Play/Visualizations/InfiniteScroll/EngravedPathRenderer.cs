@@ -7,7 +7,6 @@ using Veldetro.Core.Engraving;
 using Veldetro.Core.Engraving.Engravings;
 using IZ.Core.Utils.Drawing;
 using UnityEngine;
-using UnityEngine.UI;
 
 using Color = UnityEngine.Color;
 

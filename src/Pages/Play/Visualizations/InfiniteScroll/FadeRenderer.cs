@@ -33,13 +33,17 @@ namespace Pages.Play.Engraving {
         
         private void SetColor(Color c, bool fadeIn) {
             var grad = LineRenderer.colorGradient;
-            ref var colorKey1 = ref grad.colorKeys[0];
-            ref var colorKey2 = ref grad.colorKeys[1];
+            var colorKeys = grad.colorKeys;
+            var alphaKeys = grad.alphaKeys;
+            ref var colorKey1 = ref colorKeys[0];
+            ref var colorKey2 = ref colorKeys[1];
             colorKey1.color = colorKey2.color = c;
-            ref var alphaKey1 = ref grad.alphaKeys[0];
+            ref var alphaKey1 = ref alphaKeys[0];
             alphaKey1.alpha = fadeIn ? 1 : 0;
-            ref var alphaKey2 = ref grad.alphaKeys[1];
+            ref var alphaKey2 = ref alphaKeys[1];
             alphaKey2.alpha = fadeIn ? 0 : 1;
+            grad.SetKeys(colorKeys, alphaKeys);
+            LineRenderer.colorGradient = grad;
         }
 
         public void Engrave(EngraverOptions opts) {

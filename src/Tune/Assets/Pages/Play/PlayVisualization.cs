@@ -9,7 +9,6 @@ using IZ.Core.Utils;
 using IZ.Core.Utils.Drawing;
 using Lib;
 using Lib.Behaviours;
-using Pages.Draw;
 using Pages.Play.Chordle;
 using Pages.Play.Engraving;
 using Pages.Play.Prompts;
@@ -206,7 +205,7 @@ namespace Pages.Play
 			ZContexts.Debug(Log, "[NOTE] extra {pos}", pos);
 			Root.SpawnPooledObject<ExtraNoteRenderer>()
 			    .AppearAt(Root.RectTransform,
-			              position: new Vector2(-GetBeatPosition(CurrentBeat).x + pos.X + ContentOffset.X,
+			              pos: new Vector2(-GetBeatPosition(CurrentBeat).x + pos.X + ContentOffset.X,
 			                                    pos.Y + ContentOffset.Y));
 		}
 

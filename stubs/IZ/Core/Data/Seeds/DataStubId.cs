@@ -6,7 +6,7 @@ using IZ.Core.Contexts;
 
 namespace IZ.Core.Data.Seeds;
 
-public abstract class DataStubId<T> where T : DataObject, new() {
+public abstract class DataStubId<T> : IItemizable where T : DataObject, new() {
   protected string _id;
 
   /// <summary>The id the model is stored under.</summary>

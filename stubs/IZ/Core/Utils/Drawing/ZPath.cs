@@ -9,6 +9,8 @@ public class ZPath {
   /// <summary>The outlines of the path, each a list of points (curves flattened).</summary>
   public List<List<ZPoint>> Contours { get; } = new();
 
+  public IEnumerable<List<ZPoint>> GetContours() => Contours;
+
   /// <summary>Whether each contour was closed.</summary>
   public List<bool> Closed { get; } = new();
 

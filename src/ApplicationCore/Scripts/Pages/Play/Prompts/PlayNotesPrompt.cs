@@ -1,11 +1,9 @@
 using System.Threading.Tasks;
 using Lib.Behaviours;
 using System.Linq;
-using IZ.Core.Extensions;
 using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Grading.Prompts;
 using Veldetro.Core.Recording;
-using Veldetro.Core.Songs.Signatures;
 using UnityEngine;
 
 namespace Pages.Play.Prompts

@@ -7,7 +7,6 @@ using Cysharp.Threading.Tasks;
 using IZ.Core.Contexts;
 using Lib.Behaviours;
 using Lib.UI;
-using Pages.Play.Prompts.VirtualKeyboard;
 using Veldetro.Midi.Recording;
 using UnityEngine;
 using UnityEngine.Events;

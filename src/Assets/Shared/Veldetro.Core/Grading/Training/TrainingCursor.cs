@@ -2,10 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using IZ.Core.Utils;
-using Veldetro.Core.Songs.Scores.Cursors;
-using Veldetro.Core.Songs.Scores.Hits;
-using Veldetro.Core.Songs.Scores.Notation;
-using Veldetro.Core.Util;
 
 namespace Pages.Play
 {

@@ -8,7 +8,6 @@ using IZ.Core.Utils;
 using Lib.Behaviours;
 using Veldetro.Core.Synths;
 using UnityEngine.UIElements;
-using Utils;
 
 #pragma warning disable CS0618
 

@@ -7,7 +7,7 @@ using IZ.Core.Contexts;
 using Lib.Behaviours;
 using Lib.UI;
 using UnityEngine.UIElements;
-using Utils;
+using Veldetro.Core.Users.Instruments;
 
 namespace Pages.Account.HardwareSettings.Instruments
 {
@@ -50,7 +50,7 @@ namespace Pages.Account.HardwareSettings.Instruments
 		private void LoadDevices ()
 		{
 			var devices = Tune.AudioVideo.Instruments.ConnectedDevices
-				.Where(d => d.Instrument.Category != TuneMediaInstrumentCategory.Unset)
+				.Where(d => d.Instrument.Category != DeviceCategory.Unknown)
 				.ToList();
 
 			ZContexts.Debug(Log, $"[DEVICES] {{devices}}", devices.Select(d => d.Instrument.DeviceKey));

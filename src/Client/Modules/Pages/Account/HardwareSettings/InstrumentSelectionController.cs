@@ -4,7 +4,6 @@ using Cysharp.Threading.Tasks;
 using Lib.Behaviours;
 using Lib.UI;
 using UnityEngine.UIElements;
-using Utils;
 
 namespace Pages.Account.HardwareSettings.Instruments
 {

@@ -4,7 +4,6 @@ using IZ.Core.Contexts;
 using Lib.Behaviours;
 using Veldetro.Core.Sitemap.Account;
 using UnityEngine.UIElements;
-using Utils;
 
 namespace Pages.Account.HardwareSettings.Instruments 
 {

@@ -6,7 +6,6 @@ using IZ.Core.Utils;
 using IZ.Core.Contexts;
 using Lib.Behaviours;
 using UnityEngine.UIElements;
-using Utils;
 
 namespace Pages.Account.HardwareSettings.Speakers 
 {

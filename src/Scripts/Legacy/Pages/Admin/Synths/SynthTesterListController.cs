@@ -23,7 +23,7 @@ namespace Pages.Admin
         {
             var c = Items.Where(i => i.PublicOrder >= 0).ToList();
             c.Sort((a, b) => a.PublicOrder.CompareTo(b.PublicOrder));
-            Items = c;
+            RestoreList(c);
             RenderData();
         }
     }

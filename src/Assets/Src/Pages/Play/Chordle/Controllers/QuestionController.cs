@@ -42,6 +42,7 @@ namespace Pages.Play.Chordle
         {
             base.RenderData();
             VisualElements.RemoveAllChildren(Root);
+            RemoveAllControllers<QuestionNoteController>();
             _notes.Clear();
 
             if (ItemData == null) return;

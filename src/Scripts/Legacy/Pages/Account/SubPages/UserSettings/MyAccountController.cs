@@ -1,8 +1,6 @@
 using System;
-using Extensions;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
-using IZ.Core.Services.Sessions;
 using Lib.UI;
 using Veldetro.Core.Sitemap.Auths;
 using UnityEngine;
@@ -62,7 +60,7 @@ namespace Pages.Account.UserSettings
             if (min < 1) return "Mere seconds";
             if (min < 60) return $"{(int)Math.Ceiling(min)} <sub>min</sub>";
             var h = min / 60;
-            return $"{h:0.0#}: <sub>hr</sub>";
+            return $"{h:0.0#} <sub>hr</sub>";
         }
 
         public override void RenderData()

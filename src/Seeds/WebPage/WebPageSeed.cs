@@ -107,7 +107,7 @@ public class WebPageSeed : DataSeed<WebPageContent, WebPageContentStub>
         foreach (var subDir in subDirs)
         {
             var relDir = subDir.Substring(path.Length).TrimStart(Path.DirectorySeparatorChar);
-            stubs.AddRange(await ScanMarkdownDir(context, parent, paths.Union(new []{relDir}).ToArray() ));
+            stubs.AddRange(await ScanMarkdownDir(context, parent, paths.Append(relDir).ToArray() ));
         }
 
         return stubs;

@@ -128,7 +128,7 @@ namespace Veldetro.Core.WebPages.Seed
         {
             string webDir = GetWebPagesDir(context);
             var recordId = id;
-            var slug = Path.GetDirectoryName(recordId);
+            var slug = Path.GetFileName(recordId);
             var path = Path.Join(webDir, recordId);
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);

@@ -105,7 +105,7 @@ public class WebPageSectionStub : DataStubId<WebPageSection>
                 var (note, quality) =
                     NoteProperNames.Parse(Slug.Split("-chord-")[1].Replace("-"," ").Replace("sharp","#").Replace("flat","b"));
                 var quality2 = Enum.Parse<ChordQuality>(quality, true);
-                var keySlug = pageId.Split("/")[^2];
+                var keySlug = pageId.Split("/")[^1];
                 var key = new KeySignature(keySlug[..^"-triad-chords".Length].Replace("-"," ").Replace("sharp","#").Replace("flat","b"));
                 var interval = ChordQualities.ToMusicIntervals(quality2).First();
                 var chord = new KeyedChord(note, interval, key);

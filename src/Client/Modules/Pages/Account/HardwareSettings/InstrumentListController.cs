@@ -15,6 +15,7 @@ namespace Pages.Account.HardwareSettings.Instruments
 	{
 		private readonly VisualElement _instrumentConfig;
 		private InstrumentConfigController _instrumentConfigController;
+		private Popup _configPopup;
 
 		public InstrumentListController (IZContext context, ListView list, Action<InstrumentDevice> callback, VisualElement instrumentConfig) 
 			: base (context, list, callback)
@@ -30,6 +31,8 @@ namespace Pages.Account.HardwareSettings.Instruments
 		
 		public void CloseConfig ()
 		{
+			_configPopup?.OnClickedClose();
+			_configPopup = null;
 			_instrumentConfigController?.Dispose();
 			_instrumentConfigController = null;
 		}
@@ -38,7 +41,7 @@ namespace Pages.Account.HardwareSettings.Instruments
 		{
 			CloseConfig();
 			_instrumentConfigController = new InstrumentConfigController(this, _instrumentConfig, instrument);
-			return Tune.AppFlow.Popups.ShowPopup(instrument.Instrument.DisplayName, _instrumentConfigController);
+			return _configPopup = Tune.AppFlow.Popups.ShowPopup(instrument.Instrument.DisplayName, _instrumentConfigController);
 		}
 
 		public override void RenderData ()

@@ -11,14 +11,3 @@ namespace Veldetro.Core.Users
         public const ZUserRole Dev = ZUserRole.Admin;
     }
 }
-
-namespace Veldetro.Core
-{
-    /// <summary>
-    /// Role levels compared with a stored session's role.
-    /// </summary>
-    public static class UserRole
-    {
-        public const ZUserRole Member = Users.TuneUserRole.Member;
-    }
-}

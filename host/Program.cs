@@ -1,5 +1,34 @@
+using System;
+using System.IO;
+using UnityEngine;
+
 namespace Veldetro.Host;
 
-public static class Program {
-  public static int Main(string[] args) => 0;
+/// <summary>
+/// The client host: does the Unity player's part for the app (folders, the main scene, the frame loop) and reads typed
+/// commands on standard input. Options: --data DIR (the player's persistent data), --resources DIR (the Resources
+/// folder: appsettings.game.json names the server), --views DIR (the UXML views).
+/// </summary>
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        string Option(string name, string fallback)
+        {
+            var i = Array.IndexOf(args, name);
+            return i >= 0 && i + 1 < args.Length ? args[i + 1] : fallback;
+        }
+
+        var home = AppContext.BaseDirectory;
+        Application.dataPath = home;
+        Application.persistentDataPath = Option("--data",
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Chordzy"));
+        Application.temporaryCachePath = Path.Combine(Path.GetTempPath(), "Chordzy");
+        Application.version = typeof(Program).Assembly.GetName().Version!.ToString(3);
+        Resources.Folder = Option("--resources", Path.Combine(home, "Resources"));
+
+        var scene = MainScene.Load(Option("--views", Path.Combine(home, "UI")));
+        new Player(scene, Console.In, Console.Out).Run();
+        return 0;
+    }
 }

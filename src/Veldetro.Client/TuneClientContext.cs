@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading.Tasks;
 using IZ.Core.Auth;
 using IZ.Core.Auth.Args;
@@ -72,13 +73,16 @@ public abstract class TuneClientContext : ZRootContext, IServiceScopeFactory
 
     protected virtual List<ZTask> GetReadyTasks() => new();
 
-    public void StartTaskTimer(string name, string task = null) => _taskTimers[name + "." + task] = Stopwatch.StartNew();
+    /// <summary>Times a task of the start, named by its parts (e.g. the component and its step).</summary>
+    public void StartTaskTimer(params string[] names) => _taskTimers[TaskName(names)] = Stopwatch.StartNew();
 
-    public void StopTaskTimer(string name, string task = null)
+    public void StopTaskTimer(params string[] names)
     {
-        if (_taskTimers.TryRemove(name + "." + task, out var sw))
-            ZContexts.Information(Log, "[START] {name} {task} took {ms}ms", name, task, sw.ElapsedMilliseconds);
+        if (_taskTimers.TryRemove(TaskName(names), out var sw))
+            ZContexts.Information(Log, "[START] {task} took {ms}ms", TaskName(names), sw.ElapsedMilliseconds);
     }
+
+    private static string TaskName(string[] names) => string.Join(".", names.Where(n => n != null));
 
     //- Session -------------------
 

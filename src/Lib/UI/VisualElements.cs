@@ -1,6 +1,5 @@
 using System;
 using IZ.Core.Contexts;
-using Lib.Behaviours;
 using UnityEngine;
 using UnityEngine.UIElements;
 
@@ -18,10 +17,6 @@ namespace Lib.UI
                 ZContexts.Warning(context.Log, "[UI] no {type} {name} {class} in {root}", typeof(TE).Name, name, className, root);
             return element;
         }
-
-        /// <summary>The element of the controller's view with the name.</summary>
-        public static VisualElement Q(this TuneUiControllerBase controller, string name)
-            => controller.RootElement.TuneQuery<VisualElement>(controller.Context, name);
 
         public static void SetDisplayVisible(this VisualElement ve, bool visible = true)
             => ve.style.display = visible ? DisplayStyle.Flex : DisplayStyle.None;

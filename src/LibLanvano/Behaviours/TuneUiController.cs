@@ -29,6 +29,8 @@ public abstract class TuneUiController<T> : TuneUiControllerBase where T : Visua
     protected TE? Q<TE>(string? name = null, string? className = null) where TE : VisualElement =>
         Root.TuneQuery<TE>(Context, name, className);
 
+    protected VisualElement? Q(string name) => Q<VisualElement>(name);
+
     public override void RenderData()
     {
         foreach (var controller in _controllers)

@@ -79,7 +79,7 @@ namespace Lib.Behaviours
 
 		public static RectTransform GetRectTransform(this GameObject b)
 		{
-			var t = (RectTransform)b.transform;
+			var t = b.transform as RectTransform;
 			if (t == null)
 			{
 				ZContexts.Warning(b.GetZContext().Log, "[RECT] {type} is {trans}", b.GetType(), b.transform.GetType());

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using IZ.Core;
-using IZ.Core.Api;
 using IZ.Core.Assets;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Seeds;
@@ -61,15 +60,10 @@ public static class Program
             Url = $"http://{settings.Host}:{settings.Port}",
             Storage = new ApplicationStorage(TuneEnv.ProductName, Path.Combine(Path.GetTempPath(), TuneEnv.ProductName, "users"), assets),
         };
-        var typeMap = new TuneTypeMap();
-        var services = new ServiceCollection()
-            .AddSingleton<IZAppSettings>(settings)
-            .AddSingleton<IZTypeMap>(typeMap)
-            .AddSingleton<IDefineSynths>(TuneLib.SynthSeed)
-            .BuildServiceProvider();
+        var services = new ServiceCollection().AddSingleton<IDefineSynths>(TuneLib.SynthSeed).BuildServiceProvider();
         var root = new ZRootContext(app, services);
         ZContexts.Information(root.Log, "[SERVER] seeding from {data}", assets.AssetDirectory);
         await DataSeed.RunAll(root, TuneLib.DataSeeds);
-        return new ZApiHost(root, typeMap, settings);
+        return new ZApiHost(root, new TuneTypeMap(), settings);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using IZ.Core;
@@ -40,6 +41,8 @@ public class MidiRecordingTests
     private class Listener
     {
         public readonly List<(string, PlayedNote)> Events = new();
+        public readonly List<TimeSpan> Times = new();
+        private readonly Stopwatch _clock = Stopwatch.StartNew();
         private TaskCompletionSource<PlayedNote> _next = New();
 
         public Listener(MidiDeviceRecording recording)
@@ -52,7 +55,12 @@ public class MidiRecordingTests
 
         private void Add(string kind, PlayedNote note)
         {
-            lock (Events) Events.Add((kind, note));
+            lock (Events)
+            {
+                Events.Add((kind, note));
+                Times.Add(_clock.Elapsed);
+            }
+
             _next.TrySetResult(note);
         }
 
@@ -85,8 +93,9 @@ public class MidiRecordingTests
 
         Assert.Equal((64, 100), (note.Semitone, (int)note.Velocity));
         Assert.InRange(note.TimeStart, 10m, 11m);
-        // 250 ms held, counted at twice the speed
-        Assert.InRange(note.TimeEnd!.Value - note.TimeStart, 0.5m, 2m);
+        // the time held counts twice
+        var held = (decimal)(listener.Times[1] - listener.Times[0]).TotalSeconds;
+        Assert.InRange(note.TimeEnd!.Value - note.TimeStart, 2 * held - 0.02m, 2 * held + 0.02m);
         Assert.Empty(recording.PressedNotes);
         Assert.Equal(new[] { note }, recording.ToArray());
         Assert.Equal(new[] { ("press", note), ("release", note) }, listener.Events);

@@ -28,6 +28,13 @@ namespace UnityEngine
 
         public TextureFormat format { get; }
 
+        internal void Resize(int w, int h)
+        {
+            width = w;
+            height = h;
+            _pixels = new Color32[w * h];
+        }
+
         public void SetPixel(int x, int y, Color color)
         {
             if (x >= 0 && y >= 0 && x < width && y < height)
@@ -38,6 +45,18 @@ namespace UnityEngine
 
         public void Apply()
         {
+        }
+    }
+
+    public static class ImageConversion
+    {
+        /// <summary>Takes the size of a PNG image (its IHDR chunk); the pixels stay blank.</summary>
+        public static bool LoadImage(this Texture2D tex, byte[] data)
+        {
+            if (data == null || data.Length < 24 || data[1] != 'P' || data[2] != 'N' || data[3] != 'G') return false;
+            tex.Resize((data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19],
+                (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23]);
+            return true;
         }
     }
 

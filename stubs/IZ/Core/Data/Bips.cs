@@ -17,5 +17,8 @@ public static class Bips {
 
   public static string BipPct(this uint bips, int decimals) => BipPct((long)bips, decimals);
 
+  /// <summary>The fraction the basis points make (10000 = 1).</summary>
+  public static double ToFraction(this short bips) => bips / (double)Whole;
+
   public static short FromPercent(int percent) => (short)(percent * 100);
 }

@@ -5,6 +5,9 @@ using IZ.Core.Data;
 namespace IZ.Core.Navigation {
   /// <summary>An image that a sitemap lists.</summary>
   public interface ISitemapImage { }
+
+  /// <summary>The base of an app's sitemap (the pages a deep link can open).</summary>
+  public abstract class Sitemap { }
 }
 
 namespace IZ.Core.Navigation.SchemaOrg {
@@ -20,6 +23,8 @@ namespace IZ.Core.Navigation.SchemaOrg {
     public string Url { get; set; }
 
     public string Image { get; set; }
+
+    public string Description { get; set; }
 
     public SchemaItemJson IsPartOf { get; set; }
 

@@ -15,7 +15,7 @@ public class SemVersion : IComparable<SemVersion> {
 
   public string Prerelease { get; set; } = "";
 
-  public string Build { get; set; } = "";
+  public string Metadata { get; set; } = "";
 
   public SemVersion() { }
 
@@ -24,7 +24,7 @@ public class SemVersion : IComparable<SemVersion> {
     Minor = minor;
     Patch = patch;
     Prerelease = prerelease ?? "";
-    Build = build ?? "";
+    Metadata = build ?? "";
   }
 
   public static SemVersion Parse(string version) {
@@ -49,5 +49,5 @@ public class SemVersion : IComparable<SemVersion> {
   }
 
   public override string ToString()
-    => $"{Major}.{Minor}.{Patch}" + (Prerelease.Length > 0 ? "-" + Prerelease : "") + (Build.Length > 0 ? "+" + Build : "");
+    => $"{Major}.{Minor}.{Patch}" + (Prerelease.Length > 0 ? "-" + Prerelease : "") + (Metadata.Length > 0 ? "+" + Metadata : "");
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using IZ.Core;
@@ -41,8 +40,6 @@ public class MidiRecordingTests
     private class Listener
     {
         public readonly List<(string, PlayedNote)> Events = new();
-        public readonly List<TimeSpan> Times = new();
-        private readonly Stopwatch _clock = Stopwatch.StartNew();
         private TaskCompletionSource<PlayedNote> _next = New();
 
         public Listener(MidiDeviceRecording recording)
@@ -55,11 +52,7 @@ public class MidiRecordingTests
 
         private void Add(string kind, PlayedNote note)
         {
-            lock (Events)
-            {
-                Events.Add((kind, note));
-                Times.Add(_clock.Elapsed);
-            }
+            lock (Events) Events.Add((kind, note));
 
             _next.TrySetResult(note);
         }
@@ -86,16 +79,19 @@ public class MidiRecordingTests
         Assert.True(recording.IsActive);
         Assert.True(recording.IsVirtualKeyboard);
 
+        var (pressFrom, pressTo) = (recording.RawTime, 0m);
         var note = await listener.Next(() => keyboard.Press(64));
+        pressTo = recording.RawTime;
         Assert.Equal(new[] { note }, recording.PressedNotes);
         await Task.Delay(250);
+        var (releaseFrom, releaseTo) = (recording.RawTime, 0m);
         Assert.Same(note, await listener.Next(() => keyboard.Release(64)));
+        releaseTo = recording.RawTime;
 
         Assert.Equal((64, 100), (note.Semitone, (int)note.Velocity));
-        Assert.InRange(note.TimeStart, 10m, 11m);
-        // the time held counts twice
-        var held = (decimal)(listener.Times[1] - listener.Times[0]).TotalSeconds;
-        Assert.InRange(note.TimeEnd!.Value - note.TimeStart, 2 * held - 0.02m, 2 * held + 0.02m);
+        // score seconds: the offset plus the time on the recording's clock counted twice
+        Assert.InRange(note.TimeStart, 10 + 2 * pressFrom, 10 + 2 * pressTo);
+        Assert.InRange(note.TimeEnd!.Value, 10 + 2 * releaseFrom, 10 + 2 * releaseTo);
         Assert.Empty(recording.PressedNotes);
         Assert.Equal(new[] { note }, recording.ToArray());
         Assert.Equal(new[] { ("press", note), ("release", note) }, listener.Events);

@@ -24,10 +24,22 @@ public class ZApiField {
 
   public Type Type => Property?.Type ?? ZApiTypes.ResultType(Method.ReturnType);
 
-  /// <summary>Whether the field is sent when the field group is asked for (properties without groups always are; methods only in theirs).</summary>
-  public bool InGroup(string group)
-    => (Property != null && !Property.IsOutputIgnored && ZApiTypes.InGroup(Property.AllowedPermissions, group))
-      || (Method != null && Method.Permissions.Count > 0 && ZApiTypes.InGroup(Method.Permissions, group));
+  /// <summary>Whether the field holds an api object or a list of them (a navigation), not a value.</summary>
+  public bool IsObject => (Property?.TypeMap ?? Method?.TypeMap) is { } typeMap
+    && typeMap.GetObjectDescriptor(ZApiTypes.ElementType(Type) ?? Type) != null;
+
+  /// <summary>
+  /// Whether the field is sent when the field group is asked for: its property's and its method's groups name the group
+  /// or the default group (null). A value property without groups is sent in every group; a navigation without groups
+  /// (a back or side reference such as ScorePart.score or Mark.chunk) only when a selection names it.
+  /// </summary>
+  public bool InGroup(string group) {
+    var sent = Property is { IsOutputIgnored: false };
+    if (sent && Property.AllowedPermissions.Count == 0 && !IsObject) return true;
+    var groups = (sent ? Property.AllowedPermissions : Enumerable.Empty<string>())
+      .Concat(Method?.Permissions ?? Enumerable.Empty<string>()).ToHashSet();
+    return groups.Contains(null) || (group != null && groups.Contains(group));
+  }
 }
 
 public static class ZApiTypes {

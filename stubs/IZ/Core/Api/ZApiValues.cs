@@ -173,6 +173,8 @@ public class ZApiReader : IParameterConverter {
       p.SetValue(o, converted);
       if (p.ChildPropertyName != null) LinkChildren(o, converted, p.ChildPropertyName);
     }
+    // the children of its lists point back at it, as the data layer links them (ApiParent, or their navigation of its type)
+    if (!_input && o is DataObject) DataLinks.Link(o);
     return o;
   }
 

@@ -47,7 +47,7 @@ public class DataObject : ApiObject {
   /// <summary>Loads the model whose foreign key (on its side) points at this model.</summary>
   public ZResolution<T> ResolveForeignId<T>(string propertyName, string foreignKeyName) where T : class
     => new(Context, GetType().Name + "." + propertyName,
-      () => DataLinks.ResolveForeignId<T>(this, KeyId, propertyName, foreignKeyName));
+      () => DataLinks.ResolveForeignId<T>(this, propertyName, foreignKeyName));
 
   public override Dictionary<string, object> EventProperties {
     get {

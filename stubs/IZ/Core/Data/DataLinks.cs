@@ -33,11 +33,39 @@ public static class DataLinks {
 
   private static ZDataStore StoreOf(IZContext context) => context?.Data?.Store ?? ZDataStore.Default;
 
+  /// <summary>
+  /// The value a foreign key holds for a model: the model's own Id when it has one (a ModelId's, or a numeric Id such as a
+  /// score piece's, whose KeyId is a compound child key like "score/P1/0/3"), else its KeyId.
+  /// </summary>
   private static string Key(object v) => v switch {
     null => null,
-    DataObject d => d.KeyId,
+    ModelId m => m.Id,
+    DataObject d => Prop(d.GetType(), "Id") is { } id ? Key(SafeGet(id, d)) : d.KeyId,
     _ => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture),
   };
+
+  /// <summary>
+  /// Whether the other keys that o holds of its navigation <paramref name="nav"/> name the model too: an id unique only
+  /// within its parent comes with the parent's key (a staff's ScorePartId with its ScorePartScoreId = the part's ScoreId).
+  /// Such a key X+"YId" has its own navigation X+"Y" on o, and the model has "YId" and "Y".
+  /// </summary>
+  private static bool SameKeys(object o, string nav, object model) {
+    foreach (var q in PropsOf(o.GetType())) {
+      if (q.Name.Length <= nav.Length + 2 || !q.Name.StartsWith(nav) || !q.Name.EndsWith("Id")) continue;
+      var rest = q.Name[nav.Length..];
+      if (Prop(o.GetType(), q.Name[..^2]) is not { } own || !IsModel(own.PropertyType)) continue;
+      if (Prop(model.GetType(), rest) is not { } theirs || Prop(model.GetType(), rest[..^2]) is not { } nav2 || !IsModel(nav2.PropertyType)) continue;
+      if (Key(SafeGet(q, o)) is { } mine && mine != Key(SafeGet(theirs, model))) return false;
+    }
+    return true;
+  }
+
+  /// <summary>The stored model of the type that o's foreign key (nav + "Id") and its other keys of nav point at.</summary>
+  private static object FindLinked(ZDataStore store, Type type, object o, string nav) {
+    var fk = Prop(o.GetType(), nav + "Id");
+    var key = fk == null ? null : Key(SafeGet(fk, o));
+    return key == null ? null : store.All(type).FirstOrDefault(c => Key(c) == key && SameKeys(o, nav, c));
+  }
 
   private static void SetKey(object o, PropertyInfo fk, string key) {
     if (fk == null || !fk.CanWrite) return;
@@ -47,8 +75,7 @@ public static class DataLinks {
       return;
     }
     if (t == typeof(string)) fk.SetValue(o, key);
-    // a numeric key holds the model's own id: the last part of a child key such as "score/P1/0/3"
-    else if (t.IsPrimitive) fk.SetValue(o, Convert.ChangeType(key[(key.LastIndexOf(ModelId.ChildIdSeparator) + 1)..], t, System.Globalization.CultureInfo.InvariantCulture));
+    else if (t.IsPrimitive) fk.SetValue(o, Convert.ChangeType(key, t, System.Globalization.CultureInfo.InvariantCulture));
   }
 
   //- Graph -------------------
@@ -90,7 +117,7 @@ public static class DataLinks {
     foreach (var p in PropsOf(type)) {
       if (!p.CanRead || !p.CanWrite) continue;
       if (IsModel(p.PropertyType)) {
-        if (SafeGet(p, o) is DataObject nav && nav.KeyId != null) SetKey(o, Prop(type, p.Name + "Id"), nav.KeyId);
+        if (SafeGet(p, o) is DataObject nav && Key(nav) is { } navKey) SetKey(o, Prop(type, p.Name + "Id"), navKey);
       } else if (ElementOf(p.PropertyType) is { } et && IsModel(et) && SafeGet(p, o) is IEnumerable list) {
         var back = BackReference(type, et, p);
         if (back.nav == null && back.fk == null) continue;
@@ -139,8 +166,7 @@ public static class DataLinks {
     var store = StoreOf(context);
     if (IsModel(p.PropertyType)) {
       if (SafeGet(p, o) != null || !p.CanWrite) return;
-      var fk = Prop(type, member + "Id");
-      var found = fk != null ? store.Find(p.PropertyType, Key(SafeGet(fk, o))) : null;
+      var found = FindLinked(store, p.PropertyType, o, member);
       if (found == null) return;
       Adopt(context, found, DataModelTracking.Full);
       p.SetValue(o, found);
@@ -151,7 +177,7 @@ public static class DataLinks {
       var key = Key(o);
       var rows = store.All(et).Where(c =>
         (back.nav != null && ReferenceEquals(SafeGet(back.nav, c), o)) ||
-        (back.fk != null && key != null && Key(SafeGet(back.fk, c)) == key)).ToList();
+        (back.fk != null && key != null && Key(SafeGet(back.fk, c)) == key && SameKeys(c, back.fk.Name[..^2], o))).ToList();
       var added = rows.Where(r => !have.Contains(r)).ToList();
       if (added.Count == 0) return;
       foreach (var r in added) Adopt(context, r, DataModelTracking.Full);
@@ -181,7 +207,7 @@ public static class DataLinks {
     var fk = Prop(typeof(T), foreignKeyName);
     var listProp = Prop(owner.GetType(), propertyName);
     var have = (listProp != null ? SafeGet(listProp, owner) as IEnumerable : null)?.OfType<T>().ToList() ?? new List<T>();
-    var rows = store.All<T>().Where(o => fk != null && Key(SafeGet(fk, o)) == id).ToList();
+    var rows = store.All<T>().Where(o => fk != null && Key(SafeGet(fk, o)) == id && SameKeys(o, foreignKeyName[..^2], owner)).ToList();
     var all = have.Concat(rows.Where(r => !have.Contains(r))).ToList();
     IZQueryable<T> q = new ZQueryable<T>(context, () => all);
     if (extraQueryFor != null) q = extraQueryFor(q);
@@ -197,8 +223,7 @@ public static class DataLinks {
     var context = (owner as IHaveContext)?.Context;
     var p = Prop(owner.GetType(), propertyName);
     if (p != null && SafeGet(p, owner) is T have) return Task.FromResult(have);
-    var fk = Prop(owner.GetType(), propertyName + "Id");
-    var found = fk != null ? StoreOf(context).Find<T>(Key(SafeGet(fk, owner))) : null;
+    var found = FindLinked(StoreOf(context), typeof(T), owner, propertyName) as T;
     if (found != null) {
       if (context != null) Adopt(context, found, DataModelTracking.Full);
       if (p != null && p.CanWrite && p.PropertyType.IsInstanceOfType(found)) p.SetValue(owner, found);
@@ -206,12 +231,14 @@ public static class DataLinks {
     return Task.FromResult(found);
   }
 
-  public static Task<T> ResolveForeignId<T>(object owner, string key, string propertyName, string foreignKeyName) where T : class {
+  public static Task<T> ResolveForeignId<T>(object owner, string propertyName, string foreignKeyName) where T : class {
     var context = (owner as IHaveContext)?.Context;
     var p = Prop(owner.GetType(), propertyName);
     if (p != null && SafeGet(p, owner) is T have) return Task.FromResult(have);
     var fk = Prop(typeof(T), foreignKeyName);
-    var found = key == null || fk == null ? null : StoreOf(context).All<T>().FirstOrDefault(o => Key(SafeGet(fk, o)) == key);
+    var key = Key(owner);
+    var found = key == null || fk == null ? null
+      : StoreOf(context).All<T>().FirstOrDefault(o => Key(SafeGet(fk, o)) == key && SameKeys(o, foreignKeyName[..^2], owner));
     if (found != null) {
       if (context != null) Adopt(context, found, DataModelTracking.Full);
       if (p != null && p.CanWrite) p.SetValue(owner, found);

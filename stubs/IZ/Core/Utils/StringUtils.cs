@@ -33,6 +33,9 @@ public static class StringUtils {
     return string.Join(" ", words);
   }
 
+  /// <summary>A readable title of an enum value's name (MusicGenre.HipHop -> "Hip Hop").</summary>
+  public static string ToProperTitle(this Enum e) => e?.ToString().ToProperTitle();
+
   /// <summary>Title words from a slug or path part ("my-first-song" -> "My First Song").</summary>
   public static string ToTitleWords(this string s) {
     if (string.IsNullOrEmpty(s)) return s;

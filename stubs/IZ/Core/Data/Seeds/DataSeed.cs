@@ -55,8 +55,8 @@ public abstract class DataSeed<TModel, TStub> : DataSeed where TModel : DataObje
   /// <summary>The seed's stubs (loaded on first use).</summary>
   public List<TStub> Stubs => _stubs ??= GetStubs().GetAwaiter().GetResult().OrderBy(s => s.Order).ToList();
 
-  /// <summary>The stored models, after the seed ran.</summary>
-  public List<TModel> Models { get; private set; } = new();
+  /// <summary>The stored models, after the seed ran (in stub order, also found by id).</summary>
+  public DataSeedModels<TModel> Models { get; private set; } = new();
 
   protected abstract Task<List<TStub>> GetStubs();
 
@@ -72,11 +72,19 @@ public abstract class DataSeed<TModel, TStub> : DataSeed where TModel : DataObje
   protected override async Task Exec() {
     _stubs = (await GetStubs()).OrderBy(s => s.Order).ToList();
     var existing = await FetchQuery().LoadDataModelsAsync();
-    var models = new List<TModel>();
+    var models = new DataSeedModels<TModel>();
     foreach (var stub in _stubs) {
       var have = existing.FirstOrDefault(m => m.KeyId == stub.ItemId);
       models.Add((await stub.Upsert(Context, have)).DbData);
     }
     Models = models;
+  }
+}
+
+/// <summary>A seed's stored models: a list in stub order that also finds a model by its key.</summary>
+public class DataSeedModels<TModel> : List<TModel> where TModel : DataObject {
+  public bool TryGetValue(string id, out TModel model) {
+    model = this.FirstOrDefault(m => m.KeyId == id);
+    return model != null;
   }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the IZ framework's analytics: product events (screens, searches, content, points, errors), recorded to the log.
+using System.Threading.Tasks;
 using IZ.Core.Observability.Logging;
-using IZ.Core.Utils;
 
 namespace IZ.Core.Observability.Analytics;
 
@@ -11,7 +11,8 @@ public interface IZAnalytics {
 
   void SelectContent(string contentType, string itemId);
 
-  ZTask EarnPoints(ulong points, int? skill);
+  /// <summary>Records points earned; the task (a reference, so callers may write <c>?.Forget()</c>) ends when it is sent.</summary>
+  Task EarnPoints(ulong points, int? skill);
 
   void Exception(string description, bool fatal);
 
@@ -34,9 +35,9 @@ public class ZLogAnalytics : IZAnalytics {
   public void SelectContent(string contentType, string itemId)
     => _log.Information("[ANALYTICS] select_content {type} {id}", contentType, itemId);
 
-  public ZTask EarnPoints(ulong points, int? skill) {
+  public Task EarnPoints(ulong points, int? skill) {
     _log.Information("[ANALYTICS] earn_virtual_currency {points} {skill}", points, skill);
-    return ZTask.CompletedTask;
+    return Task.CompletedTask;
   }
 
   public void Exception(string description, bool fatal)

@@ -45,7 +45,7 @@ namespace Audio.Wave.Juce.Speakers
                 var empty = !data.Any(d => Math.Abs(d) > float.Epsilon);
                 if (!empty)
                 {
-                    ZContexts.Information(Log, "[MIDI] synth took {ms}ms", InstrumentDevice.MidiTimer.ElapsedTicks / 10_000f);
+                    ZContexts.Information(Log, "[MIDI] synth took {ms}ms", InstrumentDevice.MidiTimer.Elapsed.TotalMilliseconds);
                     InstrumentDevice.MidiTimer.Stop();
                 }
             }

@@ -4,6 +4,7 @@ using Audio.Midi.Input;
 using Audio.Synths;
 using Cysharp.Threading.Tasks;
 using IZ.Core.Contexts;
+using IZ.Core.Data;
 using Melanchall.DryWetMidi.Core;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Synths;
@@ -16,7 +17,7 @@ namespace Audio.Instruments
     /// <summary>
     /// A connected MIDI instrument: the user's instrument it is known as, and the synth it sounds through.
     /// </summary>
-    public class InstrumentDevice : LogicBase
+    public class InstrumentDevice : LogicBase, IItemizable
     {
         private readonly AudioVideoManager _audioVideo;
 
@@ -46,6 +47,8 @@ namespace Audio.Instruments
         public UnityMidiInputDevice MidiInputDevice { get; }
 
         public IMidiSynthDevice Synth { get; private set; }
+
+        public string ItemId => MidiInputDevice.DeviceKey;
 
         /// <summary>Plays the instrument through another synthesizer (its category's default when none is given).</summary>
         public async UniTask ChangeSynth(InstrumentSynthesizer synth)

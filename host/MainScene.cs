@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using Audio.Midi.VirtualKeyboard;
 using Components.AppBar;
 using Components.Pausing;
@@ -80,18 +81,18 @@ public class MainScene
 
         Add<AppFlow>();
         Add<ScreenManager>();
-        Add<AdminScreen>();
         Add<AuthScreen>();
         Add<HomeScreen>();
-        Add<JamScreen>();
-        Add<CreateScreen>();
-        Add<ExercisesScreen>();
-        Add<AccountScreen>();
         Add<LessonsScreen>();
+        Add<ExercisesScreen>();
         Add<SheetMusicScreen>();
+        Add<CreateScreen>();
+        Add<JamScreen>();
+        Add<AccountScreen>();
         Add<HelpScreen>();
         Add<AboutScreen>();
         Add<ContactScreen>();
+        Add<AdminScreen>();
         Add<DummyScreen>();
 
         var play = Add<PlayBehaviour>();
@@ -108,7 +109,7 @@ public class MainScene
         Add<PauseScreen>(4, active: false);
         Add<PopupManager>(5);
         Add<ToastManager>(6);
-        Add<LoadingScreen>(7);
+        Add<LoadingScreen>(7, active: false);
         Add<SplashScreen>(8);
 
         foreach (var b in _objects.Prepend<MonoBehaviour>(theme).ToList())
@@ -124,7 +125,7 @@ public class MainScene
         foreach (var screen in _objects.OfType<TuneScreen>().Where(s => s is not (AuthScreen or DummyScreen)))
             sideMenu.Items.Add(new SideMenuItem
             {
-                Name = screen.GetType().Name.Replace("Screen", ""), Icon = new Texture2D(1, 1), Screen = screen,
+                Name = Regex.Replace(screen.GetType().Name[..^"Screen".Length], "(?<=.)([A-Z])", " $1"), Icon = new Texture2D(1, 1), Screen = screen,
             });
 
         bindings.Objects.AddRange(_objects);

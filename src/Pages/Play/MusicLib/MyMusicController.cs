@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
 using IZ.Core.Api;
 using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
 using Lib.Behaviours;
 using Pages.Account.UserSettings.Search;
 using Pages.Play.MusicLib.Stubs;
@@ -46,6 +47,7 @@ namespace Pages.Play.MusicLib
 
         private async UniTask PlayScore(Score score)
         {
+            score = await ZContexts.BeginRequest<SongsQuery>(Context).GetScore(score.Id).Execute(ApiFormat.Score);
             await Tune.AppFlow.Play.PlayScore(_delly, score, InstrumentType.Piano);
         }
 

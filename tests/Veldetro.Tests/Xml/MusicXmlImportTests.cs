@@ -112,6 +112,20 @@ public class MusicXmlImportTests
         Assert.Equal(new[] { (4L, 4L), (8L, 4L) }, endings.Select(e => (e.BeatNumber, e.BeatDuration)));
     }
 
+    [Fact]
+    public void EachPartIsChunkedAtItsOwnChanges()
+    {
+        // the first part changes clef in the middle of its measure, the second does not
+        var xml = @"<?xml version=""1.0"" encoding=""UTF-8""?><score-partwise version=""4.0""><part-list><score-part id=""P1""><part-name>Piano</part-name></score-part>"
+                  + @"<score-part id=""P2""><part-name>Bass</part-name></score-part></part-list>"
+                  + @"<part id=""P1""><measure number=""1"">" + Attributes + Note("C", 4, 2, "half")
+                  + "<attributes><clef><sign>F</sign><line>4</line></clef></attributes>" + Note("D", 3, 2, "half") + "</measure></part>"
+                  + @"<part id=""P2""><measure number=""1"">" + Attributes + Note("C", 4, 2, "half") + Note("D", 4, 2, "half") + "</measure></part></score-partwise>";
+        var parts = MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)).Score.Parts;
+        Assert.Equal(2, parts[0].Segments.SelectMany(s => s.Chunks).Count());
+        Assert.Single(parts[1].Segments.SelectMany(s => s.Chunks));
+    }
+
     private static string Score(string measures) =>
         @"<?xml version=""1.0"" encoding=""UTF-8""?><score-partwise version=""4.0""><part-list><score-part id=""P1""><part-name>Piano</part-name></score-part></part-list>"
         + @"<part id=""P1"">" + measures + "</part></score-partwise>";

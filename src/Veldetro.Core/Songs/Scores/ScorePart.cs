@@ -389,8 +389,13 @@ namespace Veldetro.Core.Songs.Scores
             foreach (var (beat, harmony) in import.Chords)
                 harmony.ToHarmonySpan(AddSpanType<HarmonySpan>(beat));
             ScoreSegment.CreateSegments(this, import);
-            // the chords read so far were this part's; the next part reads its own
+            // the chords, chunk and segment beats, sections and headings read so far were this part's; the next part reads its own
             import.Chords.Clear();
+            import.ChunkBeats.Clear();
+            import.ChunkReasons.Clear();
+            import.SegmentBeats.Clear();
+            import.Sections.Clear();
+            import.Headings.Clear();
             import.SegmentCount += Segments.Count;
         }
 

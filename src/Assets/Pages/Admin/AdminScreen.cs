@@ -18,6 +18,7 @@ namespace Pages.Admin
         {
             base.RenderData();
             _synthList.Items = Tune.Me.SynthDefCache.PublicSynthesizers;
+            _synthList.RenderData();
         }
 
         protected override void InflateUI()

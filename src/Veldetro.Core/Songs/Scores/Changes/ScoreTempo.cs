@@ -75,6 +75,9 @@ namespace Veldetro.Core.Songs.Scores.Changes
         public decimal GetTimeOfBeats(long beats) => Divisions <= 0 ? 0 : beats * TimePerQuarterNote / Divisions;
 
         /// <summary>Beat units that last a time at this tempo.</summary>
+        /// <summary>The whole beats (in divisions) that the seconds last.</summary>
+        public long GetBeatNumber(decimal seconds) => (long) GetBeatsOfTime(seconds);
+
         public decimal GetBeatsOfTime(decimal seconds) => TimePerQuarterNote <= 0 ? 0 : seconds / TimePerQuarterNote * Divisions;
 
         /// <summary>Whether another tempo plays at the same speed (a missing one never does).</summary>

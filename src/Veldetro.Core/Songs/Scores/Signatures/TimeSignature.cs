@@ -11,6 +11,7 @@ namespace Veldetro.Core.Songs.Scores.Signatures
         public const ushort DefaultNumerator = 4;
         public const ushort DefaultDenominator = 4;
 
+        [System.Text.Json.Serialization.JsonConstructor]
         public TimeSignature(uint value)
         {
             var num = (ushort) (value >> 24);

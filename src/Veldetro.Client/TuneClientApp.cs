@@ -11,7 +11,7 @@ namespace Veldetro.Client;
 /// <summary>
 /// A client program of the product: its settings, log, services and root context, built and prepared at start.
 /// </summary>
-public abstract class TuneClientApp : ZApp
+public abstract class TuneClientApp : ZApp, IHandleZExceptions
 {
     private readonly Func<IZContext, ZTask<TuneClientAppSettings>> _settingsFactory;
     private readonly Func<IServiceProvider> _serviceProviderFactory;

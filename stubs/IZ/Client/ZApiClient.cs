@@ -94,7 +94,13 @@ public static class ZApiClient {
       ZContexts.Debug(context.Log, "[API] {name} from cache {path}", result.Name, cachePath);
       value = JsonNode.Parse(await File.ReadAllTextAsync(cachePath));
     } else {
-      value = await PostAsync(context, services, request);
+      try {
+        value = await PostAsync(context, services, request);
+      } catch (ZException e) {
+        // the app acts on it first (a warning, a deep link by its reason); the caller still gets it
+        (context.App as IHandleZExceptions)?.HandleZException(e);
+        throw;
+      }
       if (cachePath != null) {
         Directory.CreateDirectory(cache.DiskPath);
         await File.WriteAllTextAsync(cachePath, value?.ToJsonString() ?? "null");

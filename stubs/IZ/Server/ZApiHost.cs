@@ -1,4 +1,4 @@
-// Stand-in for the IZ framework's api host: an ASP.NET Core server on 127.0.0.1 taking GraphQL POSTs (multipart with files, or JSON).
+// Stand-in for the IZ framework's api host: an ASP.NET Core server on 127.0.0.1 taking GraphQL POSTs (multipart with files, or JSON) and GETs of asset files.
 using System;
 using System.IO;
 using System.Linq;
@@ -11,6 +11,7 @@ using IZ.Core.Contexts;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.FileProviders;
 using Microsoft.Extensions.Logging;
 
 namespace IZ.Server;
@@ -49,6 +50,15 @@ public class ZApiHost : IAsyncDisposable {
     builder.Logging.ClearProviders();
     builder.WebHost.UseUrls($"http://{_settings.Host}:{_settings.Port}");
     _app = builder.Build();
+    // GETs of the asset folder's files (e.g. synths/GeneralUserGS.sf2, that clients fetch through CacheAsset): no listing, no path above it
+    var assets = _root.App?.Storage?.Assets?.AssetDirectory;
+    if (Directory.Exists(assets)) {
+      _app.UseStaticFiles(new StaticFileOptions {
+        FileProvider = new PhysicalFileProvider(Path.GetFullPath(assets)),
+        ServeUnknownFileTypes = true,
+        DefaultContentType = "application/octet-stream",
+      });
+    }
     _app.MapPost(_settings.Path, Handle);
     await _app.StartAsync(cancel);
     Port = new Uri(_app.Urls.First()).Port;

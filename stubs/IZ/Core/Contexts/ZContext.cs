@@ -63,7 +63,16 @@ public class ZRootContext : ZContext, IZRootContext {
 
   protected override ZDataStore OwnStore => _store;
 
-  /// <summary>A context for one request made by the identity.</summary>
-  public virtual ZContext CreateRequestContext(IZIdentity identity, IServiceProvider services = null)
-    => new(App, services ?? ServiceProvider, this, identity);
+  /// <summary>
+  /// A context for one request made by the identity. As a server over a database loads the identity's user anew for each
+  /// request, what the stored user kept for an earlier request (e.g. cached stats) is dropped: that state lives one request.
+  /// </summary>
+  public virtual ZContext CreateRequestContext(IZIdentity identity, IServiceProvider services = null) {
+    var context = new ZContext(App, services ?? ServiceProvider, this, identity);
+    if (identity?.IZUser is { } user) {
+      DataLinks.LoadAfresh(user);
+      DataLinks.Adopt(context, user, DataModelTracking.None);
+    }
+    return context;
+  }
 }

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -148,6 +149,41 @@ public static class DataLinks {
       if (SafeGet(p, o) is IEnumerable list and not string) found.AddRange(list.Cast<object>().Where(c => c != null));
     }
     return found;
+  }
+
+  //- Columns -------------------
+
+  private static readonly ConcurrentDictionary<Type, PropertyInfo[]> Columns = new();
+
+  /// <summary>Whether a database keeps the property: public, settable, not marked [NotMapped].</summary>
+  private static bool IsMapped(PropertyInfo p) => p.CanRead && p.CanWrite && p.GetCustomAttribute<NotMappedAttribute>() == null;
+
+  private static bool IsPlain(Type t) {
+    t = Nullable.GetUnderlyingType(t) ?? t;
+    return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime)
+      || t == typeof(DateTimeOffset) || t == typeof(TimeSpan) || t == typeof(Guid);
+  }
+
+  /// <summary>The values a database row of the object holds: its mapped properties of plain types (foreign keys included).</summary>
+  public static object[] ColumnValues(object o)
+    => Columns.GetOrAdd(o.GetType(), t => PropsOf(t).Where(p => IsMapped(p) && IsPlain(p.PropertyType)).ToArray())
+      .Select(p => SafeGet(p, o)).ToArray();
+
+  /// <summary>
+  /// Gives a stored model the state a database gives it when a request loads it: what no column holds (a cache in a field,
+  /// a [NotMapped] value) is set back to a new instance's; the mapped properties keep their values.
+  /// </summary>
+  public static void LoadAfresh(object model) {
+    var type = model.GetType();
+    var fresh = Activator.CreateInstance(type, true);
+    var mapped = PropsOf(type).Where(IsMapped).Select(p => p.Name).ToHashSet(StringComparer.OrdinalIgnoreCase);
+    for (var t = type; t != null && t.Assembly != typeof(DataObject).Assembly; t = t.BaseType) {
+      foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+        // an auto-property's field is named <Name>k__BackingField; a field of a written-out property, _name
+        var name = f.Name.StartsWith('<') ? f.Name[1..f.Name.IndexOf('>')] : f.Name.TrimStart('_');
+        if (!f.IsInitOnly && !mapped.Contains(name)) f.SetValue(model, f.GetValue(fresh));
+      }
+    }
   }
 
   //- Loading -------------------

@@ -1,4 +1,5 @@
-// Stand-in for the IZ framework's unit of work (Context.Data): adds, removes and saves models in the store.
+// Stand-in for the IZ framework's unit of work (Context.Data): adds, removes and saves models in the store, stamping their dates.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -44,11 +45,8 @@ public class ZDataContext : IZDataContext {
       return Task.CompletedTask;
     }
     Track(model);
-    foreach (var o in DataLinks.Reachable(model)) {
-      DataLinks.Link(o);
-      if (o is TransientObject t) t.Context ??= _context;
-      Store.Put(o);
-    }
+    var now = ZEnv.Now;
+    foreach (var o in DataLinks.Reachable(model)) Write(o, now);
     return Task.CompletedTask;
   }
 
@@ -69,14 +67,25 @@ public class ZDataContext : IZDataContext {
       tracked = _tracked.ToList();
       _dirty = false;
     }
+    var now = ZEnv.Now;
     foreach (var root in tracked) {
-      foreach (var o in DataLinks.Reachable(root)) {
-        DataLinks.Link(o);
-        if (o is TransientObject t) t.Context ??= _context;
-        Store.Put(o);
-      }
+      foreach (var o in DataLinks.Reachable(root)) Write(o, now);
     }
     return Task.CompletedTask;
+  }
+
+  /// <summary>
+  /// Stores one model: its foreign keys set from its navigations, its CreatedAt stamped when unset, and its UpdatedAt when
+  /// its values differ from those it was last stored with.
+  /// </summary>
+  private void Write(object o, DateTime now) {
+    DataLinks.Link(o);
+    if (o is TransientObject t) t.Context ??= _context;
+    if (o is ICreatedAt c && c.CreatedAt == default) c.CreatedAt = now;
+    if (Store.Put(o) && o is ITimeStampData u) {
+      u.UpdatedAt = now;
+      Store.Put(o);
+    }
   }
 
   public Task SaveIfNeededAsync() => _dirty ? SaveAsync() : Task.CompletedTask;

@@ -12,6 +12,9 @@ public class ZDataStore : IZDataRepository {
   private readonly object _lock = new();
   private readonly Dictionary<Type, List<object>> _tables = new();
 
+  /// <summary>The column values each stored object was last stored with (to tell an update).</summary>
+  private readonly Dictionary<object, object[]> _values = new(ReferenceEqualityComparer.Instance);
+
   /// <summary>All stored objects of type T (subtypes included), in the order they were stored.</summary>
   public List<T> All<T>() {
     lock (_lock) {
@@ -42,26 +45,34 @@ public class ZDataStore : IZDataRepository {
     }
   }
 
-  /// <summary>Stores the object; an object of the same table with the same key is replaced. Returns true when it is new.</summary>
+  /// <summary>
+  /// Stores the object (an object of the same table with the same key is replaced) with its column values. Returns true when
+  /// it replaces a stored row whose values differ (an update); false when it is new or unchanged.
+  /// </summary>
   public bool Put(object o) {
     lock (_lock) {
       if (!_tables.TryGetValue(o.GetType(), out var rows)) _tables[o.GetType()] = rows = new List<object>();
-      if (rows.Contains(o)) return false;
-      var key = KeyOf(o);
-      if (key != null) {
-        var i = rows.FindIndex(r => KeyOf(r) == key);
+      object[] before = null;
+      if (rows.Contains(o)) {
+        _values.TryGetValue(o, out before);
+      } else {
+        var key = KeyOf(o);
+        var i = key == null ? -1 : rows.FindIndex(r => KeyOf(r) == key);
         if (i >= 0) {
+          _values.Remove(rows[i], out before);
           rows[i] = o;
-          return true;
+        } else {
+          rows.Add(o);
         }
       }
-      rows.Add(o);
-      return true;
+      var values = _values[o] = DataLinks.ColumnValues(o);
+      return before != null && !before.SequenceEqual(values);
     }
   }
 
   public bool Remove(object o) {
     lock (_lock) {
+      _values.Remove(o);
       return _tables.TryGetValue(o.GetType(), out var rows) && rows.Remove(o);
     }
   }

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
 using Lib.UI;
@@ -25,6 +28,8 @@ public abstract class TuneUiController<T> : TuneUiControllerBase where T : Visua
 
     protected TE? Q<TE>(string? name = null, string? className = null) where TE : VisualElement =>
         Root.TuneQuery<TE>(Context, name, className);
+
+    protected VisualElement? Q(string name) => Q<VisualElement>(name);
 
     public override void RenderData()
     {
@@ -213,5 +218,12 @@ public abstract class TuneUiItemPoolController<T, TC, TV>(IZContext context, TV 
         }
 
         RenderData();
+    }
+
+    public override void SetItems(params T[] data)
+    {
+        RemoveAllControllers<TC>(true);
+        _items.Clear();
+        AddItems(data);
     }
 }

@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
 using IZ.Core.Api;
 using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
 using Lib.Behaviours;
-using Pages.Account.UserSettings.Lists;
+using Pages.Account.UserSettings.Search;
 using Pages.Play.MusicLib.Stubs;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
@@ -14,6 +15,7 @@ namespace Pages.Play.MusicLib
     public class MyMusicController : TuneUiController
     {
         private readonly ScoreListController _listController;
+        private readonly SearchMusicFormController _searchController;
         private UploadMusicController _uploadMusicController;
         private List<Score> _myScores = new();
         private IPlayBehaviourDelegate _delly;
@@ -23,6 +25,7 @@ namespace Pages.Play.MusicLib
             _delly = delly;
             _uploadMusicController = AddController(new UploadMusicController(this, Q<Button>("uploadStartBtn")));
             _listController = AddController(new ScoreListController(Context, Q<ListView>("scoreList"), OnSelectedScore));
+            _searchController = AddController(new SearchMusicFormController(Context, Root, OnSearching));
         }
 
         public async UniTask LoadMyScores()
@@ -33,7 +36,7 @@ namespace Pages.Play.MusicLib
 
         public override void RenderData()
         {
-            _listController.Items = _myScores;
+            _listController.Items = _searchController?.Results ?? _myScores;
             _listController.RenderData();
         }
 
@@ -44,6 +47,7 @@ namespace Pages.Play.MusicLib
 
         private async UniTask PlayScore(Score score)
         {
+            score = await ZContexts.BeginRequest<SongsQuery>(Context).GetScore(score.Id).Execute(ApiFormat.Score);
             await Tune.AppFlow.Play.PlayScore(_delly, score, InstrumentType.Piano);
         }
 

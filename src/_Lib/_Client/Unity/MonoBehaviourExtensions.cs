@@ -4,9 +4,7 @@ using System.Linq;
 using System.Reflection;
 using IZ.Core.Contexts;
 using IZ.Core.Exceptions;
-using IZ.Core.Extensions;
 using IZ.Core.Observability.Logging;
-using IZ.GraphQL.Serialization;
 using Lib.Utils;
 using UnityEngine;
 
@@ -81,7 +79,7 @@ namespace Lib.Behaviours
 
 		public static RectTransform GetRectTransform(this GameObject b)
 		{
-			var t = (RectTransform)b.transform;
+			var t = b.transform as RectTransform;
 			if (t == null)
 			{
 				ZContexts.Warning(b.GetZContext().Log, "[RECT] {type} is {trans}", b.GetType(), b.transform.GetType());

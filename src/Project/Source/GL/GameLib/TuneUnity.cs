@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cysharp.Threading.Tasks;
-using IZ.Auth.Models.Requests;
-using IZ.Client.Networking.WebSockets;
 using IZ.Client.Queries;
 using IZ.Core;
 using IZ.Core.Assets;
@@ -11,7 +9,6 @@ using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using IZ.Core.Exceptions;
 using IZ.Core.Json;
-using IZ.Core.Observability.Activities;
 using IZ.Core.Observability.Analytics;
 using IZ.Core.Observability.Logging;
 using IZ.Core.Sockets;
@@ -20,17 +17,12 @@ using IZ.Logging.SerilogLogging;
 using Lib.Behaviours;
 using Lib.GraphQl;
 using Lib.Networking;
-using Lib.Networking.GraphQl;
 using Lib.Networking.WebSockets;
-using Lib.Storage;
 using Lib.Users;
 using Lib.Utils;
-using Lib.Websockets;
-using Melanchall.DryWetMidi.Standards;
 using Microsoft.Extensions.DependencyInjection;
 using Veldetro.Client;
 using Veldetro.Core;
-using Veldetro.Core.Api;
 using Veldetro.Core.Auth;
 using Veldetro.Core.Clients;
 using Veldetro.Core.Sitemap;
@@ -105,7 +97,7 @@ public class TuneUnity : TuneClientContext<UnityIdentityStore> {
         Me.Prefs.Install = new Installation {
             Context = Context,
             ClientId = TuneUnityApp.Singleton.ClientId,
-            LaunchNumber = sessionNum,
+            LaunchNumber = sessionNum + 1,
             DeviceType = GetDeviceType(),
             TimeZone = DateTimeUtils.GetTimeZoneString(TimeZoneInfo.Local),
             Language = LocaleHelper.GetLanguageCode(),

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using AOT;
 using Cysharp.Threading.Tasks;
-using IZ.Auth.Models.Requests;
 using IZ.Client;
 using IZ.Client.Queries;
 using IZ.Client.WebSockets;
@@ -14,19 +13,15 @@ using IZ.Core.Contexts;
 using IZ.Core.Exceptions;
 using IZ.Core.Json;
 using IZ.Core.Observability.Logging;
-using IZ.Core.Reporters;
 using IZ.Core.Sockets;
 using IZ.Core.Storage;
 using IZ.Core.Utils;
 using IZ.Logging.SerilogLogging;
 using IZ.P2P.Packets;
-using Lib.Audio;
-using Lib.Audio.Wave.Juce;
+using Audio.Wave.Juce;
 using Lib.GraphQl;
 using Lib.Networking;
-using Lib.ServiceFactory;
 using Lib.Users;
-using Melanchall.DryWetMidi.Standards;
 using Microsoft.Extensions.DependencyInjection;
 using Serilog;
 using Serilog.Events;
@@ -34,7 +29,6 @@ using Serilog.Formatting.Json;
 using Serilog.Sinks.Unity3D;
 using Veldetro.Client;
 using Veldetro.Core;
-using Veldetro.Core.Api;
 using Veldetro.Core.Auth;
 using Veldetro.Core.Clients;
 using Veldetro.Core.Sitemap;
@@ -148,6 +142,7 @@ public class TuneUnityApp : TuneClientApp, IProvideRootContext {
     public TuneUnity InstallBindings(GameObject sceneContext) {
         SceneContext = sceneContext;
         Theme = sceneContext.GetComponent<Components.Theme.ComponentTheme>();
+        _tuneUnity.Blazor = sceneContext.GetComponent<BlazorBridge>();
         return _tuneUnity;
     }
 

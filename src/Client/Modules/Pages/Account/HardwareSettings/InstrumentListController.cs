@@ -7,7 +7,7 @@ using IZ.Core.Contexts;
 using Lib.Behaviours;
 using Lib.UI;
 using UnityEngine.UIElements;
-using Utils;
+using Veldetro.Core.Users.Instruments;
 
 namespace Pages.Account.HardwareSettings.Instruments
 {
@@ -15,6 +15,7 @@ namespace Pages.Account.HardwareSettings.Instruments
 	{
 		private readonly VisualElement _instrumentConfig;
 		private InstrumentConfigController _instrumentConfigController;
+		private Popup _configPopup;
 
 		public InstrumentListController (IZContext context, ListView list, Action<InstrumentDevice> callback, VisualElement instrumentConfig) 
 			: base (context, list, callback)
@@ -30,6 +31,8 @@ namespace Pages.Account.HardwareSettings.Instruments
 		
 		public void CloseConfig ()
 		{
+			_configPopup?.OnClickedClose();
+			_configPopup = null;
 			_instrumentConfigController?.Dispose();
 			_instrumentConfigController = null;
 		}
@@ -38,7 +41,7 @@ namespace Pages.Account.HardwareSettings.Instruments
 		{
 			CloseConfig();
 			_instrumentConfigController = new InstrumentConfigController(this, _instrumentConfig, instrument);
-			return Tune.AppFlow.Popups.ShowPopup(instrument.Instrument.DisplayName, _instrumentConfigController);
+			return _configPopup = Tune.AppFlow.Popups.ShowPopup(instrument.Instrument.DisplayName, _instrumentConfigController);
 		}
 
 		public override void RenderData ()
@@ -50,7 +53,7 @@ namespace Pages.Account.HardwareSettings.Instruments
 		private void LoadDevices ()
 		{
 			var devices = Tune.AudioVideo.Instruments.ConnectedDevices
-				.Where(d => d.Instrument.Category != TuneMediaInstrumentCategory.Unset)
+				.Where(d => d.Instrument.Category != DeviceCategory.Unknown)
 				.ToList();
 
 			ZContexts.Debug(Log, $"[DEVICES] {{devices}}", devices.Select(d => d.Instrument.DeviceKey));

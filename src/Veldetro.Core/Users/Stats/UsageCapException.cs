@@ -12,5 +12,6 @@ public class UsageCapException : ZException
     public UsageCapException(IZContext context, string message, Exception innerException = null)
         : base(context, message, innerException)
     {
+        Reason = "UsageCap";
     }
 }

@@ -24,6 +24,7 @@ using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Synths;
 using Veldetro.Core.Types;
 using Veldetro.Core.WebPages;
+using Veldetro.Core.Xml.MusicXml;
 using Veldetro.Server;
 using Xunit;
 
@@ -172,5 +173,21 @@ public class ServerApiTests : IClassFixture<ServerFixture>
 
         Assert.Equal(new[] { "GeneralUserGS-000-000-Stereo_Grand", "GeneralUserGS-000-115-Wood_Block" },
             synths.SelectMany(s => s.Sections).Select(s => s.SynthFileId).OrderBy(id => id));
+    }
+
+    [Fact]
+    public async Task AScoreReadByTheClientKeepsItsPitchesBeatsKeysAndChunks()
+    {
+        var xml = await File.ReadAllBytesAsync(Path.Combine(ServerFixture.Root, "server", "data", "scores", "piano.musicxml"));
+        var imported = MusicXmlSongs.ScoreFromMusicXml(Client(), xml).Score;
+
+        // as my music plays a listed score: found in a list, then loaded with its parts
+        var listed = await ZContexts.BeginRequest<SongsQuery>(Client()).SearchScores(new SearchSongsArgs { Query = "waltz" }).Execute();
+        var read = await ZContexts.BeginRequest<SongsQuery>(Client()).GetScore(Assert.Single(listed).Id).Execute(ApiFormat.Score);
+
+        static IEnumerable<string> Notes(Score score) => score.Parts.SelectMany(p => p.Staves).SelectMany(s => s.Notes).Select(n =>
+            $"{n.MarkMeasureStaffId} {n.NoteName} {n.BeatFragment}.{n.DotCount} @{n.BeatNumber}+{n.BeatDuration} {n.Mark.KeySignature} {n.MarkMeasure.PlayableIndex}");
+        Assert.Equal(Notes(imported), Notes(read));
+        Assert.Contains("1 G2 Half.1 @0+6 G major 1", Notes(read));
     }
 }

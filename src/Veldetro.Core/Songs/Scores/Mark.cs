@@ -19,8 +19,18 @@ namespace Veldetro.Core.Songs.Scores
     [Table("Marks")]
     public class Mark : ScoreModelId, IScoreComponent
     {
-        /// <summary>Where the mark starts, in the part's beat units.</summary>
-        public long BeatNumber { get; set; }
+        /// <summary>
+        /// Where the mark starts, in the part's beat units: as imported, else (read from the api, which leaves it out) after
+        /// the marks before it of its voice in its measure.
+        /// </summary>
+        public long BeatNumber
+        {
+            get => _beatNumber ?? (Measure?.BeatNumber ?? 0) +
+                (Measure?.Marks.TakeWhile(m => m != this).Where(m => m.Voice == Voice).Sum(m => m.Notes.Sum(n => n.AdvanceBeats)) ?? 0);
+            set => _beatNumber = value;
+        }
+
+        private long? _beatNumber;
 
         public ushort Voice { get; set; }
 
@@ -67,7 +77,15 @@ namespace Veldetro.Core.Songs.Scores
         [MaxLength(255), Observable]
         public string ChunkId { get; set; }
 
-        public ScoreChunk Chunk { get; set; }
+        /// <summary>The chunk the mark is in (read from the api: the chunk of its part that <see cref="ChunkId"/> names).</summary>
+        public ScoreChunk Chunk
+        {
+            get => _chunk ??= ChunkId == null ? null
+                : MeasureStaffScorePart?.Segments.SelectMany(s => s.Chunks).FirstOrDefault(c => c.Id == ChunkId);
+            set => _chunk = value;
+        }
+
+        private ScoreChunk _chunk;
 
         [Observable]
         public long MeasureId { get; set; }
@@ -75,22 +93,47 @@ namespace Veldetro.Core.Songs.Scores
         [OutputIgnore]
         public Measure Measure { get; set; }
 
-        public long MeasureStaffId { get; set; }
+        /// <summary>The staff's index (the api sends it in full only: read from the api, the linked staff's).</summary>
+        public long MeasureStaffId
+        {
+            get => MeasureStaff?.Id ?? _measureStaffId;
+            set => _measureStaffId = value;
+        }
+
+        private long _measureStaffId;
 
         [OutputIgnore]
-        public Staff MeasureStaff { get; set; }
+        public Staff MeasureStaff
+        {
+            get => _measureStaff ?? Measure?.Staff;
+            set => _measureStaff = value;
+        }
+
+        private Staff _measureStaff;
 
         [MaxLength(16)]
         public string MeasureStaffScorePartId { get; set; }
 
         [OutputIgnore]
-        public ScorePart MeasureStaffScorePart { get; set; }
+        public ScorePart MeasureStaffScorePart
+        {
+            get => _measureStaffScorePart ?? Measure?.StaffScorePart;
+            set => _measureStaffScorePart = value;
+        }
+
+        private ScorePart _measureStaffScorePart;
 
         [MaxLength(128)]
         public string MeasureStaffScorePartScoreId { get; set; }
 
         [OutputIgnore]
-        public Score MeasureStaffScorePartScore { get; set; }
+        public Score MeasureStaffScorePartScore
+        {
+            get => _measureStaffScorePartScore ?? Measure?.StaffScorePartScore;
+            set => _measureStaffScorePartScore = value;
+        }
+
+        private Score _measureStaffScorePartScore;
 
         [ApiFormat("Score")]
         public Task<Note[]> GetNotes() => Task.FromResult(Notes.ToArray());

@@ -67,13 +67,25 @@ namespace Veldetro.Core.Songs.Scores
         public string StaffScorePartId { get; set; }
 
         [OutputIgnore]
-        public ScorePart StaffScorePart { get; set; }
+        public ScorePart StaffScorePart
+        {
+            get => _staffScorePart ?? Staff?.ScorePart;
+            set => _staffScorePart = value;
+        }
+
+        private ScorePart _staffScorePart;
 
         [MaxLength(128)]
         public string StaffScorePartScoreId { get; set; }
 
         [OutputIgnore]
-        public Score StaffScorePartScore { get; set; }
+        public Score StaffScorePartScore
+        {
+            get => _staffScorePartScore ?? Staff?.ScorePartScore;
+            set => _staffScorePartScore = value;
+        }
+
+        private Score _staffScorePartScore;
 
         [ApiFormat("Score")]
         public Task<Mark[]> GetMarks() => Task.FromResult(Marks.ToArray());

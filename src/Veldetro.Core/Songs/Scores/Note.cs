@@ -19,27 +19,57 @@ namespace Veldetro.Core.Songs.Scores
     {
         public long BeatDuration { get; set; }
 
-        [OutputIgnore]
-        public NoteLetter NoteLetter { get; set; }
+        [NotMapped, OutputIgnore]
+        public NoteLetter NoteLetter
+        {
+            get => (NoteLetter) GetDisplay(0);
+            set => SetDisplay(0, (byte) value);
+        }
 
-        [OutputIgnore]
-        public ushort NoteOctave { get; set; }
+        [NotMapped, OutputIgnore]
+        public ushort NoteOctave
+        {
+            get => GetDisplay(8);
+            set => SetDisplay(8, (byte) value);
+        }
 
         /// <summary>The alteration of the letter (the sounding pitch follows it; a key's accidentals are written out).</summary>
-        [OutputIgnore]
-        public AccidentalSymbol Accidental { get; set; }
+        [NotMapped, OutputIgnore]
+        public AccidentalSymbol Accidental
+        {
+            get => (AccidentalSymbol) GetDisplay(16);
+            set => SetDisplay(16, (byte) value);
+        }
 
-        [OutputIgnore]
-        public BeatFragment BeatFragment { get; set; }
+        [NotMapped, OutputIgnore]
+        public NoteHead NoteHead
+        {
+            get => (NoteHead) GetDisplay(24);
+            set => SetDisplay(24, (byte) value);
+        }
 
-        [OutputIgnore]
-        public byte DotCount { get; set; }
-
-        [OutputIgnore]
-        public NoteHead NoteHead { get; set; }
-
+        /// <summary>The letter, octave, accidental and note head, a byte each (low to high).</summary>
         public uint Display { get; set; }
 
+        private byte GetDisplay(int shift) => (byte) (Display >> shift);
+
+        private void SetDisplay(int shift, byte value) => Display = Display & ~(0xFFu << shift) | (uint) value << shift;
+
+        [NotMapped, OutputIgnore]
+        public BeatFragment BeatFragment
+        {
+            get => (BeatFragment) (Length >> 8);
+            set => Length = (int) value << 8 | DotCount;
+        }
+
+        [NotMapped, OutputIgnore]
+        public byte DotCount
+        {
+            get => (byte) Length;
+            set => Length = Length & ~0xFF | value;
+        }
+
+        /// <summary>The written value: the beat fragment above the dot count's byte.</summary>
         public int Length { get; set; }
 
         /// <summary>The staff the note is drawn on when not its own (cross-staff notes).</summary>
@@ -109,24 +139,55 @@ namespace Veldetro.Core.Songs.Scores
         public long MarkMeasureId { get; set; }
 
         [OutputIgnore]
-        public Measure MarkMeasure { get; set; }
+        public Measure MarkMeasure
+        {
+            get => _markMeasure ?? Mark?.Measure;
+            set => _markMeasure = value;
+        }
 
-        public long MarkMeasureStaffId { get; set; }
+        private Measure _markMeasure;
+
+        /// <summary>The staff's index (the api sends it in full only: read from the api, the linked staff's).</summary>
+        public long MarkMeasureStaffId
+        {
+            get => MarkMeasureStaff?.Id ?? _markMeasureStaffId;
+            set => _markMeasureStaffId = value;
+        }
+
+        private long _markMeasureStaffId;
 
         [OutputIgnore]
-        public Staff MarkMeasureStaff { get; set; }
+        public Staff MarkMeasureStaff
+        {
+            get => _markMeasureStaff ?? Mark?.MeasureStaff;
+            set => _markMeasureStaff = value;
+        }
+
+        private Staff _markMeasureStaff;
 
         [MaxLength(16)]
         public string MarkMeasureStaffScorePartId { get; set; }
 
         [OutputIgnore]
-        public ScorePart MarkMeasureStaffScorePart { get; set; }
+        public ScorePart MarkMeasureStaffScorePart
+        {
+            get => _markMeasureStaffScorePart ?? Mark?.MeasureStaffScorePart;
+            set => _markMeasureStaffScorePart = value;
+        }
+
+        private ScorePart _markMeasureStaffScorePart;
 
         [MaxLength(128)]
         public string MarkMeasureStaffScorePartScoreId { get; set; }
 
         [OutputIgnore]
-        public Score MarkMeasureStaffScorePartScore { get; set; }
+        public Score MarkMeasureStaffScorePartScore
+        {
+            get => _markMeasureStaffScorePartScore ?? Mark?.MeasureStaffScorePartScore;
+            set => _markMeasureStaffScorePartScore = value;
+        }
+
+        private Score _markMeasureStaffScorePartScore;
 
         protected override string GetParentUuid() =>
             Mark?.GetScoreUuid() ?? ModelId.CreateChildId(ModelId.CreateChildId(ModelId.CreateChildId(ModelId.CreateChildId(

@@ -33,7 +33,13 @@ namespace Veldetro.Core.Songs.Scores
         public string ScorePartScoreId { get; set; }
 
         [OutputIgnore]
-        public Score ScorePartScore { get; set; }
+        public Score ScorePartScore
+        {
+            get => _scorePartScore ?? ScorePart?.Score;
+            set => _scorePartScore = value;
+        }
+
+        private Score _scorePartScore;
 
         [ApiFormat("Score")]
         public Task<Measure[]> GetMeasures() => Task.FromResult(Measures.ToArray());

@@ -52,7 +52,13 @@ namespace Veldetro.Core.Songs.Scores.Segmentation
         public string ScorePartScoreId { get; set; }
 
         [OutputIgnore]
-        public Score ScorePartScore { get; set; }
+        public Score ScorePartScore
+        {
+            get => _scorePartScore ?? ScorePart?.Score;
+            set => _scorePartScore = value;
+        }
+
+        private Score _scorePartScore;
 
         [ApiParent("Segment", null, ApiDeleteBehavior.Cascade)]
         public List<ScoreChunk> Chunks { get; set; } = new();

@@ -10,14 +10,7 @@ using Xunit;
 
 namespace Veldetro.Tests.Client;
 
-/// <summary>The server's data seeds are static: this test's server seeds when no other test's server does.</summary>
-[CollectionDefinition(nameof(HostTests), DisableParallelization = true)]
-public class HostTestsCollection
-{
-}
-
 /// <summary>The client host as a person or script uses it: a child process fed typed commands, against the server.</summary>
-[Collection(nameof(HostTests))]
 public class HostTests : IClassFixture<ServerFixture>
 {
     private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);

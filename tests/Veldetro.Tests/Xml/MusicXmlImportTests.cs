@@ -9,7 +9,9 @@ using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Notations;
 using Veldetro.Core.Songs.Scores.Signatures;
 using Veldetro.Core.Songs.Scores.Spans;
+using Veldetro.Core.Songs.SongCredits;
 using Veldetro.Core.Sounds.Notes;
+using Veldetro.Core.Time;
 using Veldetro.Core.Xml.MusicXml;
 using Veldetro.Core.Xml.MusicXml.Exceptions;
 using Xunit;
@@ -124,6 +126,37 @@ public class MusicXmlImportTests
         var parts = MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)).Score.Parts;
         Assert.Equal(2, parts[0].Segments.SelectMany(s => s.Chunks).Count());
         Assert.Single(parts[1].Segments.SelectMany(s => s.Chunks));
+    }
+
+    [Fact]
+    public void AMetronomeMarkSetsTheTempoOfItsBeatUnit()
+    {
+        // 6/8 at dotted quarter = 60 (90 quarters a minute), then half = 30 (60 quarters a minute)
+        string Metronome(string unit, string dot, int perMinute) =>
+            $"<direction><direction-type><metronome><beat-unit>{unit}</beat-unit>{dot}<per-minute>{perMinute}</per-minute></metronome></direction-type></direction>";
+        const string dottedHalf = "<note><pitch><step>C</step><octave>4</octave></pitch><duration>6</duration><voice>1</voice><type>half</type><dot/></note>";
+        var xml = Score(@"<measure number=""1""><attributes><divisions>2</divisions><time><beats>6</beats><beat-type>8</beat-type></time></attributes>"
+                        + Metronome("quarter", "<beat-unit-dot/>", 60) + dottedHalf + "</measure>"
+                        + @"<measure number=""2"">" + Metronome("half", "", 30) + dottedHalf + "</measure>"
+                        + @"<measure number=""3"">" + dottedHalf + "</measure>");
+        var part = MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)).Score.Parts[0];
+
+        Assert.Equal((60d, 1.5d), (part.GetTempo(0).Bpm, part.GetTempo(0).Qpb));
+        Assert.Equal((30d, 2d), (part.GetTempo(6).Bpm, part.GetTempo(6).Qpb));
+        Assert.Equal(new[] { 2m, 5m, 8m }, new long[] { 6, 12, 18 }.Select(b => Math.Round(BeatToTime.GetTimeOfBeatNumber(part, b), 9)));
+    }
+
+    [Fact]
+    public void ReadsTheCreditsIntoTitlesAndArtists()
+    {
+        var xml = Score(@"<measure number=""1"">" + Attributes + Note("E", 5, 4, "whole") + "</measure>").Replace("<part-list>",
+            "<work><work-title>für elise</work-title></work><movement-title>bagatelle</movement-title><identification>"
+            + @"<creator type=""composer"">Music by Beethoven, words by Ada Lindqvist</creator><creator type=""arranger"">c. 1820</creator></identification><part-list>");
+        var score = MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)).Score;
+
+        Assert.Equal(("Für Elise", "Bagatelle", "beethoven"), (score.Title, score.Subtitle, score.ArtistSlug));
+        Assert.Equal(new[] { (CreditType.Composer, "Beethoven", "beethoven"), (CreditType.Lyricist, "Ada Lindqvist", null), (CreditType.Year, "1820", null) },
+            score.Credits.ArtistCredits.Select(c => (c.Type, c.Name, c.ArtistId)));
     }
 
     private static string Score(string measures) =>

@@ -136,7 +136,7 @@ namespace Veldetro.Core.WebPages.Seed
             var meta = !File.Exists(metapath)
                 ? new WebPageMeta {Context = context}
                 : ZJson.DeserializeObject<WebPageMeta>(context, File.ReadAllText(metapath));
-            var files = Directory.GetFiles(path, "*.md");
+            var files = Directory.GetFiles(path, "*.md").Order();
             var title = string.IsNullOrWhiteSpace(meta.Title) ? slug.ToTitleWords() : meta.Title;
             Description = meta.Description;
             Preview = meta.Preview;

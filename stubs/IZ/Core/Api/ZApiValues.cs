@@ -94,7 +94,8 @@ public class ZApiWriter {
         if (!_input && !ZApiTypes.IsAuthorized(identity, p.ApiAccessAuthorize, value)) continue;
         fieldValue = p.GetValue(value);
       }
-      if (fieldValue == null && useMethod && field.Method != null) {
+      // A list left unloaded (empty) is filled by the field's resolver method, as a null is.
+      if ((fieldValue == null || fieldValue is ICollection { Count: 0 }) && useMethod && field.Method != null) {
         if (!ZApiTypes.IsAuthorized(identity, field.Method.Authorize, value)) continue;
         fieldValue = field.Method.Invoke(_context, value);
       }

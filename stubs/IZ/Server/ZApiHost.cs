@@ -50,11 +50,12 @@ public class ZApiHost : IAsyncDisposable {
     builder.Logging.ClearProviders();
     builder.WebHost.UseUrls($"http://{_settings.Host}:{_settings.Port}");
     _app = builder.Build();
-    // GETs of the asset folder's files (e.g. synths/GeneralUserGS.sf2, that clients fetch through CacheAsset): no listing, no path above it
-    var assets = _root.App?.Storage?.Assets?.AssetDirectory;
-    if (Directory.Exists(assets)) {
+    // GETs of the asset folder's files (e.g. synths/GeneralUserGS.sf2, that clients fetch through CacheAsset), then of the
+    // resource folder's (synths/public-catalog.json, that clients fetch through GetResourceFromServer): no listing, no path above them
+    foreach (var folder in new[] { _root.App?.Storage?.Assets?.AssetDirectory, _root.App?.Storage?.Assets?.ResourceDirectory }) {
+      if (!Directory.Exists(folder)) continue;
       _app.UseStaticFiles(new StaticFileOptions {
-        FileProvider = new PhysicalFileProvider(Path.GetFullPath(assets)),
+        FileProvider = new PhysicalFileProvider(Path.GetFullPath(folder)),
         ServeUnknownFileTypes = true,
         DefaultContentType = "application/octet-stream",
       });

@@ -77,7 +77,8 @@ public abstract class BaseAssetProvider : IAssetProvider {
 
   public virtual async ZTask<T> GetResourceFromServer<T>(string relativePath) {
     var bytes = await GetUrl(GetAssetUrl(relativePath));
-    return ZJson.DeserializeObject<T>(null, Encoding.UTF8.GetString(bytes));
+    // the models read get the app's root context (as models read from the app's own resources do)
+    return ZJson.DeserializeObject<T>((App as IProvideRootContext)?.GetRootContext(null), Encoding.UTF8.GetString(bytes));
   }
 }
 

@@ -12,6 +12,9 @@ namespace Components.Splash
     {
         private Label _label;
 
+        // inflating keeps the state asked for before it (play hides the loading screen before it has inflated)
+        protected override bool DefaultHidden => IsHidden;
+
         protected override void InflateUI()
         {
             _label = this.Q<Label>("label");

@@ -119,7 +119,7 @@ namespace Pages.Play.Prompts
                 return "perfect!";
             }
 
-            return $"{GetTimingModifier(timing)} {(timing < 0 ? "late" : "early")}";
+            return $"{GetTimingModifier(timing)} {(timing < 0 ? "early" : "late")}";
         }
 
         private static string GetTimingModifier(decimal timing)

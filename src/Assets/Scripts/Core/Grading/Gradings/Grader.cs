@@ -184,9 +184,8 @@ namespace Veldetro.Core.Grading.Gradings
 				MeasurePadding = 0,
 			});
 			Engraver.PrepareToGrade(attempt);
-			await CaptureNotePresses(async g => await g.OnAttemptBeginning(this, attempt));
-
 			CurrentAttempt = attempt;
+			await CaptureNotePresses(async g => await g.OnAttemptBeginning(this, attempt));
 
 			var timeOfBeat = BeatToTime.GetTimeOfBeatNumber(ScorePart, beatStart);
 			_stream.OffsetTime = timeOfBeat - CountInTime;

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using Audio.Midi.Input;
 using Audio.Synths;
 using Cysharp.Threading.Tasks;
@@ -50,9 +52,44 @@ namespace Audio.Instruments
 
         public string ItemId => MidiInputDevice.DeviceKey;
 
-        /// <summary>Plays the instrument through another synthesizer (its category's default when none is given).</summary>
+        /// <summary>The synthesizer the user's registered instrument plays through (null: none chosen yet).</summary>
+        public InstrumentSynthesizer RegisteredSynth =>
+            _audioVideo.Tune.Me.SynthDefCache.PublicSynthesizers?.FirstOrDefault(s => s.Id == Instrument.SynthesizerId);
+
+        /// <summary>
+        /// Registers the instrument as the current user's (on this installation): it takes the volume and synth the server
+        /// keeps for it. It stays unregistered when that fails.
+        /// </summary>
+        public async UniTask Register()
+        {
+            Instrument.Id = null;
+            try
+            {
+                var registration = new InstrumentRegistration
+                {
+                    Context = Context, Name = MidiInputDevice.DeviceName, DeviceCategory = Instrument.Category,
+                    InstrumentCategory = Instrument.InstrumentCategory, Flags = Instrument.Flags,
+                };
+                var registered = (await ZContexts.BeginRequest<InstrumentMutation>(Context)
+                    .RegisterInstruments(_audioVideo.Prefs.Install, new List<InstrumentRegistration> { registration }).Execute()).Single();
+                Instrument.Id = registered.Id;
+                Instrument.Volume = registered.Volume;
+                Instrument.SynthesizerId = registered.SynthesizerId;
+            }
+            catch (Exception ex)
+            {
+                ZContexts.Warning(Log, ex, "[INSTRUMENT] {device} not registered", this);
+            }
+        }
+
+        /// <summary>
+        /// Plays the instrument through another synthesizer (its category's default when none is given); a registered
+        /// instrument keeps the one chosen.
+        /// </summary>
         public async UniTask ChangeSynth(InstrumentSynthesizer synth)
         {
+            if (synth != null && Instrument.Id != null && synth.Id != Instrument.SynthesizerId)
+                ZContexts.BeginRequest<SynthMutation>(Context).SetUserInstrumentSynth(Instrument.Id, synth.Id).Execute().Forget();
             synth ??= _audioVideo.Tune.Me.SynthDefCache.DefaultForInstrumentCategory(Instrument.InstrumentCategory);
             Instrument.Synthesizer = synth;
             Instrument.SynthesizerId = synth.Id;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cysharp.Threading.Tasks;
+using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using UnityEngine.Events;
 using Veldetro.Core.Recording;
@@ -21,6 +22,7 @@ namespace Audio.Instruments
         public InstrumentManager(AudioVideoManager audioVideo) : base(audioVideo.Context)
         {
             _audioVideo = audioVideo;
+            _audioVideo.Tune.Me.OnUserIdentityChanged += OnUserIdentityChanged;
         }
 
         public UnityEvent<InstrumentDevice> OnDeviceReady { get; } = new();
@@ -76,7 +78,8 @@ namespace Audio.Instruments
                     CurrentInstrument = device;
                 try
                 {
-                    await device.ChangeSynth(null);
+                    await device.Register();
+                    await device.ChangeSynth(device.RegisteredSynth);
                 }
                 catch (Exception ex)
                 {
@@ -89,10 +92,25 @@ namespace Audio.Instruments
             }
         }
 
-        /// <summary>Sets an instrument's volume (percent), and its synth's.</summary>
+        /// <summary>The instruments become the new user's (with the volume and synth kept for them).</summary>
+        private void OnUserIdentityChanged(object sender, IZIdentity identity) => RegisterAll().Forget();
+
+        private async UniTask RegisterAll()
+        {
+            foreach (var device in _devices.ToList())
+            {
+                await device.Register();
+                await device.ChangeSynth(device.RegisteredSynth);
+                OnDeviceVolumeChanged.Invoke(device);
+            }
+        }
+
+        /// <summary>Sets an instrument's volume (percent), and its synth's; a registered instrument keeps it.</summary>
         public UniTask UpdateVolume(UserInstrument instrument, short volume)
         {
             instrument.Volume = volume;
+            if (instrument.Id != null)
+                ZContexts.BeginRequest<InstrumentMutation>(Context).SetInstrumentVolume(instrument.Id, volume).Execute().Forget();
             var device = _devices.FirstOrDefault(d => d.Instrument == instrument);
             if (device == null)
                 return UniTask.CompletedTask;
@@ -110,6 +128,7 @@ namespace Audio.Instruments
 
         public override void Dispose()
         {
+            _audioVideo.Tune.Me.OnUserIdentityChanged -= OnUserIdentityChanged;
             foreach (var device in _devices)
                 device.Dispose();
             _devices.Clear();

@@ -37,7 +37,8 @@ namespace UnityEngine
             return asset;
         }
 
-        /// <summary>Unity names an asset by its path without the extension; a file named exactly as asked is taken too</summary>
+        /// <summary>Unity names an asset by its path without the extension; a file named exactly as asked is taken too
+        /// (as a TextAsset, whatever its kind: e.g. a font's bytes)</summary>
         private static string FindFile(string path, Type type)
         {
             var full = Path.Combine(Folder, path);
@@ -49,7 +50,8 @@ namespace UnityEngine
                 .Where(f => !f.EndsWith(".meta"))
                 .Where(f => Path.GetFileName(f) == name || Path.GetFileNameWithoutExtension(f) == name)
                 .OrderBy(f => Path.GetFileName(f) == name ? 0 : 1)
-                .FirstOrDefault(f => Fits(Path.GetExtension(f).ToLowerInvariant(), type));
+                .FirstOrDefault(f => Fits(Path.GetExtension(f).ToLowerInvariant(), type) ||
+                                     (type == typeof(TextAsset) && Path.GetFileName(f) == name));
         }
 
         private static bool Fits(string ext, Type type)

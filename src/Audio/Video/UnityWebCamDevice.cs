@@ -52,6 +52,13 @@ namespace Audio.Video
             return UniTask.FromResult(_texture);
         }
 
+        /// <summary>Copies the camera's current picture into the preview.</summary>
+        public void UpdatePreview()
+        {
+            Preview.SetPixels32(_texture.GetPixels32());
+            Preview.Apply();
+        }
+
         public void Stop(string handle)
         {
             _handles.Remove(handle);

@@ -34,7 +34,10 @@ namespace Audio.Video
         public void Update()
         {
             foreach (var device in _devices.Values.Where(d => d.IsCapturing))
+            {
+                device.UpdatePreview();
                 OnWebCamData.Invoke(device);
+            }
         }
 
         public override void Dispose()

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.WebCamTexture: one stand-in camera that "plays" without frames.
+// Stand-in for UnityEngine.WebCamTexture: one stand-in camera that "plays" a black picture.
 namespace UnityEngine
 {
     public struct WebCamDevice
@@ -23,5 +23,10 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
 
         public void Stop() => isPlaying = false;
+
+        /// <summary>the camera's current picture, row by row from the bottom (black: the stand-in camera sees nothing)</summary>
+        public Color32[] GetPixels32() => _picture ??= new Color32[width * height];
+
+        private Color32[] _picture;
     }
 }

@@ -26,6 +26,12 @@ namespace Pages.Contact
         {
             await base.HandleDeepLink(link, isWebNav);
             Tune.AppFlow.Contact();
+            ReturnFromContact().Forget();
+        }
+
+        // once the contact screen has been shown (after this deep link is handled), back to the page before it
+        private async UniTask ReturnFromContact()
+        {
             await Task.Delay(2000);
             if(!Tune.Me.Prefs.RestoreLink?.Path.StartsWith("contact") ?? false)
                 Tune.Navigator.OpenDeepLink(Tune.Me.Prefs.RestoreLink);

@@ -139,6 +139,8 @@ namespace Components.Skills
             base.Dispose();
             _categoryButton.clicked -= OnClickedSkillLevel;
             _levelButton.clicked -= OnClickedSkillOption;
+            _skillList.Dispose();
+            _optionList.Dispose();
         }
     }
 }

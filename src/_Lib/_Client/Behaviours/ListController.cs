@@ -19,6 +19,8 @@ namespace Lib.Behaviours
 
 		private int _debounceSelection = -1;
 
+		private Action<IEnumerable<int>> _onSelectedIndices;
+
 		protected abstract TItemController CreateController(VisualElement container);
 
 		private VisualTreeAsset Template => Root.itemTemplate ?? TuneUnityApp.Singleton.Theme.ListTemplate;
@@ -142,6 +144,12 @@ namespace Lib.Behaviours
 			Root.RefreshItems();
 		}
 
+		public override void Dispose()
+		{
+			Root.selectedIndicesChanged -= _onSelectedIndices;
+			base.Dispose();
+		}
+
 		protected virtual void Setup()
 		{
 			Root.selectionType = IsSelectionAllowed ? SelectionType.Single : SelectionType.None;
@@ -171,7 +179,7 @@ namespace Lib.Behaviours
 			};
 
 			// On selection change, invoke the handler
-			Root.selectedIndicesChanged += idxs =>
+			Root.selectedIndicesChanged += _onSelectedIndices = idxs =>
 			{
 				var list = idxs.ToList();
 				if (list.Any())

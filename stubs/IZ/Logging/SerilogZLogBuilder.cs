@@ -14,12 +14,16 @@ public class SerilogZLogBuilder : ZLogBuilder {
     Configuration = configuration;
   }
 
-  /// <summary>Information and above, to standard error (standard output stays free for the programs' own output).</summary>
+  /// <summary>
+  /// Information and above, to standard error (standard output stays free for the programs' own output); an object logged
+  /// with {@x} is taken apart three levels deep (models lead through their context to the whole app).
+  /// </summary>
   public static SerilogZLogBuilder GetDefault() {
     var level = Enum.TryParse<LogEventLevel>(Environment.GetEnvironmentVariable("IZ_LOG_LEVEL"), true, out var l)
       ? l : LogEventLevel.Information;
     return new SerilogZLogBuilder(new LoggerConfiguration()
       .MinimumLevel.Is(level)
+      .Destructure.ToMaximumDepth(3)
       .Enrich.FromLogContext()
       .WriteTo.Console(standardErrorFromLevel: LogEventLevel.Verbose));
   }

@@ -24,9 +24,12 @@ public class ZApiField {
 
   public Type Type => Property?.Type ?? ZApiTypes.ResultType(Method.ReturnType);
 
-  /// <summary>Whether the field holds an api object or a list of them (a navigation), not a value.</summary>
-  public bool IsObject => (Property?.TypeMap ?? Method?.TypeMap) is { } typeMap
-    && typeMap.GetObjectDescriptor(ZApiTypes.ElementType(Type) ?? Type) != null;
+  /// <summary>
+  /// Whether the field holds an api object or a list of them (a navigation), not a value: a stored model is one even when
+  /// the type map does not describe it (a user's installs).
+  /// </summary>
+  public bool IsObject => (Property?.TypeMap ?? Method?.TypeMap) is { } typeMap && (ZApiTypes.ElementType(Type) ?? Type) is var t
+    && (typeMap.GetObjectDescriptor(t) != null || typeof(Data.DataObject).IsAssignableFrom(t));
 
   /// <summary>
   /// Whether the field is sent when the field group is asked for: its property's and its method's groups name the group

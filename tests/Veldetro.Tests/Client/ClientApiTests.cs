@@ -12,6 +12,7 @@ using UnityEngine;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Synths;
 using Veldetro.Core.Types;
+using Veldetro.Tests.Server;
 using Xunit;
 
 namespace Veldetro.Tests.Client;
@@ -49,7 +50,9 @@ public class ClientApiTests
             Application.persistentDataPath = Path.Combine(dir, "persistent");
             Application.temporaryCachePath = Path.Combine(dir, "cache");
             Resources.Folder = Path.Combine(dir, "Resources");
-            Directory.CreateDirectory(Resources.Folder);
+            Directory.CreateDirectory(Path.Combine(Resources.Folder, "synths"));
+            // the synth list the client stubs its seed from (the seeds are process-wide: an empty one would stay cached)
+            File.Copy(Path.Combine(ServerFixture.Root, "src/Assets/Resources/synths/files.json"), Path.Combine(Resources.Folder, "synths/files.json"));
             File.WriteAllText(Path.Combine(Resources.Folder, "appsettings.game.json"),
                 $"{{ \"Url\": \"http://127.0.0.1:{host.Port}\" }}");
             PlayerLoop.Initialize();

@@ -37,7 +37,7 @@ namespace Components.CardGrid
 
         private void OnClick(ClickEvent evt)
         {
-            OpenItem();
+            if (evt.target != _selectBtn) OpenItem();
         }
 
         private void OnHover(PointerEnterEvent evt) 

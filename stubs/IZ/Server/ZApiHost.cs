@@ -39,6 +39,9 @@ public class ZApiHost : IAsyncDisposable {
     _executor = new ZApiExecutor(root, typeMap);
   }
 
+  /// <summary>The root context the host serves (its data).</summary>
+  public IZRootContext Root => _root;
+
   /// <summary>The port the host listens on (once started).</summary>
   public int Port { get; private set; }
 

@@ -43,8 +43,8 @@ namespace Pages.Admin
         private void SetOrder(short order)
         {
             Item.PublicOrder = order;
-            _controller.OnDataChanged();
             ZContexts.BeginRequest<SynthMutation>(Context).SetSynthOrder(Item.Id, order).Execute().Forget();
+            _controller.OnDataChanged();
         }
 
         private void OnPressedDelete()

@@ -112,9 +112,10 @@ namespace Audio.Midi.VirtualKeyboard
                 key.EnableInClassList(className, semitones.Contains(semitone));
         }
 
-        /// <summary>Hides the keyboard and releases its keys.</summary>
+        /// <summary>Hides the keyboard and releases its keys; a prompt waiting for the next key ends (quitting play closes it).</summary>
         public void Close()
         {
+            NextPromptPassed = true;
             foreach (var semitone in _pressed.ToList())
                 Release(semitone);
             SetKeyClass(ClickableClass);

@@ -190,7 +190,7 @@ namespace Veldetro.Core.Grading.Gradings
 			var timeOfBeat = BeatToTime.GetTimeOfBeatNumber(ScorePart, beatStart);
 			_stream.OffsetTime = timeOfBeat - CountInTime;
 			_stream.TempoMultiplier = attempt.Options.TempoMultiplier;
-			ZContexts.Information(Log, "[ATTEMPT] started #{num} {reason} level {skill} {measures} {beats} @{beat}", Session.AttemptCount, reason, attempt.Options.Skill, attempt.Options.MeasureRange, CurrentAttempt.Options.BeatRange, CurrentAttempt.Timer.CurrentBeat);
+			ZContexts.Information(Log, "[ATTEMPT] started #{num} {reason} level {skill} {measures} {beats} @{beat}", Session.AttemptCount, reason, attempt.Options.Skill, attempt.Options.MeasureRange, attempt.Options.BeatRange, attempt.Timer.CurrentBeat);
 			_drawAt = beatStart;
 			EngraveRange(new BeatRange(beatStart, beatStart + attempt.DrawBeatsAhead));
 			_engraving.JumpToBeat(beatStart - attempt.CountInBeats);

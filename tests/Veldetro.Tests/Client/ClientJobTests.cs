@@ -18,7 +18,7 @@ using Xunit;
 namespace Veldetro.Tests.Client;
 
 /// <summary>The client's jobs as a person does them: the host fed typed commands, against the server.</summary>
-public class ClientJobTests : IClassFixture<ServerFixture>
+public partial class ClientJobTests : IClassFixture<ServerFixture>
 {
     private readonly ServerFixture _server;
 
@@ -237,7 +237,22 @@ public class ClientJobTests : IClassFixture<ServerFixture>
         var admin = await DataModelLoader.LoadRequiredModelId<TuneUser>(root, await SignUp("lee_admin"));
         admin.Role = ZUserRole.Admin;
         await root.Data.SaveAsync();
+        // the seeded synths are shared by the servers of the test process: their orders are put back after
+        var seeded = (await DataModelLoader.LoadDataModelsAsync(root.QueryFor<InstrumentSynthesizer>())).ToDictionary(s => s.Id, s => s.PublicOrder);
+        try
+        {
+            await AdminTestsSynthsAndOpensADeepLink();
+        }
+        finally
+        {
+            foreach (var (id, order) in seeded)
+                (await DataModelLoader.LoadRequiredModelId<InstrumentSynthesizer>(root, id)).PublicOrder = order;
+            await root.Data.SaveAsync();
+        }
+    }
 
+    private async Task AdminTestsSynthsAndOpensADeepLink()
+    {
         using var host = new ClientHost(_server);
         host.Send("open admin");
         Assert.Equal("toast: Admin Only admins may open Admin.", host.Until("toast: "));

@@ -58,11 +58,13 @@ namespace Audio.Instruments
 
         /// <summary>
         /// Registers the instrument as the current user's (on this installation): it takes the volume and synth the server
-        /// keeps for it. It stays unregistered when that fails.
+        /// keeps for it. It stays unregistered without a user, or when that fails.
         /// </summary>
         public async UniTask Register()
         {
             Instrument.Id = null;
+            if (_audioVideo.Tune.Me.CurrentUser == null)
+                return; // registered once there is a user (when the identity changes)
             try
             {
                 var registration = new InstrumentRegistration

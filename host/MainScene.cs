@@ -109,7 +109,7 @@ public class MainScene
         Add<PauseScreen>(4, active: false);
         Add<PopupManager>(5);
         Add<ToastManager>(6);
-        Add<LoadingScreen>(7, active: false);
+        Add<LoadingScreen>(7);
         Add<SplashScreen>(8);
 
         foreach (var b in _objects.Prepend<MonoBehaviour>(theme).ToList())

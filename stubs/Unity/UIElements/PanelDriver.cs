@@ -49,7 +49,7 @@ namespace UnityEngine.UIElements
             return true;
         }
 
-        /// <summary>picks the item at an index of a DropdownField, ListView or TabView</summary>
+        /// <summary>picks the item at an index of a DropdownField, ListView or TabView, or drags a knob to a percentage of its track</summary>
         public static bool Select(VisualElement e, int index)
         {
             switch (e)
@@ -64,8 +64,22 @@ namespace UnityEngine.UIElements
                     t.selectedTabIndex = index;
                     return t.selectedTabIndex == index;
                 default:
-                    return false;
+                    return Drag(e, index);
             }
+        }
+
+        /// <summary>an element that takes the pointer when pressed (a slider's knob) is moved that many percent along its parent</summary>
+        private static bool Drag(VisualElement e, int percent)
+        {
+            if (e == null || !e.IsShown() || !e.enabledInHierarchy || percent is < 0 or > 100)
+                return false;
+            Send(e, PointerDownEvent.GetPooled(Vector3.zero));
+            if (!e.HasPointerCapture(0))
+                return false;
+            var to = new Vector3(e.parent.resolvedStyle.width * percent / 100f, 0);
+            Send(e, PointerMoveEvent.GetPooled(to));
+            Send(e, PointerUpEvent.GetPooled(to));
+            return true;
         }
 
         /// <summary>prints the shown elements: type#name, classes, text and value; unnamed plain containers are folded</summary>

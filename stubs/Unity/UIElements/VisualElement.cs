@@ -269,6 +269,9 @@ namespace UnityEngine.UIElements
 
         public void CapturePointer(int pointerId) => PointerCapture.Captured[pointerId] = this;
 
+        public bool HasPointerCapture(int pointerId) =>
+            PointerCapture.Captured.TryGetValue(pointerId, out var e) && e == this;
+
         public void ReleasePointer(int pointerId)
         {
             if (PointerCapture.Captured.TryGetValue(pointerId, out var e) && e == this)

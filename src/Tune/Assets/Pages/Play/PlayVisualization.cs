@@ -212,6 +212,7 @@ namespace Pages.Play
 		public ZTask OnSessionBegan(Grader grader)
 		{
 			Grader   = grader;
+			grader.IsPaused = AppFlow.PauseState.IsPaused();
 			_isReady = false;
 			_playUI.UpdateGrade(grader);
 			gameObject.SetActive(true);

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using IZ.Core;
+using IZ.Core.Contexts;
+using IZ.Server;
+using Microsoft.Extensions.DependencyInjection;
+using UnityEngine;
+using Veldetro.Core.Types;
+using Veldetro.Tests.Server;
+using Xunit;
+
+namespace Veldetro.Tests.Client;
+
+/// <summary>
+/// The Unity player of the test process, for the client tests that run in it: its folders, frame loop and the client app
+/// are process-wide, so they share one copy of the resources, whose settings name a server of their own (its data is the
+/// tests' to give).
+/// </summary>
+public class UnityPlayer : IAsyncLifetime
+{
+    public ZRootContext Root { get; } = new(new ZApp("Chordzy", "127.0.0.1", ZEnvironment.Testing), new ServiceCollection().BuildServiceProvider());
+
+    public ZApiHost Host { get; private set; }
+
+    /// <summary>The player's main-thread context: a test's continuations run on the frames it runs.</summary>
+    public SynchronizationContext Context { get; private set; }
+
+    public async Task InitializeAsync()
+    {
+        Host = new ZApiHost(Root, new TuneTypeMap(), new ZApiHostSettings { Port = 0 });
+        await Host.StartAsync();
+        var dir = Directory.CreateTempSubdirectory("player").FullName;
+        Application.persistentDataPath = Path.Combine(dir, "persistent");
+        Application.temporaryCachePath = Path.Combine(dir, "cache");
+        Resources.Folder = Path.Combine(dir, "Resources");
+        var from = Path.Combine(ServerFixture.Root, "src", "Assets", "Resources");
+        foreach (var file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+        {
+            var to = Path.Combine(Resources.Folder, Path.GetRelativePath(from, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(to)!);
+            File.Copy(file, to);
+        }
+        File.WriteAllText(Path.Combine(Resources.Folder, "appsettings.game.json"), $"{{ \"Url\": \"http://127.0.0.1:{Host.Port}\" }}");
+
+        var previous = SynchronizationContext.Current;
+        PlayerLoop.Initialize();
+        Context = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(previous);
+    }
+
+    public Task DisposeAsync() => Host.StopAsync();
+
+    /// <summary>Runs frames of the player until the condition holds (false after 30 seconds).</summary>
+    public static bool RunFramesUntil(Func<bool> condition)
+    {
+        var until = DateTime.UtcNow.AddSeconds(30);
+        while (!condition())
+        {
+            if (DateTime.UtcNow > until)
+                return false;
+            PlayerLoop.RunFrame();
+            Thread.Sleep(5);
+        }
+
+        return true;
+    }
+}
+
+[CollectionDefinition(nameof(UnityPlayer), DisableParallelization = true)]
+public class UnityPlayerCollection : ICollectionFixture<UnityPlayer>
+{
+}

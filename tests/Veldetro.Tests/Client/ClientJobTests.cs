@@ -231,6 +231,21 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void TheBufferSizeChosenOnItsSliderIsKept()
+    {
+        string dir;
+        using (var host = new ClientHost(_server))
+        {
+            host.Send("open account/speakers", "wait 1", "select knob 50", "wait 1");
+            dir = host.Dir;
+        }
+
+        using var again = new ClientHost(_server, dir);
+        again.Send("open account/speakers", "wait 1");
+        Assert.Contains("Label#label \"129\"", again.Dump());
+    }
+
+    [Fact]
     public async Task AnAdminTestsSynthsAndOpensADeepLinkWhereOthersAreRefused()
     {
         var root = _server.Host.Root;

@@ -76,10 +76,31 @@ public partial class ClientJobTests
         Assert.Contains("Label#nextText.h2 \"Next Up: Melody\"", exercise);
 
         // leaving at the prompt quits the play; the sheet music's play button plays the song
-        host.Send("open sheet-music/ada-lindqvist/morning-steps", "wait 2", "click playBtn", "wait 3");
+        host.Send("open sheet-music/ada-lindqvist/morning-steps", "wait 2");
+        Assert.Contains("Label#title.h1 \"Morning Steps\"", host.Dump());
+        host.Send("click playBtn", "wait 3");
         var song = host.Dump();
         Assert.Contains("Label#title \"Morning Steps\"", song);
         Assert.Contains("Label#nextText.h2 \"Next Up: Melody\"", song);
+    }
+
+    [Fact]
+    public async Task APausedPlayIsQuitAndTheNextPlayWaitsForResume()
+    {
+        await SignUp("max_plays");
+        using var host = new ClientHost(_server);
+        LogIn(host, "max_plays");
+        host.Send("open exercises/major-scale", "wait 1");
+        OpenInPlay(host, "click selectBtn");
+        host.Send("click nextBtn", "click pauseButton", "click exitButton", "wait 2", "click selectBtn", "wait 3", "click nextBtn", "key C4 on", "key C4 off", "wait 1");
+        var paused = host.Dump();
+        Assert.Contains("Button#playButton \"Resume\"", paused);
+        Assert.Contains("; 0h; 0e; ", paused);
+
+        host.Send("click playButton", "key C4 on", "key C4 off", "wait 1");
+        var resumed = host.Dump();
+        Assert.Contains("Button#pauseButton \"Pause\"", resumed);
+        Assert.Contains("; 1h; 0e; ", resumed);
     }
 
     [Fact]

@@ -236,7 +236,13 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
         string dir;
         using (var host = new ClientHost(_server))
         {
-            host.Send("open account/speakers", "wait 1", "select knob 50", "wait 1");
+            host.Send("open account/speakers");
+            // the speaker settings fill in once the audio devices have started
+            for (var i = 0; i < 20 && !host.Dump().Contains("VisualElement#knob"); i++)
+                host.Send("wait 0.5");
+            // the prefs are saved every 5 s of play
+            host.Send("select knob 50", "wait 6");
+            Assert.Contains("Label#label \"129\"", host.Dump());
             dir = host.Dir;
         }
 

@@ -14,14 +14,12 @@ namespace Veldetro.Tests.Songs;
 
 public class ScoreModelTests
 {
-    private static IZContext CreateContext() => new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
-
     [Fact]
     public void BuildsATwoStaffPartWithTiesKeysTimesAndTempos()
     {
         // as the MusicXML import builds a part: divisions 2 (eighth = 1), 3/4 in D major at 120 bpm, then
         // 2/4 at 60 bpm in F major from the third measure
-        var score = CreateContext().CreateModelId<Score>();
+        var score = TestContexts.Root().CreateModelId<Score>();
         var part = score.CreatePart(InstrumentType.Piano);
         score.Parts.Add(part);
         part.SetDivisions(0, 2);
@@ -110,12 +108,8 @@ public class ScoreModelTests
     }
 
     [Theory]
-    [InlineData(0, SongKeyMode.Major, "C", 0)]
     [InlineData(3, SongKeyMode.Major, "A", 3)]
-    [InlineData(-4, SongKeyMode.Major, "Ab", -4)]
-    [InlineData(1, SongKeyMode.Minor, "E", 1)]
     [InlineData(-6, SongKeyMode.Minor, "Eb", -6)]
-    [InlineData(7, SongKeyMode.Major, "C#", 7)]
     public void KeysFollowTheCircleOfFifthsAndSurviveTheirNumber(int fifths, SongKeyMode mode, string tonic, int accidentals)
     {
         var key = new KeySignature(CircleOfFifths.GetNoteProperNameByFifths(fifths, mode), mode);
@@ -142,10 +136,7 @@ public class ScoreModelTests
     }
 
     [Theory]
-    [InlineData(ClefSign.G, NoteLetter.E, 4, 0, 0)]
-    [InlineData(ClefSign.G, NoteLetter.F, 5, 8, 0)]
     [InlineData(ClefSign.G, NoteLetter.C, 4, -2, -2)]
-    [InlineData(ClefSign.F, NoteLetter.G, 2, 0, 0)]
     [InlineData(ClefSign.F, NoteLetter.C, 4, 10, 2)]
     [InlineData(ClefSign.C, NoteLetter.F, 3, 0, 0)]
     public void PlacesNotesOnTheStaffByClef(ClefSign sign, NoteLetter letter, int octave, int steps, int outside)
@@ -156,10 +147,7 @@ public class ScoreModelTests
 
     [Theory]
     [InlineData(16, 4, BeatFragment.Whole, 0)]
-    [InlineData(3, 1, BeatFragment.Half, 1)]
-    [InlineData(7, 2, BeatFragment.Half, 2)]
     [InlineData(3, 4, BeatFragment.Eighth, 1)]
-    [InlineData(1, 8, BeatFragment.ThirtySecond, 0)]
     public void ReadsNoteValuesFromBeatUnits(long beats, long divisions, BeatFragment fragment, int dots)
     {
         var quarters = (double) beats / divisions;

@@ -15,6 +15,7 @@ using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Time;
 using Veldetro.Core.Xml.MusicXml;
+using Veldetro.Tests.Server;
 using Xunit;
 
 namespace Veldetro.Tests.Engraving;
@@ -27,7 +28,7 @@ public class EngravingTests
     public async Task EngravesEveryNoteOfAPianoScoreAsAGlyphAlongTheBeats()
     {
         var context = CreateContext();
-        var score = (await MusicXmlSongs.ScoreFromMusicXmlFile(context, Path.Combine(FindRoot(), PianoScore))).Score;
+        var score = (await MusicXmlSongs.ScoreFromMusicXmlFile(context, Path.Combine(ServerFixture.Root, PianoScore))).Score;
 
         // as Grader.StartAttempt engraves the part it grades
         var engraver = new ScoreEngraver(context, score, new EngravingOptions
@@ -79,7 +80,7 @@ public class EngravingTests
     public async Task RefusesToEngravePartOfSheetMusic()
     {
         var context = CreateContext();
-        var score = (await MusicXmlSongs.ScoreFromMusicXmlFile(context, Path.Combine(FindRoot(), PianoScore))).Score;
+        var score = (await MusicXmlSongs.ScoreFromMusicXmlFile(context, Path.Combine(ServerFixture.Root, PianoScore))).Score;
         var engraver = new ScoreEngraver(context, score, new EngravingOptions
         {
             Context = context,
@@ -90,22 +91,11 @@ public class EngravingTests
         Assert.NotEmpty(engraver.Engrave(new RecordingEngraver(), null).Glyphs);
     }
 
-    private static string FindRoot()
-    {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Veldetro.sln")))
-        {
-            dir = dir.Parent;
-        }
-
-        return dir?.FullName ?? throw new DirectoryNotFoundException("Veldetro.sln not found above the test folder");
-    }
-
     /// <summary>A context whose resources (the music theme's fonts) are the program's own.</summary>
     private static IZContext CreateContext()
     {
         var tmp = Path.Combine(Path.GetTempPath(), "veldetro-engraving-tests");
-        var resources = Path.Combine(FindRoot(), "src", "Assets", "Resources");
+        var resources = Path.Combine(ServerFixture.Root, "src", "Assets", "Resources");
         var app = new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing)
         {
             Storage = new ApplicationStorage("Veldetro.Tests", tmp, new FolderAssetProvider(tmp, resources)),

@@ -217,7 +217,7 @@ public class GradingTests
 
     internal static ScorePart LoadPart(string musicXml, IZContext context = null)
     {
-        context ??= new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
+        context ??= TestContexts.Root();
         return MusicXmlSongs.ScoreFromMusicXml(context, Encoding.UTF8.GetBytes(musicXml)).Score.Parts.Single();
     }
 }

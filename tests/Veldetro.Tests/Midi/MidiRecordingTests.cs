@@ -13,8 +13,6 @@ namespace Veldetro.Tests.Midi;
 
 public class MidiRecordingTests
 {
-    private static IZContext CreateContext() => new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
-
     /// <summary>An on-screen keyboard whose keys the test presses.</summary>
     private class TestKeyboard : IVirtualMidiUI
     {
@@ -69,7 +67,7 @@ public class MidiRecordingTests
     public async Task KeysPlayedOnTheVirtualKeyboardBecomeNotesOnTheRecordingsClock()
     {
         var keyboard = new TestKeyboard();
-        using var recording = new MidiDeviceRecording(CreateContext(), new TestVirtualDevice(keyboard));
+        using var recording = new MidiDeviceRecording(TestContexts.Root(), new TestVirtualDevice(keyboard));
         var listener = new Listener(recording);
 
         keyboard.Press(62); // not recording yet
@@ -107,7 +105,7 @@ public class MidiRecordingTests
     public async Task StartingAgainWithAResetForgetsTheNotesAndRestartsTheClock()
     {
         var keyboard = new TestKeyboard();
-        using var recording = new MidiDeviceRecording(CreateContext(), new TestVirtualDevice(keyboard));
+        using var recording = new MidiDeviceRecording(TestContexts.Root(), new TestVirtualDevice(keyboard));
         var listener = new Listener(recording);
         recording.StartRecording(true);
         await listener.Next(() => keyboard.Press(60));

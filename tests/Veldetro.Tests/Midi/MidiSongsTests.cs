@@ -8,19 +8,18 @@ using Melanchall.DryWetMidi.Core;
 using Veldetro.Core.Xml.MusicXml;
 using Veldetro.Midi.Exceptions;
 using Veldetro.Midi.Songs;
+using Veldetro.Tests.Server;
 using Xunit;
 
 namespace Veldetro.Tests.Midi;
 
 public class MidiSongsTests
 {
-    private static IZContext CreateContext() => new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
-
     [Fact]
     public async Task APartExportedToMidiReadsBackWithItsNotesTempoAndTime()
     {
-        var context = CreateContext();
-        var import = await MusicXmlSongs.ScoreFromMusicXmlFile(context, Path.Combine(FindRoot(), "server/data/scores/piano.musicxml"));
+        var context = TestContexts.Root();
+        var import = await MusicXmlSongs.ScoreFromMusicXmlFile(context, Path.Combine(ServerFixture.Root, "server/data/scores/piano.musicxml"));
 
         var file = import.Score.Parts.Single().ToMidiFile();
         var score = context.SongVariantFromMidiFile(file);
@@ -56,14 +55,6 @@ public class MidiSongsTests
         file.Chunks.Add(new TrackChunk());
         file.Chunks.Add(new UnknownChunk("XFIH", Array.Empty<byte>()));
 
-        Assert.Throws<MidiFormatException>(() => CreateContext().SongVariantFromMidiFile(file));
-    }
-
-    private static string FindRoot()
-    {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Veldetro.sln")))
-            dir = dir.Parent;
-        return dir?.FullName ?? throw new DirectoryNotFoundException("Veldetro.sln not found above " + AppContext.BaseDirectory);
+        Assert.Throws<MidiFormatException>(() => TestContexts.Root().SongVariantFromMidiFile(file));
     }
 }

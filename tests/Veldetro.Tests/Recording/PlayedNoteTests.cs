@@ -9,7 +9,7 @@ namespace Veldetro.Tests.Recording;
 
 public class PlayedNoteTests
 {
-    private static readonly ZRootContext Context = new(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
+    private static readonly ZRootContext Context = TestContexts.Root();
 
     [Fact]
     public void APackedNoteUnpacksToTheSameNote()

@@ -14,7 +14,7 @@ public class UsageCapTests
 {
     private static async Task<TuneUser> UserWhoPlayed(double minutesToday, double minutesYesterday = 0)
     {
-        var root = new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
+        var root = TestContexts.Root();
         var user = new TuneUser { Context = root, Id = "user-" + ModelIdSuffix(), CreatedAt = ZEnv.Now.AddDays(-30) };
         var plan = new UserPracticePlan { Context = root, Id = user.Id + "/plan", User = user, UserId = user.Id };
         var today = user.GetDayNumber();

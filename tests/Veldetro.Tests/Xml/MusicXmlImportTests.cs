@@ -14,18 +14,17 @@ using Veldetro.Core.Sounds.Notes;
 using Veldetro.Core.Time;
 using Veldetro.Core.Xml.MusicXml;
 using Veldetro.Core.Xml.MusicXml.Exceptions;
+using Veldetro.Tests.Server;
 using Xunit;
 
 namespace Veldetro.Tests.Xml;
 
 public class MusicXmlImportTests
 {
-    private static IZContext CreateContext() => new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
-
     [Fact]
     public async Task ImportsThePianoPieceWithItsStavesNotesKeyTimeTempoTiesAndSpans()
     {
-        var import = await MusicXmlSongs.ScoreFromMusicXmlFile(CreateContext(), Path.Combine(FindRoot(), "server/data/scores/piano.musicxml"));
+        var import = await MusicXmlSongs.ScoreFromMusicXmlFile(TestContexts.Root(), Path.Combine(ServerFixture.Root, "server/data/scores/piano.musicxml"));
         var score = import.Score;
 
         Assert.Equal("little waltz in g", score.Title.ToLowerInvariant());
@@ -87,7 +86,7 @@ public class MusicXmlImportTests
     public void RejectsAMeasureWithAnElementItDoesNotKnow()
     {
         var xml = Score(@"<measure number=""1"">" + Attributes + @"<grouping type=""start""/>" + Note("C", 4, 4, "whole") + "</measure>");
-        Assert.Throws<ParseMusicXmlException>(() => MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)));
+        Assert.Throws<ParseMusicXmlException>(() => MusicXmlSongs.ScoreFromMusicXml(TestContexts.Root(), Encoding.UTF8.GetBytes(xml)));
     }
 
     [Fact]
@@ -95,7 +94,7 @@ public class MusicXmlImportTests
     {
         var xml = Score(@"<measure number=""0"" implicit=""yes"">" + Attributes + Note("G", 4, 1, "quarter") + "</measure>"
                         + @"<measure number=""1"">" + Note("C", 5, 4, "whole") + "</measure>");
-        var staff = MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)).Score.Parts[0].Staves[0];
+        var staff = MusicXmlSongs.ScoreFromMusicXml(TestContexts.Root(), Encoding.UTF8.GetBytes(xml)).Score.Parts[0].Staves[0];
         Assert.Equal(new long[] { 0, 1 }, staff.Measures.Select(m => m.BeatNumber));
         Assert.Equal(5, staff.BeatDuration);
     }
@@ -109,7 +108,7 @@ public class MusicXmlImportTests
                         + @"<measure number=""3""><barline location=""left""><ending number=""2"" type=""start""/></barline>" + Note("E", 4, 4, "whole")
                         + @"<barline location=""right""><ending number=""2"" type=""discontinue""/></barline></measure>"
                         + @"<measure number=""4"">" + Note("F", 4, 4, "whole") + "</measure>");
-        var part = MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)).Score.Parts[0];
+        var part = MusicXmlSongs.ScoreFromMusicXml(TestContexts.Root(), Encoding.UTF8.GetBytes(xml)).Score.Parts[0];
         var endings = part.Spans.OfType<JumpSpan>().Where(s => s.JumpType == JumpType.Ending).ToList();
         Assert.Equal(new[] { (4L, 4L), (8L, 4L) }, endings.Select(e => (e.BeatNumber, e.BeatDuration)));
     }
@@ -123,7 +122,7 @@ public class MusicXmlImportTests
                   + @"<part id=""P1""><measure number=""1"">" + Attributes + Note("C", 4, 2, "half")
                   + "<attributes><clef><sign>F</sign><line>4</line></clef></attributes>" + Note("D", 3, 2, "half") + "</measure></part>"
                   + @"<part id=""P2""><measure number=""1"">" + Attributes + Note("C", 4, 2, "half") + Note("D", 4, 2, "half") + "</measure></part></score-partwise>";
-        var parts = MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)).Score.Parts;
+        var parts = MusicXmlSongs.ScoreFromMusicXml(TestContexts.Root(), Encoding.UTF8.GetBytes(xml)).Score.Parts;
         Assert.Equal(2, parts[0].Segments.SelectMany(s => s.Chunks).Count());
         Assert.Single(parts[1].Segments.SelectMany(s => s.Chunks));
     }
@@ -139,7 +138,7 @@ public class MusicXmlImportTests
                         + Metronome("quarter", "<beat-unit-dot/>", 60) + dottedHalf + "</measure>"
                         + @"<measure number=""2"">" + Metronome("half", "", 30) + dottedHalf + "</measure>"
                         + @"<measure number=""3"">" + dottedHalf + "</measure>");
-        var part = MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)).Score.Parts[0];
+        var part = MusicXmlSongs.ScoreFromMusicXml(TestContexts.Root(), Encoding.UTF8.GetBytes(xml)).Score.Parts[0];
 
         Assert.Equal((60d, 1.5d), (part.GetTempo(0).Bpm, part.GetTempo(0).Qpb));
         Assert.Equal((30d, 2d), (part.GetTempo(6).Bpm, part.GetTempo(6).Qpb));
@@ -152,7 +151,7 @@ public class MusicXmlImportTests
         var xml = Score(@"<measure number=""1"">" + Attributes + Note("E", 5, 4, "whole") + "</measure>").Replace("<part-list>",
             "<work><work-title>für elise</work-title></work><movement-title>bagatelle</movement-title><identification>"
             + @"<creator type=""composer"">Music by Beethoven, words by Ada Lindqvist</creator><creator type=""arranger"">c. 1820</creator></identification><part-list>");
-        var score = MusicXmlSongs.ScoreFromMusicXml(CreateContext(), Encoding.UTF8.GetBytes(xml)).Score;
+        var score = MusicXmlSongs.ScoreFromMusicXml(TestContexts.Root(), Encoding.UTF8.GetBytes(xml)).Score;
 
         Assert.Equal(("Für Elise", "Bagatelle", "beethoven"), (score.Title, score.Subtitle, score.ArtistSlug));
         Assert.Equal(new[] { (CreditType.Composer, "Beethoven", "beethoven"), (CreditType.Lyricist, "Ada Lindqvist", null), (CreditType.Year, "1820", null) },
@@ -168,12 +167,4 @@ public class MusicXmlImportTests
 
     private static string Note(string step, int octave, int duration, string type) =>
         $"<note><pitch><step>{step}</step><octave>{octave}</octave></pitch><duration>{duration}</duration><voice>1</voice><type>{type}</type></note>";
-
-    private static string FindRoot()
-    {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Veldetro.sln")))
-            dir = dir.Parent;
-        return dir?.FullName ?? throw new DirectoryNotFoundException("Veldetro.sln not found above " + AppContext.BaseDirectory);
-    }
 }

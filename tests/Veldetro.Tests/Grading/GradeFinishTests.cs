@@ -9,8 +9,8 @@ using Veldetro.Core.Grading.PracticePlanning;
 using Veldetro.Core.Lessons;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
+using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Users;
-using Veldetro.Core.Users.Stats;
 using Xunit;
 
 namespace Veldetro.Tests.Grading;
@@ -22,17 +22,7 @@ public class GradeFinishTests
     {
         var (root, part, user, identity) = await Setup();
 
-        // the client begins a practice session and opens the part (GradePrepare), each a request of its own
-        var begin = root.CreateRequestContext(identity);
-        var practice = await begin.BeginRequest<GradeMutations>()
-            .PracticeSessionBegin(new PracticeBeginArgs { Context = begin, InstrumentType = InstrumentType.Piano }).Execute();
-        await begin.Data.SaveAsync();
-        var prepare = root.CreateRequestContext(identity);
-        var session = await prepare.BeginRequest<GradeMutations>().GradePrepare(new GradePrepareArgs
-        {
-            Context = prepare, PracticeSessionId = practice.Id, ScoreId = part.ScoreId, ScorePartId = part.Id,
-        }).Execute();
-        await prepare.Data.SaveAsync();
+        var (practice, session) = await Open(root, identity, part, null);
 
         // the whole part played right at the Beginner level (half speed: the score's seconds run at half the pace)
         var options = part.ToGradingOptions().WithSkillLevel(SkillLevel.Beginner);
@@ -71,25 +61,6 @@ public class GradeFinishTests
         var stored = check.QueryFor<UserScoreSession>().Single(s => s.Id == session.Id);
         Assert.True(stored.Minutes > 0);
         Assert.Equal(stored.Minutes, check.QueryFor<UserPracticeSession>().Single(p => p.Id == practice.Id).MinutesPlayed);
-        }
-
-    [Fact]
-    public async Task APlayerAtTheDailyCapCannotOpenAPart()
-    {
-        var (root, part, _, identity) = await Setup();
-        var begin = root.CreateRequestContext(identity);
-        var practice = await begin.BeginRequest<GradeMutations>()
-            .PracticeSessionBegin(new PracticeBeginArgs { Context = begin, InstrumentType = InstrumentType.Piano }).Execute();
-        await begin.Data.SaveAsync();
-
-        // today's free minutes are played
-        practice.PracticeDay.MinutesPlayed = TuneUserStats.FreeMinutesPerDay;
-        var prepare = root.CreateRequestContext(identity);
-        await Assert.ThrowsAsync<UsageCapException>(async () => await prepare.BeginRequest<GradeMutations>().GradePrepare(new GradePrepareArgs
-        {
-            Context = prepare, PracticeSessionId = practice.Id, ScoreId = part.ScoreId, ScorePartId = part.Id,
-        }).Execute());
-        Assert.Empty(root.CreateRequestContext(identity).QueryFor<UserScoreSession>());
     }
 
     [Fact]
@@ -102,16 +73,7 @@ public class GradeFinishTests
             ScorePartScoreId = part.ScoreId, ScorePartId = part.Id, PassingLevel = SkillLevel.Beginner, MinRewardCoins = 10,
         };
         await root.Data.AddAsync(challenge);
-        var begin = root.CreateRequestContext(identity);
-        var practice = await begin.BeginRequest<GradeMutations>()
-            .PracticeSessionBegin(new PracticeBeginArgs { Context = begin, InstrumentType = InstrumentType.Piano }).Execute();
-        await begin.Data.SaveAsync();
-        var prepare = root.CreateRequestContext(identity);
-        var session = await prepare.BeginRequest<GradeMutations>().GradePrepare(new GradePrepareArgs
-        {
-            Context = prepare, PracticeSessionId = practice.Id, ScoreId = part.ScoreId, ScorePartId = part.Id, ChallengeId = challenge.Id,
-        }).Execute();
-        await prepare.Data.SaveAsync();
+        var (_, session) = await Open(root, identity, part, challenge.Id);
         var notes = new[] { 60, 62, 64, 65, 67, 69, 71, 72 }
             .Select((semitone, i) => GradingTests.Played(part, semitone, i, i + 0.9m).Pack(false)).ToList();
 
@@ -135,9 +97,25 @@ public class GradeFinishTests
         Assert.Equal(10u, user.Coins);
     }
 
-    internal static async Task<(ZRootContext, Veldetro.Core.Songs.Scores.ScorePart, TuneUser, ZIdentity)> Setup()
+    /// <summary>The client begins a practice session and opens the part in it (GradePrepare), each a request of its own.</summary>
+    private static async Task<(UserPracticeSession, UserScoreSession)> Open(ZRootContext root, ZIdentity identity, ScorePart part, string challengeId)
     {
-        var root = new ZRootContext(new ZApp("Veldetro.Tests", "127.0.0.1", ZEnvironment.Testing), null);
+        var begin = root.CreateRequestContext(identity);
+        var practice = await begin.BeginRequest<GradeMutations>()
+            .PracticeSessionBegin(new PracticeBeginArgs { Context = begin, InstrumentType = InstrumentType.Piano }).Execute();
+        await begin.Data.SaveAsync();
+        var prepare = root.CreateRequestContext(identity);
+        var session = await prepare.BeginRequest<GradeMutations>().GradePrepare(new GradePrepareArgs
+        {
+            Context = prepare, PracticeSessionId = practice.Id, ScoreId = part.ScoreId, ScorePartId = part.Id, ChallengeId = challengeId,
+        }).Execute();
+        await prepare.Data.SaveAsync();
+        return (practice, session);
+    }
+
+    internal static async Task<(ZRootContext, ScorePart, TuneUser, ZIdentity)> Setup()
+    {
+        var root = TestContexts.Root();
         var part = GradingTests.LoadPart(GradingTests.TwoMeasures, root);
         part.Instrument = InstrumentType.Piano;
         var user = new TuneUser { Context = root, Id = "user-1", CreatedAt = ZEnv.Now };

@@ -30,7 +30,6 @@ public readonly struct FourBitNumber
     }
 
     public static explicit operator FourBitNumber(byte value) => new(value);
-    public static implicit operator byte(FourBitNumber number) => number._value;
 
     public override string ToString() => _value.ToString();
 }

@@ -1,4 +1,4 @@
-// Stand-in for DryWetMidi's MIDI events: the channel, meta and system exclusive events a standard MIDI file holds.
+// Stand-in for DryWetMidi's MIDI events: the note and meta events of a standard MIDI file that the project reads.
 using Melanchall.DryWetMidi.Common;
 
 namespace Melanchall.DryWetMidi.Core;
@@ -38,34 +38,6 @@ public sealed class NoteOffEvent : NoteEvent
     public NoteOffEvent(SevenBitNumber noteNumber, SevenBitNumber velocity) : base(noteNumber, velocity) { }
 }
 
-public sealed class NoteAftertouchEvent : ChannelEvent
-{
-    public SevenBitNumber NoteNumber { get; set; }
-    public SevenBitNumber AftertouchValue { get; set; }
-}
-
-public sealed class ControlChangeEvent : ChannelEvent
-{
-    public SevenBitNumber ControlNumber { get; set; }
-    public SevenBitNumber ControlValue { get; set; }
-}
-
-public sealed class ProgramChangeEvent : ChannelEvent
-{
-    public SevenBitNumber ProgramNumber { get; set; }
-}
-
-public sealed class ChannelAftertouchEvent : ChannelEvent
-{
-    public SevenBitNumber AftertouchValue { get; set; }
-}
-
-public sealed class PitchBendEvent : ChannelEvent
-{
-    /// <summary>0..16383, 8192 is no bend.</summary>
-    public ushort PitchValue { get; set; }
-}
-
 public abstract class MetaEvent : MidiEvent
 {
 }
@@ -86,26 +58,6 @@ public sealed class TimeSignatureEvent : MetaEvent
 public sealed class SequenceTrackNameEvent : MetaEvent
 {
     public string Text { get; set; }
-}
-
-/// <summary>Any other meta event, kept with its type byte and data.</summary>
-public sealed class UnknownMetaEvent : MetaEvent
-{
-    public UnknownMetaEvent(byte statusByte, byte[] data)
-    {
-        StatusByte = statusByte;
-        Data = data;
-    }
-
-    public byte StatusByte { get; }
-    public byte[] Data { get; }
-}
-
-public sealed class SysExEvent : MidiEvent
-{
-    public SysExEvent(byte[] data) => Data = data;
-
-    public byte[] Data { get; }
 }
 
 internal static class TempoMapDefaults

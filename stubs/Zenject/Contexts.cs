@@ -1,7 +1,6 @@
 // Stand-in for Zenject's contexts and installers: the project container, scene containers found by scene, and the
 // SceneContext that runs its installers and injects the scene's MonoBehaviours when the scene wakes up.
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -25,7 +24,7 @@ namespace Zenject
                     return _instance;
                 _instance = new GameObject("ProjectContext").AddComponent<ProjectContext>();
                 _instance.Container = new DiContainer();
-                _instance.Container.Bind<SceneContextRegistry>().FromInstance(new SceneContextRegistry()).AsSingle();
+                _instance.Container.Bind<SceneContextRegistry>().FromInstance(new SceneContextRegistry());
                 return _instance;
             }
         }
@@ -49,22 +48,12 @@ namespace Zenject
     [DefaultExecutionOrder(-9999)]
     public class SceneContext : Context
     {
-        private List<MonoInstaller> _installers;
-
-        /// <summary>the installers to run (by default the MonoInstallers on this GameObject)</summary>
-        public IEnumerable<MonoInstaller> Installers
-        {
-            get => _installers ?? (IEnumerable<MonoInstaller>)GetComponents<MonoInstaller>();
-            set => _installers = value.ToList();
-        }
-
         private void Awake()
         {
             Container = new DiContainer(ProjectContext.Instance.Container);
             ProjectContext.Instance.Container.Resolve<SceneContextRegistry>().Add(this);
-            Container.BindInstance(this);
 
-            foreach (var installer in Installers)
+            foreach (var installer in GetComponents<MonoInstaller>())
             {
                 installer.Container = Container;
                 Container.Inject(installer);

@@ -1,18 +1,15 @@
-// Stand-in for Zenject's DiContainer: bindings of contract types to instances, scene components or new objects, and
-// injection of [Inject] fields, properties and methods with resolved arguments.
+// Stand-in for Zenject's DiContainer: bindings of contract types to instances, and injection of [Inject] methods with
+// resolved arguments.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using UnityEngine;
 
 namespace Zenject
 {
-    [AttributeUsage(AttributeTargets.Constructor | AttributeTargets.Method | AttributeTargets.Field |
-                    AttributeTargets.Property | AttributeTargets.Parameter)]
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter)]
     public class InjectAttribute : Attribute
     {
-        public bool Optional { get; set; }
     }
 
     public class ZenjectException : Exception
@@ -28,35 +25,18 @@ namespace Zenject
             BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
         private readonly DiContainer _parent;
-        private readonly List<Binding> _bindings = new();
+        private readonly List<ConcreteBinder> _bindings = new();
 
-        public DiContainer() : this(null)
+        public DiContainer(DiContainer parent = null) => _parent = parent;
+
+        public ConcreteBinder Bind<TContract>() => Bind(typeof(TContract));
+
+        public ConcreteBinder Bind(Type contractType)
         {
-        }
-
-        public DiContainer(DiContainer parent)
-        {
-            _parent = parent;
-            BindInstance(this);
-        }
-
-        public ConcreteIdBinderGeneric<TContract> Bind<TContract>() => new(Add(typeof(TContract)));
-
-        public ConcreteBinder Bind(Type contractType) => new(Add(contractType));
-
-        public ConcreteBinder BindInstance<TContract>(TContract instance) => Bind<TContract>().FromInstance(instance);
-
-        private Binding Add(Type contract)
-        {
-            var b = new Binding(this, contract);
+            var b = new ConcreteBinder(contractType);
             _bindings.Add(b);
             return b;
         }
-
-        public bool HasBinding<TContract>() => HasBinding(typeof(TContract));
-
-        public bool HasBinding(Type contractType) =>
-            _bindings.Any(b => b.Contract == contractType) || (_parent?.HasBinding(contractType) ?? false);
 
         public TContract Resolve<TContract>() => (TContract)Resolve(typeof(TContract));
 
@@ -67,32 +47,13 @@ namespace Zenject
             if (matches.Count > 1)
                 throw new ZenjectException($"Found multiple matches when only one was expected for type '{contractType.Name}'");
             if (matches.Count == 1)
-                return matches[0].GetInstance();
+                return matches[0].Instance;
             if (_parent != null)
                 return _parent.Resolve(contractType);
             throw new ZenjectException($"Unable to resolve '{contractType.Name}'");
         }
 
-        public TContract TryResolve<TContract>() where TContract : class => (TContract)TryResolve(typeof(TContract));
-
-        public object TryResolve(Type contractType) => HasBinding(contractType) ? Resolve(contractType) : null;
-
-        /// <summary>a new object of the type, its constructor arguments resolved, then injected</summary>
-        public T Instantiate<T>() => (T)Instantiate(typeof(T));
-
-        public object Instantiate(Type concreteType)
-        {
-            if (typeof(Component).IsAssignableFrom(concreteType))
-                throw new ZenjectException($"'{concreteType.Name}' is a component: bind it from the scene or an instance");
-            var ctor = concreteType.GetConstructors().OrderByDescending(c => c.GetCustomAttribute<InjectAttribute>() != null)
-                           .ThenByDescending(c => c.GetParameters().Length).FirstOrDefault()
-                       ?? throw new ZenjectException($"'{concreteType.Name}' has no public constructor");
-            var obj = ctor.Invoke(ctor.GetParameters().Select(ResolveParameter).ToArray());
-            Inject(obj);
-            return obj;
-        }
-
-        /// <summary>sets every [Inject] field and property, then calls every [Inject] method, base classes first</summary>
+        /// <summary>calls every [Inject] method with its arguments resolved, base classes first</summary>
         public void Inject(object injectable)
         {
             var types = new List<Type>();
@@ -100,19 +61,11 @@ namespace Zenject
                 types.Insert(0, t);
 
             foreach (var t in types)
-            {
-                foreach (var f in t.GetFields(Members).Where(f => f.GetCustomAttribute<InjectAttribute>() != null))
-                    f.SetValue(injectable, ResolveMember(f.FieldType, f.GetCustomAttribute<InjectAttribute>()));
-                foreach (var p in t.GetProperties(Members).Where(p => p.GetCustomAttribute<InjectAttribute>() != null))
-                    p.SetValue(injectable, ResolveMember(p.PropertyType, p.GetCustomAttribute<InjectAttribute>()));
-            }
-
-            foreach (var t in types)
             foreach (var m in t.GetMethods(Members).Where(m => m.GetCustomAttribute<InjectAttribute>() != null))
             {
                 try
                 {
-                    m.Invoke(injectable, m.GetParameters().Select(ResolveParameter).ToArray());
+                    m.Invoke(injectable, m.GetParameters().Select(p => Resolve(p.ParameterType)).ToArray());
                 }
                 catch (TargetInvocationException e)
                 {
@@ -120,90 +73,23 @@ namespace Zenject
                 }
             }
         }
-
-        private object ResolveParameter(ParameterInfo p) =>
-            ResolveMember(p.ParameterType, p.GetCustomAttribute<InjectAttribute>(), p.HasDefaultValue);
-
-        private object ResolveMember(Type type, InjectAttribute attr, bool optional = false) =>
-            attr?.Optional == true || optional ? TryResolve(type) : Resolve(type);
-
-        internal sealed class Binding
-        {
-            private readonly DiContainer _container;
-            private object _cached;
-
-            internal Binding(DiContainer container, Type contract)
-            {
-                _container = container;
-                Contract = contract;
-                Concrete = contract;
-            }
-
-            internal Type Contract { get; }
-            internal Type Concrete { get; set; }
-            internal Func<object> Provider { get; set; }
-            internal bool Cached { get; set; }
-
-            internal object GetInstance()
-            {
-                if (Cached && _cached != null)
-                    return _cached;
-                var obj = Provider != null ? Provider() : _container.Instantiate(Concrete);
-                if (Cached)
-                    _cached = obj;
-                return obj;
-            }
-        }
     }
 
-    /// <summary>the steps of a binding: where instances come from (To, From...) and their scope (AsSingle, AsTransient)</summary>
+    /// <summary>a binding: the instance its contract type resolves to</summary>
     public class ConcreteBinder
     {
-        internal readonly DiContainer.Binding Binding;
+        internal ConcreteBinder(Type contract) => Contract = contract;
 
-        internal ConcreteBinder(DiContainer.Binding binding) => Binding = binding;
-
-        public ConcreteBinder To(Type concreteType)
-        {
-            Binding.Concrete = concreteType;
-            return this;
-        }
+        internal Type Contract { get; }
+        internal object Instance { get; private set; }
 
         public ConcreteBinder FromInstance(object instance)
         {
-            Binding.Provider = () => instance;
+            Instance = instance;
             return this;
         }
 
-        /// <summary>the first component of the type in the loaded scenes (inactive objects included)</summary>
-        public ConcreteBinder FromComponentInHierarchy()
-        {
-            var type = Binding.Concrete;
-            Binding.Provider = () =>
-                UnityEngine.Object.FindObjectsOfType<Component>(true).FirstOrDefault(type.IsInstanceOfType)
-                ?? throw new ZenjectException($"Could not find component '{type.Name}' in the hierarchy");
-            return this;
-        }
-
-        public ConcreteBinder AsSingle()
-        {
-            Binding.Cached = true;
-            return this;
-        }
-
-        public ConcreteBinder AsTransient()
-        {
-            Binding.Cached = false;
-            return this;
-        }
-    }
-
-    public class ConcreteIdBinderGeneric<TContract> : ConcreteBinder
-    {
-        internal ConcreteIdBinderGeneric(DiContainer.Binding binding) : base(binding)
-        {
-        }
-
-        public ConcreteBinder To<TConcrete>() where TConcrete : TContract => To(typeof(TConcrete));
+        /// <summary>an instance binding already gives the one instance to every resolve</summary>
+        public ConcreteBinder AsSingle() => this;
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for Serilog.Sinks.Unity3D: a Serilog sink that writes each event to the Unity console (UnityEngine.Debug).
-using System;
 using System.IO;
 using Serilog.Configuration;
 using Serilog.Core;
@@ -45,11 +44,7 @@ namespace Serilog
     {
         private const string DefaultOutputTemplate = "[{Level:u3}] {Message:lj}{NewLine}{Exception}";
 
-        public static LoggerConfiguration Unity3D(this LoggerSinkConfiguration sinkConfiguration,
-            string outputTemplate = DefaultOutputTemplate, IFormatProvider formatProvider = null,
-            LogEventLevel restrictedToMinimumLevel = LevelAlias.Minimum) =>
-            sinkConfiguration.Sink(
-                new Unity3DLogEventSink(new MessageTemplateTextFormatter(outputTemplate, formatProvider)),
-                restrictedToMinimumLevel);
+        public static LoggerConfiguration Unity3D(this LoggerSinkConfiguration sinkConfiguration) =>
+            sinkConfiguration.Sink(new Unity3DLogEventSink(new MessageTemplateTextFormatter(DefaultOutputTemplate)));
     }
 }

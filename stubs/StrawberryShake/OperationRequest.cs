@@ -6,17 +6,14 @@ namespace StrawberryShake;
 
 public sealed class OperationRequest
 {
-    private static readonly Dictionary<string, object> NoVariables = new();
-    private static readonly Dictionary<string, Upload?> NoFiles = new();
-
     public OperationRequest(string name, string document,
-        IReadOnlyDictionary<string, object> variables = null,
-        IReadOnlyDictionary<string, Upload?> files = null)
+        IReadOnlyDictionary<string, object> variables,
+        IReadOnlyDictionary<string, Upload?> files)
     {
         Name = name;
         Document = document;
-        Variables = variables ?? NoVariables;
-        Files = files ?? NoFiles;
+        Variables = variables;
+        Files = files;
     }
 
     /// <summary>The operation's name.</summary>

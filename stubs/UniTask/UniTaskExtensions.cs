@@ -86,29 +86,13 @@ namespace Cysharp.Threading.Tasks
         }
 
         /// <summary>a coroutine that waits (a frame at a time) for the task, then rethrows its exception if it failed</summary>
-        public static IEnumerator ToCoroutine(this UniTask task, Action<Exception> exceptionHandler = null)
+        public static IEnumerator ToCoroutine(this UniTask task)
         {
             var awaiter = task.GetAwaiter();
             while (!awaiter.IsCompleted)
                 yield return null;
-            if (exceptionHandler == null)
-            {
-                awaiter.GetResult();
-                yield break;
-            }
-
-            try
-            {
-                awaiter.GetResult();
-            }
-            catch (Exception e)
-            {
-                exceptionHandler(e);
-            }
+            awaiter.GetResult();
         }
-
-        public static IEnumerator ToCoroutine<T>(this UniTask<T> task, Action<Exception> exceptionHandler = null) =>
-            task.AsUniTask().ToCoroutine(exceptionHandler);
 
         /// <summary>completes when Unity's operation is done (on the frame loop)</summary>
         public static UniTask ToUniTask(this AsyncOperation asyncOperation, CancellationToken cancellationToken = default)
@@ -126,9 +110,6 @@ namespace Cysharp.Threading.Tasks
             asyncOperation.completed += _ => p.TrySetResult(asyncOperation.webRequest);
             return p.Task;
         }
-
-        public static UniTask.Awaiter GetAwaiter(this AsyncOperation asyncOperation) =>
-            asyncOperation.ToUniTask().GetAwaiter();
 
         public static UniTask<UnityWebRequest>.Awaiter GetAwaiter(this UnityWebRequestAsyncOperation asyncOperation) =>
             asyncOperation.ToUniTask().GetAwaiter();

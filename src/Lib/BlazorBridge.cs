@@ -22,11 +22,6 @@ namespace Lib
         /// <summary>The path the page's url shows.</summary>
         public static string CurrentUrl { get; private set; } = "/";
 
-        /// <summary>What the app last told the page about who is logged in (JSON).</summary>
-        public string LoginState { get; private set; }
-
-        public bool IsUnityReady { get; private set; }
-
         /// <summary>The browser's fingerprint of the device; none outside a web page.</summary>
         public static string GetFingerprint() => null;
 
@@ -60,14 +55,12 @@ namespace Lib
 
         public void OnUnityReady()
         {
-            IsUnityReady = true;
             ZContexts.Information(TuneUnityApp.Singleton.Log, "[BLAZOR] unity ready");
         }
 
         public void OnLoginState(TuneClientBridgeOptions options)
         {
-            LoginState = ZJson.SerializeObject(options);
-            ZContexts.Information(TuneUnityApp.Singleton.Log, "[BLAZOR] login state {state}", LoginState);
+            ZContexts.Information(TuneUnityApp.Singleton.Log, "[BLAZOR] login state {state}", ZJson.SerializeObject(options));
         }
     }
 }

@@ -20,12 +20,11 @@ namespace Audio.Synths
         private readonly List<(InstrumentSynthSection Section, BassNetSynth Synth)> _sections;
         private float _gain;
 
-        private Synthesizer(AudioVideoManager audioVideo, string synthId, InstrumentSynthesizer definition,
-            List<(InstrumentSynthSection, BassNetSynth)> sections) : base(audioVideo.Context)
+        private Synthesizer(AudioVideoManager audioVideo, string synthId, List<(InstrumentSynthSection, BassNetSynth)> sections)
+            : base(audioVideo.Context)
         {
             _audioVideo = audioVideo;
             SynthId = synthId;
-            Definition = definition;
             _sections = sections;
             foreach (var (_, synth) in _sections)
                 synth.OnPcmDataReceived.AddListener(OnPcmDataReceived.Invoke);
@@ -38,14 +37,12 @@ namespace Audio.Synths
             foreach (var section in definition.Sections)
                 sections.Add((section, await BassNetSynth.CreateSynth(tune.AudioVideo, synthId, section.FindSynthFile())));
 
-            var synthesizer = new Synthesizer(tune.AudioVideo, synthId, definition, sections) { Gain = gain };
+            var synthesizer = new Synthesizer(tune.AudioVideo, synthId, sections) { Gain = gain };
             ZContexts.Debug(synthesizer.Log, "[SYNTH] created {synth}", synthesizer);
             return synthesizer;
         }
 
         public string SynthId { get; }
-
-        public InstrumentSynthesizer Definition { get; }
 
         public UnityEvent<float[]> OnPcmDataReceived { get; } = new();
 

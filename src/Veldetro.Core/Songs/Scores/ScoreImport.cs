@@ -73,12 +73,6 @@ namespace Veldetro.Core.Songs.Scores
             return error;
         }
 
-        public void AddError(string category, string message, Exception e = null)
-        {
-            ZContexts.Warning(Log, "[IMPORT] error {category}: {message}", category, message);
-            Errors.Add(CreateError(category, message, e));
-        }
-
         public void AddWarning(string category, string message, Exception e = null)
         {
             ZContexts.Information(Log, "[IMPORT] warning {category}: {message}", category, message);

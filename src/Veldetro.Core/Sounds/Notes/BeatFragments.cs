@@ -36,9 +36,6 @@ namespace Veldetro.Core.Sounds.Notes
             throw new ArgumentException($"Unknown note type '{text}'");
         }
 
-        /// <summary>The MusicXML note type name.</summary>
-        public static string ToXmlName(this BeatFragment fragment) => Names.First(n => n.Value == fragment).Key;
-
         /// <summary>Length in quarter notes, with dots (each dot adds half of the previous addition).</summary>
         public static double GetQuarterNoteCount(BeatFragment fragment, int dotCount = 0) =>
             4.0 / Math.Pow(2, (int) fragment) * (2.0 - 1.0 / Math.Pow(2, dotCount));

@@ -30,9 +30,6 @@ namespace Veldetro.Core.Sounds.Notes
 
         public long Value => ((long) Number << 16) | ((long) ((int) BeatFragment + FragmentOffset) << 8) | DotCount;
 
-        /// <summary>Length of one such note in quarter notes.</summary>
-        public double QuarterNoteCount => BeatFragments.GetQuarterNoteCount(BeatFragment, DotCount);
-
         public bool Equals(NoteLength other) => other is not null && other.Value == Value;
 
         public override bool Equals(object obj) => obj is NoteLength l && Equals(l);

@@ -13,9 +13,6 @@ namespace Veldetro.Core.Sounds.Notes
 
         public static NoteName AddSemitones(NoteName name, short semitones) => FromSemitones((int) name + semitones);
 
-        /// <summary>Semitones from <paramref name="b"/> up to <paramref name="a"/> (0..11).</summary>
-        public static int SemitonesAbove(NoteName a, NoteName b) => ((int) a - (int) b + Count) % Count;
-
         /// <summary>Every spelling of a pitch class (with up to two sharps or flats), natural first, then sharps, then flats.</summary>
         public static List<NoteProperName> GetPossibleNoteProperNames(NoteName name) =>
             NoteProperNames.All

@@ -3,8 +3,6 @@ namespace Veldetro.Core.Sounds.Notes
     /// <summary>An octave number (scientific pitch notation: middle C starts octave 4).</summary>
     public class Octave
     {
-        public static readonly Octave Lowest = new(0);
-
         /// <summary>The octave of the highest MIDI note (G9).</summary>
         public static readonly Octave Highest = new(9);
 

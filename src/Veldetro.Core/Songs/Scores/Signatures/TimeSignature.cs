@@ -47,9 +47,6 @@ namespace Veldetro.Core.Songs.Scores.Signatures
             InterchangeableDenominator = denominator;
         }
 
-        /// <summary>Length of a measure in quarter notes.</summary>
-        public double QuarterNotesPerMeasure => Numerator * 4.0 / Denominator;
-
         /// <summary>Length of a measure in beat units, given the units in a quarter note.</summary>
         public long GetMeasureBeatDuration(long divisions) => Numerator * divisions * 4 / Denominator;
 

@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading.Tasks;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
@@ -27,87 +24,6 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
         _server = server;
     }
 
-    /// <summary>The client host (built next to the tests), its settings pointing at the server; its lines are read as they come.</summary>
-    private sealed class ClientHost : IDisposable
-    {
-        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
-        private readonly Process _process;
-        private readonly BlockingCollection<string> _output = new();
-        private int _dumps;
-
-        public ClientHost(ServerFixture server, string dir = null)
-        {
-            Dir = dir ?? Directory.CreateTempSubdirectory("client").FullName;
-            var resources = Path.Combine(Dir, "Resources");
-            var from = Path.Combine(ServerFixture.Root, "src", "Assets", "Resources");
-            foreach (var file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-            {
-                var to = Path.Combine(resources, Path.GetRelativePath(from, file));
-                Directory.CreateDirectory(Path.GetDirectoryName(to)!);
-                File.Copy(file, to, true);
-            }
-            File.WriteAllText(Path.Combine(resources, "appsettings.game.json"), $"{{ \"Url\": \"http://127.0.0.1:{server.Host.Port}\" }}");
-
-            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
-            {
-                RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
-            };
-            foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Veldetro.Host.dll"), "--data", Path.Combine(Dir, "data"), "--resources", resources })
-                start.ArgumentList.Add(arg);
-            _process = Process.Start(start)!;
-            _process.OutputDataReceived += (_, e) => _output.Add(e.Data ?? "(exit)");
-            _process.ErrorDataReceived += (_, _) => { };
-            _process.BeginOutputReadLine();
-            _process.BeginErrorReadLine();
-            Until("ready");
-        }
-
-        /// <summary>The folder of the host's data (a host started on it again resumes the stored session).</summary>
-        public string Dir { get; }
-
-        public void Send(params string[] commands)
-        {
-            foreach (var command in commands)
-                _process.StandardInput.WriteLine(command);
-        }
-
-        /// <summary>The first line from now on that holds the text.</summary>
-        public string Until(string text)
-        {
-            var log = new StringBuilder();
-            while (_output.TryTake(out var line, Timeout))
-            {
-                log.AppendLine(line);
-                if (line.Contains(text))
-                    return line;
-            }
-
-            throw new Xunit.Sdk.XunitException($"no line with '{text}' in:\n{log}");
-        }
-
-        /// <summary>The visible UI tree, as the dump command prints it.</summary>
-        public string Dump()
-        {
-            var end = "end-of-dump-" + ++_dumps;
-            Send("dump", end);
-            var dump = new StringBuilder();
-            for (var line = Until(""); !line.Contains(end); line = Until(""))
-                dump.AppendLine(line);
-            return dump.ToString();
-        }
-
-        public void Dispose()
-        {
-            if (!_process.HasExited)
-            {
-                Send("quit");
-                if (!_process.WaitForExit(TimeSpan.FromSeconds(30)))
-                    _process.Kill();
-            }
-            _process.Dispose();
-        }
-    }
-
     private async Task<string> SignUp(string username)
         => ZContexts.CurrentUserId(await _server.NewUser(username));
 
@@ -115,6 +31,17 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
     {
         host.Send("open auth/login", "type username " + username, "type password a password", "click submit");
         Assert.Equal("page: /account/me (AccountScreen)", host.Until("page: /account"));
+    }
+
+    [Fact]
+    public async Task TheAppOpensItsStartPageAndALoggedInUserSeesTheirAccount()
+    {
+        await SignUp("dee_keys");
+        using var host = new ClientHost(_server);
+        Assert.Equal("page: / (HomeScreen)", host.StartPage);
+
+        LogIn(host, "dee_keys");
+        Assert.Contains("Label#welcomeLbl.h1 \"Welcome, dee_keys\"", host.Dump());
     }
 
     [Fact]

@@ -34,15 +34,7 @@ public class UnityPlayer : IAsyncLifetime
         var dir = Directory.CreateTempSubdirectory("player").FullName;
         Application.persistentDataPath = Path.Combine(dir, "persistent");
         Application.temporaryCachePath = Path.Combine(dir, "cache");
-        Resources.Folder = Path.Combine(dir, "Resources");
-        var from = Path.Combine(ServerFixture.Root, "src", "Assets", "Resources");
-        foreach (var file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-        {
-            var to = Path.Combine(Resources.Folder, Path.GetRelativePath(from, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(to)!);
-            File.Copy(file, to);
-        }
-        File.WriteAllText(Path.Combine(Resources.Folder, "appsettings.game.json"), $"{{ \"Url\": \"http://127.0.0.1:{Host.Port}\" }}");
+        Resources.Folder = ClientHost.CopyResources(dir, Host);
 
         var previous = SynchronizationContext.Current;
         PlayerLoop.Initialize();

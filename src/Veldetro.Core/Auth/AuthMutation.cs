@@ -33,11 +33,8 @@ public class AuthMutation : ZMutationBase
     public IZResult<TuneSession> SignUp(SignUpArgs args, Installation install) =>
         Result<TuneSession>(nameof(SignUp), async _ =>
         {
-            var username = args?.Username?.Trim();
+            var username = CheckUsername(args?.Username);
             var email = args?.Email?.Trim();
-            if (string.IsNullOrWhiteSpace(username) || username.Length < TuneUser.UsernameMinPublicLength ||
-                username.Length > TuneUser.UsernameMaxPublicLength)
-                throw new ZException(Context, $"A username has {TuneUser.UsernameMinPublicLength} to {TuneUser.UsernameMaxPublicLength} characters") { Reason = "BadRequest" };
             if (string.IsNullOrWhiteSpace(email) || !email.Contains('@'))
                 throw new ZException(Context, "An email address is required") { Reason = "BadRequest" };
             if (string.IsNullOrEmpty(args.Password))
@@ -147,10 +144,7 @@ public class AuthMutation : ZMutationBase
             var user = await DataModelLoader.LoadRequiredModelId<TuneUser>(Context, args?.UserId ?? ZContexts.CurrentUserId(Context));
             if (user.Id != ZContexts.CurrentUserId(Context) && Context.CurrentIdentity.Role < ZUserRole.Admin)
                 throw new ZUnauthorizedException($"{user.Id} is not the current user", Context);
-            var username = args.Username?.Trim();
-            if (string.IsNullOrWhiteSpace(username) || username.Length < TuneUser.UsernameMinPublicLength ||
-                username.Length > TuneUser.UsernameMaxPublicLength)
-                throw new ZException(Context, $"A username has {TuneUser.UsernameMinPublicLength} to {TuneUser.UsernameMaxPublicLength} characters") { Reason = "BadRequest" };
+            var username = CheckUsername(args.Username);
             var other = await FindUser(username);
             if (other != null && other.Id != user.Id)
                 throw new ZException(Context, $"The username {username} is taken") { Reason = "Conflict" };
@@ -217,6 +211,16 @@ public class AuthMutation : ZMutationBase
         var lower = name.ToLowerInvariant();
         return await DataModelLoader.LoadDataModelAsync(Context.QueryFor<TuneUser>()
             .Filter(u => u.Id == name || u.UsernameLower == lower || (u.Email != null && u.Email.ToLower() == lower)));
+    }
+
+    /// <summary>The username without surrounding spaces; refused when it is too short or too long.</summary>
+    private string CheckUsername(string name)
+    {
+        var username = name?.Trim();
+        if (string.IsNullOrWhiteSpace(username) || username.Length < TuneUser.UsernameMinPublicLength ||
+            username.Length > TuneUser.UsernameMaxPublicLength)
+            throw new ZException(Context, $"A username has {TuneUser.UsernameMinPublicLength} to {TuneUser.UsernameMaxPublicLength} characters") { Reason = "BadRequest" };
+        return username;
     }
 
     private static string NewCode() => Random.Shared.Next(100000, 1000000).ToString();

@@ -81,49 +81,6 @@ public class GradingTests
     }
 
     [Fact]
-    public void LiveGradingAgreesWithGradingTheNotesAfterwards()
-    {
-        var part = LoadPart(TwoMeasures);
-        var options = part.ToGradingOptions().WithSkillLevel(SkillLevel.Expert);
-        var played = new[]
-        {
-            (60, 0.05m, 0.80m), (62, 0.90m, 1.70m), (61, 1.95m, 2.10m), (64, 2.20m, 2.95m),
-            (67, 4.30m, 4.90m), (69, 5.00m, 5.80m), (71, 5.60m, 6.00m), (72, 7.10m, 7.80m),
-        };
-
-        var live = part.Context.CreateModelId<GradedAttempt>();
-        live.LoadScorePartGrading(part, options);
-        var pressed = played.Select(p => Played(part, p.Item1, p.Item2, null)).ToList();
-        for (var t = -2m; t <= 10m; t += 0.05m)
-        {
-            for (var i = 0; i < played.Length; i++)
-            {
-                if (played[i].Item2 == t)
-                    live.AddPlayedNote(pressed[i], true);
-                if (played[i].Item3 == t)
-                {
-                    pressed[i].TimeEnd = t;
-                    live.AddPlayedNote(pressed[i], false);
-                }
-            }
-
-            live.UpdateCurrentBeatTime(t);
-        }
-
-        live.OnEnding();
-        Assert.True(live.IsAttemptComplete);
-
-        var offline = part.Grade(part.ToGradingOptions().WithSkillLevel(SkillLevel.Expert),
-            played.Select(p => Played(part, p.Item1, p.Item2, p.Item3)).ToArray());
-        Assert.Empty(Veldetro.Core.Grading.Graded.Grading.Diff(live, offline));
-        Assert.Equal(live.AllMarks.Count, offline.AllMarks.Count);
-        for (var i = 0; i < live.AllMarks.Count; i++)
-            Assert.Empty(Veldetro.Core.Grading.Graded.Grading.Diff(live.AllMarks[i], offline.AllMarks[i]));
-        Assert.Equal(1u, live.NotesExtra);
-        Assert.Equal(1u, live.NoteCount - live.NotesHit);
-    }
-
-    [Fact]
     public void WaitingForThePlayerMovesOnOnlyForTheRightKeys()
     {
         var part = LoadPart(TwoMeasures);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -48,31 +49,24 @@ public class TuneClientCache : LogicBase, IZClientCache
         }
     }
 
-    public async ZTask<WebPageContent> LoadWebPage(string id)
-    {
-        var task = _webPages.GetOrAdd(id, _ => ZContexts.BeginRequest<WebPageQuery>(Context).GetWebPage(id).Execute(ApiFormat.Full));
-        try
-        {
-            return await task;
-        }
-        catch
-        {
-            _webPages.TryRemove(id, out _);
-            throw;
-        }
-    }
+    public ZTask<WebPageContent> LoadWebPage(string id)
+        => Cached(_webPages, id, () => ZContexts.BeginRequest<WebPageQuery>(Context).GetWebPage(id).Execute(ApiFormat.Full));
 
-    public async ZTask<Score> LoadSheetMusic(string artistSlug, string scoreSlug)
+    public ZTask<Score> LoadSheetMusic(string artistSlug, string scoreSlug)
+        => Cached(_sheetMusic, artistSlug + "/" + scoreSlug,
+            () => ZContexts.BeginRequest<SongsQuery>(Context).GetSheetMusic(artistSlug, scoreSlug).Execute(ApiFormat.Score));
+
+    /// <summary>The key's load, made once and shared; a failed one is forgotten, so the next call loads again.</summary>
+    private static async ZTask<T> Cached<T>(ConcurrentDictionary<string, ZTask<T>> cache, string key, Func<ZTask<T>> load)
     {
-        var key = artistSlug + "/" + scoreSlug;
-        var task = _sheetMusic.GetOrAdd(key, _ => ZContexts.BeginRequest<SongsQuery>(Context).GetSheetMusic(artistSlug, scoreSlug).Execute(ApiFormat.Score));
+        var task = cache.GetOrAdd(key, _ => load());
         try
         {
             return await task;
         }
         catch
         {
-            _sheetMusic.TryRemove(key, out _);
+            cache.TryRemove(key, out _);
             throw;
         }
     }

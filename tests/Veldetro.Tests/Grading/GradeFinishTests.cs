@@ -26,8 +26,7 @@ public class GradeFinishTests
 
         // the whole part played right at the Beginner level (half speed: the score's seconds run at half the pace)
         var options = part.ToGradingOptions().WithSkillLevel(SkillLevel.Beginner);
-        var notes = new[] { 60, 62, 64, 65, 67, 69, 71, 72 }
-            .Select((semitone, i) => GradingTests.Played(part, semitone, i, i + 0.9m).Pack(false)).ToList();
+        var notes = GradingTests.PlayedRight(part).Select(n => n.Pack(false)).ToList();
         var finish = root.CreateRequestContext(identity);
         var result = await finish.BeginRequest<GradeMutations>().GradeFinish(new GradeFinishArgs
         {
@@ -74,8 +73,7 @@ public class GradeFinishTests
         };
         await root.Data.AddAsync(challenge);
         var (_, session) = await Open(root, identity, part, challenge.Id);
-        var notes = new[] { 60, 62, 64, 65, 67, 69, 71, 72 }
-            .Select((semitone, i) => GradingTests.Played(part, semitone, i, i + 0.9m).Pack(false)).ToList();
+        var notes = GradingTests.PlayedRight(part).Select(n => n.Pack(false)).ToList();
 
         // below the passing level the challenge is only tried; at it, it succeeds and pays; again, it pays nothing more
         foreach (var level in new[] { SkillLevel.TotalBeginner, SkillLevel.Beginner, SkillLevel.Beginner })

@@ -169,6 +169,10 @@ public class GradingTests
         Assert.Empty(Veldetro.Core.Grading.Graded.Grading.Diff(attempt, server));
     }
 
+    /// <summary>The two measures played right: each note on its beat, held 0.9 s.</summary>
+    internal static PlayedNote[] PlayedRight(ScorePart part)
+        => new[] { 60, 62, 64, 65, 67, 69, 71, 72 }.Select((semitone, i) => Played(part, semitone, i, i + 0.9m)).ToArray();
+
     internal static PlayedNote Played(ScorePart part, int semitone, decimal start, decimal? end)
         => new(part.Context, NotePitch.FromSemitoneNumber(part.Context, semitone), 80, start) { TimeEnd = end };
 

@@ -17,7 +17,6 @@ public class TrainingTests
         var (root, part, user, identity) = await GradeFinishTests.Setup();
         var context = root.CreateRequestContext(identity);
         var training = new TrainingSession(new UserTrainingState(context, user, null, InstrumentType.Piano)).WithScore(part.Score);
-        var notes = new[] { 60, 62, 64, 65, 67, 69, 71, 72 };
 
         // the default plan: each segment from the melody alone to Total Beginner, then the whole part to Upper Intermediate
         var segment = await training.GetNextScoreTrainer(null);
@@ -26,11 +25,11 @@ public class TrainingTests
         Assert.Equal(part.Segments.First().PlayableId, options.PlayableId);
         Assert.True(options.WaitForMe);
 
-        var good = part.Grade(options, notes.Select((s, i) => GradingTests.Played(part, s, i, i + 0.9m)).ToArray());
+        var good = part.Grade(options, GradingTests.PlayedRight(part));
         options = await segment.GetRetryGradingOptions(good);
         Assert.Equal(SkillLevel.TotalBeginner, options.Skill);
         Assert.Equal(1, options.RetryAttempt);
-        good = part.Grade(options, notes.Select((s, i) => GradingTests.Played(part, s, i, i + 0.9m)).ToArray());
+        good = part.Grade(options, GradingTests.PlayedRight(part));
         Assert.Null(await segment.GetRetryGradingOptions(good));
         Assert.Null(await segment.GetNextGradingOptions(good));
 
@@ -40,7 +39,7 @@ public class TrainingTests
         options = await whole.GetNextGradingOptions(null);
         Assert.Equal(part.PlayableId, options.PlayableId);
         Assert.Equal(SkillLevel.TotalBeginner, options.Skill);
-        options = await whole.GetRetryGradingOptions(part.Grade(options, notes.Select((s, i) => GradingTests.Played(part, s, i, i + 0.9m)).ToArray()));
+        options = await whole.GetRetryGradingOptions(part.Grade(options, GradingTests.PlayedRight(part)));
         Assert.Equal(SkillLevel.Beginner, options.Skill);
         Assert.Equal(50, options.Speed);
 

@@ -20,14 +20,7 @@ namespace Cysharp.Threading.Tasks
 
     public enum PlayerLoopTiming
     {
-        Initialization,
-        EarlyUpdate,
-        FixedUpdate,
-        PreUpdate,
-        Update,
-        PreLateUpdate,
-        PostLateUpdate,
-        TimeUpdate
+        Update
     }
 
     public readonly struct AsyncUnit
@@ -129,15 +122,6 @@ namespace Cysharp.Threading.Tasks
             }
 
             return p.Task;
-        }
-
-        public static UniTask<T[]> WhenAll<T>(params UniTask<T>[] tasks) => WhenAll((IEnumerable<UniTask<T>>)tasks);
-
-        public static async UniTask<T[]> WhenAll<T>(IEnumerable<UniTask<T>> tasks)
-        {
-            var list = tasks.ToList();
-            await WhenAll(list.Select(t => t.AsUniTask()));
-            return list.Select(t => t.GetAwaiter().GetResult()).ToArray();
         }
 
         private static UniTask OnFrames(Func<bool> done, CancellationToken token)

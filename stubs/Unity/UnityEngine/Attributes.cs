@@ -28,7 +28,6 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None = 0,
         Return = 13,
         KeypadEnter = 271
     }

@@ -27,8 +27,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
     }
 

@@ -1,20 +1,15 @@
-// Stand-in for Unity's coroutines and yield instructions: resumed by the PlayerLoop after Update.
+// Stand-in for Unity's coroutines and async operations: resumed by the PlayerLoop after Update.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         private readonly MonoBehaviour _owner;
         private readonly Stack<IEnumerator> _stack = new();
         private object _wait;
-        private float _waitStart;
         private int _lastStepFrame = -1;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
@@ -38,7 +33,6 @@ namespace UnityEngine
                 return false;
             return _wait switch
             {
-                WaitForSeconds w => Time.time - _waitStart >= w.Seconds,
                 Coroutine c => c.IsDone,
                 AsyncOperation op => op.isDone,
                 _ => true
@@ -76,7 +70,6 @@ namespace UnityEngine
                 }
 
                 _wait = top.Current;
-                _waitStart = Time.time;
                 return;
             }
 
@@ -85,37 +78,8 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float Seconds;
-
-        public WaitForSeconds(float seconds) => Seconds = seconds;
-    }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-
-        public object Current => null;
-
-        public bool MoveNext() => keepWaiting;
-
-        public virtual void Reset()
-        {
-        }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> _predicate;
-
-        public WaitUntil(Func<bool> predicate) => _predicate = predicate;
-
-        public override bool keepWaiting => !_predicate();
-    }
-
     /// <summary>an operation that the PlayerLoop polls each frame until it is done, then raises completed</summary>
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         private Action<AsyncOperation> _completed;
         private readonly Func<bool> _poll;

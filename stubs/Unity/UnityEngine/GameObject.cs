@@ -11,10 +11,6 @@ namespace UnityEngine
         internal readonly List<Component> Components = new();
         private bool _activeSelf = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;

@@ -37,13 +37,6 @@ namespace UnityEngine
 
         public override int GetHashCode() => base.GetHashCode();
 
-        /// <summary>destroys a GameObject or Component at the end of the current frame</summary>
-        public static void Destroy(Object obj, float t = 0f) => PlayerLoop.QueueDestroy(obj);
-
-        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
-
-        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
-
         /// <summary>the scene's game objects or components of a type (inactive ones too when asked)</summary>
         public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object =>
             PlayerLoop.GameObjects
@@ -52,28 +45,12 @@ namespace UnityEngine
                 .OfType<T>()
                 .ToArray();
 
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
-
-        /// <summary>clones a GameObject (with its components and children) or a Component's GameObject, as a prefab instance</summary>
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays = false) where T : Object
+        /// <summary>clones a Component's GameObject (with its components and children), as a prefab instance: the clone's component</summary>
+        public static T Instantiate<T>(T original, Transform parent) where T : Component
         {
-            switch (original)
-            {
-                case GameObject go:
-                    return (T)(Object)CloneGameObject(go, parent);
-                case Component c:
-                {
-                    var clone = CloneGameObject(c.gameObject, parent);
-                    var index = Array.IndexOf(c.gameObject.GetComponents<Component>(), c);
-                    return (T)(Object)clone.GetComponents<Component>()[index];
-                }
-                default:
-                {
-                    var copy = (T)original.MemberwiseClone();
-                    copy.name = original.name + "(Clone)";
-                    return copy;
-                }
-            }
+            var clone = CloneGameObject(original.gameObject, parent);
+            var index = Array.IndexOf(original.gameObject.GetComponents<Component>(), original);
+            return (T)clone.GetComponents<Component>()[index];
         }
 
         private static GameObject CloneGameObject(GameObject original, Transform parent)

@@ -20,7 +20,6 @@ namespace UnityEngine
         private static List<Func<bool>> _newActions = new();
         private static List<Func<bool>> _actions = new();
         private static readonly List<AsyncOperation> _operations = new();
-        private static readonly List<Object> _toDestroy = new();
         private static readonly List<Component> _deferred = new();
         private static readonly Dictionary<(Type, string), MethodInfo> _methods = new();
         private static int _deferDepth;
@@ -105,11 +104,6 @@ namespace UnityEngine
                     Call(b, "LateUpdate");
 
             Invoke(() => LateFrame?.Invoke());
-
-            var doomed = _toDestroy.ToArray();
-            _toDestroy.Clear();
-            foreach (var o in doomed)
-                DestroyNow(o);
         }
 
         /// <summary>adds an action called on each frame until it returns false (the first call is on the next frame)</summary>
@@ -126,9 +120,6 @@ namespace UnityEngine
 
         /// <summary>tells every behaviour that the application gained or lost focus</summary>
         public static void SetFocus(bool hasFocus) => Broadcast("OnApplicationFocus", hasFocus);
-
-        /// <summary>tells every behaviour that the application was paused or resumed</summary>
-        public static void SetPaused(bool paused) => Broadcast("OnApplicationPause", paused);
 
         /// <summary>ends the player: OnApplicationQuit on every behaviour, then every object is destroyed</summary>
         public static void Shutdown()
@@ -271,38 +262,15 @@ namespace UnityEngine
         private static int ExecutionOrder(Component c) =>
             c.GetType().GetCustomAttribute<DefaultExecutionOrder>(true)?.order ?? 0;
 
-        internal static void QueueDestroy(Object obj)
+        private static void DestroyNow(GameObject go)
         {
-            if (obj != null && !_toDestroy.Contains(obj))
-                _toDestroy.Add(obj);
-        }
-
-        internal static void DestroyNow(Object obj)
-        {
-            switch (obj)
-            {
-                case null:
-                    return;
-                case GameObject go:
-                    foreach (var child in go.transform.Children.ToArray())
-                        DestroyNow(child.gameObject);
-                    foreach (var comp in go.Components.ToArray())
-                        DestroyComponent(comp);
-                    go.transform.SetParent(null, false);
-                    go.IsDestroyed = true;
-                    _gameObjects.Remove(go);
-                    break;
-                case Transform t:
-                    DestroyNow(t.gameObject);
-                    break;
-                case Component c:
-                    DestroyComponent(c);
-                    c.gameObject.Components.Remove(c);
-                    break;
-                default:
-                    obj.IsDestroyed = true;
-                    break;
-            }
+            foreach (var child in go.transform.Children.ToArray())
+                DestroyNow(child.gameObject);
+            foreach (var comp in go.Components.ToArray())
+                DestroyComponent(comp);
+            go.transform.SetParent(null, false);
+            go.IsDestroyed = true;
+            _gameObjects.Remove(go);
         }
 
         private static void DestroyComponent(Component c)

@@ -41,8 +41,6 @@ namespace UnityEngine
 
     public enum SpriteDrawMode
     {
-        Simple,
-        Sliced,
-        Tiled
+        Simple
     }
 }

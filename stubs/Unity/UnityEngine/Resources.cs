@@ -1,9 +1,9 @@
-// Stand-in for UnityEngine.Resources: loads assets from a folder the host sets (text, UXML views, fonts; images are blank placeholders).
+// Stand-in for UnityEngine.Resources: loads assets from a folder the host sets (text, fonts; images are blank placeholder sprites).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using UnityEngine.UIElements;
+using TMPro;
 
 namespace UnityEngine
 {
@@ -16,25 +16,18 @@ namespace UnityEngine
         /// <summary>the Resources folder (the host sets it)</summary>
         public static string Folder { get; set; } = Path.Combine(Application.dataPath, "Resources");
 
-        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-
-        public static Object Load(string path) => Load(path, typeof(Object));
-
-        public static Object Load(string path, Type type)
+        public static T Load<T>(string path) where T : Object
         {
+            var type = typeof(T);
             if (_loaded.TryGetValue((path, type), out var cached))
-                return cached;
+                return (T)cached;
             var file = FindFile(path, type);
             if (file == null)
                 return null;
             var asset = Create(file, type);
-            if (asset != null)
-            {
-                asset.name = Path.GetFileNameWithoutExtension(file);
-                _loaded[(path, type)] = asset;
-            }
-
-            return asset;
+            asset.name = Path.GetFileNameWithoutExtension(file);
+            _loaded[(path, type)] = asset;
+            return (T)asset;
         }
 
         /// <summary>Unity names an asset by its path without the extension; a file named exactly as asked is taken too
@@ -56,47 +49,27 @@ namespace UnityEngine
 
         private static bool Fits(string ext, Type type)
         {
-            if (type == typeof(VisualTreeAsset))
-                return ext == ".uxml";
-            if (type == typeof(StyleSheet))
-                return ext == ".uss";
-            if (typeof(Texture).IsAssignableFrom(type) || type == typeof(Sprite))
+            if (type == typeof(Sprite))
                 return _imageExtensions.Contains(ext);
-            if (type.Name == "TMP_FontAsset")
+            if (type == typeof(TMP_FontAsset))
                 return _fontExtensions.Contains(ext);
-            if (type == typeof(TextAsset))
-                return ext is not (".uxml" or ".uss") && !_imageExtensions.Contains(ext) && !_fontExtensions.Contains(ext);
-            return true;
+            return ext is not (".uxml" or ".uss") && !_imageExtensions.Contains(ext) && !_fontExtensions.Contains(ext);
         }
 
+        /// <summary>a sprite, a font asset or a text asset (the types the app loads)</summary>
         private static Object Create(string file, Type type)
         {
-            var ext = Path.GetExtension(file).ToLowerInvariant();
-            if (type == typeof(VisualTreeAsset) || (type == typeof(Object) && ext == ".uxml"))
-                return VisualTreeAsset.FromFile(file);
-            if (type == typeof(StyleSheet))
-                return new StyleSheet();
             if (type == typeof(Sprite))
                 return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
-            if (typeof(Texture).IsAssignableFrom(type) || (type == typeof(Object) && _imageExtensions.Contains(ext)))
-                return new Texture2D(1, 1);
-            if (type == typeof(TextAsset) || type == typeof(Object))
-                return new TextAsset(File.ReadAllBytes(file));
-            if (typeof(Object).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null)
-                return (Object)Activator.CreateInstance(type);
-            return null;
+            if (type == typeof(TMP_FontAsset))
+                return new TMP_FontAsset();
+            return new TextAsset(File.ReadAllBytes(file));
         }
     }
 
     public class TextAsset : Object
     {
         private readonly byte[] _bytes;
-
-        public TextAsset() : this("")
-        {
-        }
-
-        public TextAsset(string text) => _bytes = System.Text.Encoding.UTF8.GetBytes(text);
 
         internal TextAsset(byte[] bytes) => _bytes = bytes;
 

@@ -41,9 +41,7 @@ namespace UnityEngine
 
     public enum DeviceType
     {
-        Unknown,
         Handheld,
-        Console,
         Desktop
     }
 

@@ -22,11 +22,8 @@ namespace UnityEngine
         {
             this.width = width;
             this.height = height;
-            format = textureFormat;
             _pixels = new Color32[width * height];
         }
-
-        public TextureFormat format { get; }
 
         internal void Resize(int w, int h)
         {
@@ -62,7 +59,6 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
@@ -79,7 +75,7 @@ namespace UnityEngine
         }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f) =>
-            new() { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture?.name };
+            new() { rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture?.name };
     }
 
     public enum TextureFormat
@@ -90,7 +86,6 @@ namespace UnityEngine
     public enum FilterMode
     {
         Point,
-        Bilinear,
-        Trilinear
+        Bilinear
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
         private static float _lastFrameStart;
 
         public static int frameCount { get; private set; }
-        public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float realtimeSinceStartup => (float)_clock.Elapsed.TotalSeconds;
         public static double realtimeSinceStartupAsDouble => _clock.Elapsed.TotalSeconds;
@@ -19,7 +18,6 @@ namespace UnityEngine
             var now = realtimeSinceStartup;
             deltaTime = frameCount == 0 ? 0f : now - _lastFrameStart;
             _lastFrameStart = now;
-            time = now;
             frameCount++;
         }
     }

@@ -18,8 +18,6 @@ namespace UnityEngine
             set => SetParent(value);
         }
 
-        public int childCount => Children.Count;
-
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
 
         public Vector3 position
@@ -80,10 +78,6 @@ namespace UnityEngine
         }
 
         public Vector2 sizeDelta { get; set; }
-        public Vector2 anchorMin { get; set; } = new(0.5f, 0.5f);
-        public Vector2 anchorMax { get; set; } = new(0.5f, 0.5f);
         public Vector2 pivot { get; set; } = new(0.5f, 0.5f);
-
-        public Rect rect => new(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
     }
 }

@@ -12,12 +12,10 @@ namespace UnityEngine
 
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS = 30)
         {
-            this.deviceName = deviceName;
             width = requestedWidth;
             height = requestedHeight;
         }
 
-        public string deviceName { get; set; }
         public bool isPlaying { get; private set; }
 
         public void Play() => isPlaying = true;

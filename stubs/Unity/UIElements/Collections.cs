@@ -31,15 +31,13 @@ namespace UnityEngine.UIElements
     public enum ScrollerVisibility
     {
         Auto,
-        AlwaysVisible,
         Hidden
     }
 
     public enum SelectionType
     {
         None,
-        Single,
-        Multiple
+        Single
     }
 
     public class ListView : VisualElement
@@ -115,18 +113,6 @@ namespace UnityEngine.UIElements
             _selected.RemoveAll(i => i >= count);
         }
 
-        public void Rebuild()
-        {
-            foreach (var (row, i) in _rows.Select((r, i) => (r, i)).ToList())
-            {
-                unbindItem?.Invoke(row, i);
-                row.RemoveFromHierarchy();
-            }
-
-            _rows.Clear();
-            RefreshItems();
-        }
-
         public void ClearSelection() => SetSelection(Array.Empty<int>());
 
         public void SetSelection(int index) => SetSelection(index < 0 ? Array.Empty<int>() : new[] { index });
@@ -143,7 +129,7 @@ namespace UnityEngine.UIElements
         private bool ApplySelection(IEnumerable<int> indices)
         {
             var list = indices.Where(i => i >= 0 && i < (_itemsSource?.Count ?? 0))
-                .Take(selectionType == SelectionType.Multiple ? int.MaxValue : 1).ToList();
+                .Take(1).ToList();
             if (selectionType == SelectionType.None && list.Any())
                 return false;
             if (list.SequenceEqual(_selected))
@@ -166,15 +152,7 @@ namespace UnityEngine.UIElements
 
     public class Tab : VisualElement
     {
-        public Tab() : this(null)
-        {
-        }
-
-        public Tab(string label)
-        {
-            this.label = label;
-            RegisterCallback<ClickEvent>(_ => TabView?.Activate(this));
-        }
+        public Tab() => RegisterCallback<ClickEvent>(_ => TabView?.Activate(this));
 
         public string label { get; set; }
         public event Action<Tab> selected;

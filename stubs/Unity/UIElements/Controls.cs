@@ -6,8 +6,6 @@ namespace UnityEngine.UIElements
 {
     public interface INotifyValueChanged<T>
     {
-        T value { get; set; }
-        void SetValueWithoutNotify(T newValue);
     }
 
     public static class INotifyValueChangedExtensions
@@ -48,12 +46,6 @@ namespace UnityEngine.UIElements
     /// <summary>a button: a click on it (or on an element inside it) calls clicked, unless it is disabled</summary>
     public class Button : TextElement
     {
-        public Button()
-        {
-        }
-
-        public Button(Action clickEvent) => clicked += clickEvent;
-
         public event Action clicked;
 
         protected override void ExecuteDefaultAction(EventBase evt)
@@ -91,11 +83,7 @@ namespace UnityEngine.UIElements
 
     public class TextField : BaseField<string>
     {
-        public TextField() : this(null)
-        {
-        }
-
-        public TextField(string label) : base(label) => SetValueWithoutNotify("");
+        public TextField() : base(null) => SetValueWithoutNotify("");
 
         public string text
         {
@@ -112,11 +100,7 @@ namespace UnityEngine.UIElements
     {
         private List<string> _choices = new();
 
-        public DropdownField() : this(null)
-        {
-        }
-
-        public DropdownField(string label) : base(label)
+        public DropdownField() : base(null)
         {
         }
 

@@ -24,18 +24,16 @@ namespace UnityEngine.UIElements
 
     public abstract class EventBase<T> : EventBase where T : EventBase<T>, new()
     {
-        public static T GetPooled() => new();
     }
 
     public abstract class PointerEventBase<T> : EventBase<T> where T : PointerEventBase<T>, new()
     {
         public int pointerId { get; set; }
         public Vector3 position { get; set; }
-        public Vector3 localPosition { get; set; }
         internal override bool IsPointerEvent => true;
 
         public static T GetPooled(Vector3 position, int pointerId = 0) =>
-            new() { position = position, localPosition = position, pointerId = pointerId };
+            new() { position = position, pointerId = pointerId };
     }
 
     public sealed class PointerDownEvent : PointerEventBase<PointerDownEvent>
@@ -52,20 +50,10 @@ namespace UnityEngine.UIElements
 
     public sealed class PointerEnterEvent : PointerEventBase<PointerEnterEvent>
     {
-        public PointerEnterEvent()
-        {
-            bubbles = false;
-            tricklesDown = false;
-        }
     }
 
     public sealed class PointerLeaveEvent : PointerEventBase<PointerLeaveEvent>
     {
-        public PointerLeaveEvent()
-        {
-            bubbles = false;
-            tricklesDown = false;
-        }
     }
 
     public sealed class ClickEvent : PointerEventBase<ClickEvent>
@@ -75,9 +63,6 @@ namespace UnityEngine.UIElements
     public abstract class KeyboardEventBase<T> : EventBase<T> where T : KeyboardEventBase<T>, new()
     {
         public KeyCode keyCode { get; set; }
-        public char character { get; set; }
-
-        public static T GetPooled(char c, KeyCode keyCode) => new() { character = c, keyCode = keyCode };
     }
 
     public sealed class KeyDownEvent : KeyboardEventBase<KeyDownEvent>
@@ -86,11 +71,10 @@ namespace UnityEngine.UIElements
 
     public sealed class ChangeEvent<T> : EventBase<ChangeEvent<T>>
     {
-        public T previousValue { get; private set; }
         public T newValue { get; private set; }
 
         public static ChangeEvent<T> GetPooled(T previousValue, T newValue) =>
-            new() { previousValue = previousValue, newValue = newValue };
+            new() { newValue = newValue };
     }
 
     public sealed class AttachToPanelEvent : EventBase<AttachToPanelEvent>

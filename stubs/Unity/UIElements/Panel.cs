@@ -7,7 +7,6 @@ namespace UnityEngine.UIElements
 {
     public interface IPanel
     {
-        VisualElement visualTree { get; }
     }
 
     /// <summary>the one panel of the player: each enabled UIDocument's root is a child of its visual tree</summary>

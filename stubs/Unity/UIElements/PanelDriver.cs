@@ -40,15 +40,6 @@ namespace UnityEngine.UIElements
             return true;
         }
 
-        /// <summary>a key press on an element (e.g. Return in a text field)</summary>
-        public static bool PressKey(VisualElement e, KeyCode key)
-        {
-            if (e == null)
-                return false;
-            Send(e, KeyDownEvent.GetPooled(key == KeyCode.Return ? '\n' : '\0', key));
-            return true;
-        }
-
         /// <summary>picks the item at an index of a DropdownField, ListView or TabView, or drags a knob to a percentage of its track</summary>
         public static bool Select(VisualElement e, int index)
         {
@@ -83,9 +74,9 @@ namespace UnityEngine.UIElements
         }
 
         /// <summary>prints the shown elements: type#name, classes, text and value; unnamed plain containers are folded</summary>
-        public static void Dump(TextWriter w, VisualElement from = null)
+        public static void Dump(TextWriter w)
         {
-            foreach (var doc in (from == null ? Root.hierarchy.Children() : new[] { from }))
+            foreach (var doc in Root.hierarchy.Children())
                 Dump(w, doc, 0);
         }
 

@@ -8,7 +8,6 @@ namespace UnityEngine.UIElements
 {
     public interface IEventHandler
     {
-        void SendEvent(EventBase e);
     }
 
     public abstract class CallbackEventHandler : IEventHandler
@@ -39,13 +38,10 @@ namespace UnityEngine.UIElements
                 callback.DynamicInvoke(evt);
             }
         }
-
-        public abstract void SendEvent(EventBase e);
     }
 
     public abstract class Focusable : CallbackEventHandler
     {
-        public bool focusable { get; set; }
         public int tabIndex { get; set; }
 
         /// <summary>the stand-in has no keyboard focus to move: typing goes to the element the host names</summary>
@@ -80,8 +76,6 @@ namespace UnityEngine.UIElements
         public IPanel panel => Panel.Of(this);
 
         public IVisualElementScheduler schedule => _schedule ??= new Scheduler(this);
-
-        public Rect layout => new(0, 0, resolvedStyle.width, resolvedStyle.height);
 
         //- enabled and visible -------------------
 
@@ -130,8 +124,6 @@ namespace UnityEngine.UIElements
 
         public int childCount => contentContainer._children.Count;
 
-        public VisualElement this[int key] => contentContainer._children[key];
-
         public IEnumerable<VisualElement> Children() => contentContainer._children.ToArray();
 
         /// <summary>the physical children (inner containers of ScrollView/ListView included), as Unity's hierarchy</summary>
@@ -170,8 +162,6 @@ namespace UnityEngine.UIElements
             contentContainer.RemovePhysical(element);
         }
 
-        public void RemoveAt(int index) => Remove(this[index]);
-
         public void Clear()
         {
             foreach (var c in contentContainer._children.ToArray())
@@ -185,8 +175,6 @@ namespace UnityEngine.UIElements
             _children.Remove(element);
             element.parent = null;
         }
-
-        public int IndexOf(VisualElement element) => contentContainer._children.IndexOf(element);
 
         internal bool Contains(VisualElement child)
         {
@@ -213,10 +201,6 @@ namespace UnityEngine.UIElements
         public UQueryBuilder<T> Query<T>(string name, string className) where T : VisualElement =>
             new(this, name, className == null ? Array.Empty<string>() : new[] { className });
 
-        public UQueryBuilder<VisualElement> Query(string name = null, params string[] classes) => new(this, name, classes);
-
-        public UQueryBuilder<VisualElement> Query(string name, string className) => Query<VisualElement>(name, className);
-
         public T Q<T>(string name = null, params string[] classes) where T : VisualElement =>
             Query<T>(name, classes).First();
 
@@ -224,12 +208,11 @@ namespace UnityEngine.UIElements
 
         public VisualElement Q(string name = null, params string[] classes) => Query<VisualElement>(name, classes).First();
 
-        public VisualElement Q(string name, string className) => Query<VisualElement>(name, className).First();
 
         //- events -------------------
 
         /// <summary>dispatches an event: trickles down from the root, reaches this element, then bubbles up</summary>
-        public override void SendEvent(EventBase e)
+        public void SendEvent(EventBase e)
         {
             e.target ??= this;
             var target = (VisualElement)e.target;
@@ -309,13 +292,6 @@ namespace UnityEngine.UIElements
 
     public class TemplateContainer : VisualElement
     {
-        public TemplateContainer()
-        {
-        }
-
-        public TemplateContainer(string templateId) => this.templateId = templateId;
-
-        public string templateId { get; }
     }
 
     /// <summary>the results of Query: elements of type T with the name and classes asked for, in tree order</summary>
@@ -342,13 +318,6 @@ namespace UnityEngine.UIElements
         public T First() => Matches().FirstOrDefault();
 
         public List<T> ToList() => Matches().ToList();
-
-        public void ForEach(Action<T> funcCall)
-        {
-            foreach (var e in Matches())
-                funcCall(e);
-        }
-
     }
 
     public enum PickingMode
@@ -365,11 +334,8 @@ namespace UnityEngine.UIElements
 
     public enum PropagationPhase
     {
-        None,
         TrickleDown,
         AtTarget,
-        DefaultActionAtTarget,
-        BubbleUp,
-        DefaultAction
+        BubbleUp
     }
 }

@@ -1,8 +1,7 @@
 // Stand-in for UIElements' VisualTreeAsset and UIDocument: a UXML file is read into a template that is cloned into new
-// elements (ui:* tags by name, custom controls by namespace, ui:Template + ui:Instance); a UIDocument shows its clone.
+// elements (ui:* tags by name, ui:Template + ui:Instance); a UIDocument shows its clone.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -22,7 +21,7 @@ namespace UnityEngine.UIElements
             _root = XDocument.Load(path).Root;
             name = Path.GetFileNameWithoutExtension(path);
             foreach (var t in _root.Elements().Where(e => e.Name.LocalName == "Template"))
-                _templates[(string)t.Attribute("name") ?? ""] = ResolvePath((string)t.Attribute("src") ?? (string)t.Attribute("path"));
+                _templates[(string)t.Attribute("name") ?? ""] = ResolvePath((string)t.Attribute("src"));
         }
 
         /// <summary>loads (once) the UXML file at a path</summary>
@@ -38,7 +37,7 @@ namespace UnityEngine.UIElements
 
         public TemplateContainer CloneTree()
         {
-            var container = new TemplateContainer(name);
+            var container = new TemplateContainer();
             CloneTree(container);
             return container;
         }
@@ -58,18 +57,14 @@ namespace UnityEngine.UIElements
             switch (node.Name.LocalName)
             {
                 case "Template":
-                case "Style":
-                case "AttributeOverrides":
                     return null;
                 case "Instance":
                 {
                     var id = (string)node.Attribute("template");
-                    var container = new TemplateContainer(id);
+                    var container = new TemplateContainer();
                     if (id != null && _templates.TryGetValue(id, out var file))
                         FromFile(file).CloneTree(container);
                     Apply(container, node);
-                    foreach (var o in node.Elements().Where(e => e.Name.LocalName == "AttributeOverrides"))
-                        Override(container, o);
                     return container;
                 }
             }
@@ -86,29 +81,17 @@ namespace UnityEngine.UIElements
             return element;
         }
 
-        /// <summary>ui:* tags are the stand-in's controls; other tags name a control class by its namespace and name</summary>
+        /// <summary>ui:* tags are the stand-in's controls, by name</summary>
         private static VisualElement Create(XElement node)
         {
-            var local = node.Name.LocalName;
-            var ns = node.Name.NamespaceName;
-            var full = local.Contains('.') ? local : string.IsNullOrEmpty(ns) ? "UnityEngine.UIElements." + local : ns + "." + local;
-            var type = typeof(VisualElement).Assembly.GetType(full) ??
-                       typeof(VisualElement).Assembly.GetType("UnityEngine.UIElements." + local.Split('.').Last()) ??
-                       AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(full)).FirstOrDefault(t => t != null);
-            if (type != null && typeof(VisualElement).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null)
+            var type = typeof(VisualElement).Assembly.GetType("UnityEngine.UIElements." + node.Name.LocalName);
+            if (type != null && typeof(VisualElement).IsAssignableFrom(type))
                 return (VisualElement)Activator.CreateInstance(type);
             return new VisualElement();
         }
 
-        private void Override(TemplateContainer container, XElement o)
-        {
-            var target = container.Q((string)o.Attribute("element-name"));
-            if (target != null)
-                Apply(target, o);
-        }
-
-        /// <summary>the attributes the stand-in keeps: name, class, inline style, enabled, text/label, value, choices and
-        /// a ListView's item template</summary>
+        /// <summary>the attributes the views use: name, class, text/label, a password field and a ListView's selection
+        /// type and item template</summary>
         private void Apply(VisualElement e, XElement node)
         {
             foreach (var a in node.Attributes())
@@ -123,18 +106,6 @@ namespace UnityEngine.UIElements
                         foreach (var c in v.Split(' ', StringSplitOptions.RemoveEmptyEntries))
                             e.AddToClassList(c);
                         break;
-                    case "style":
-                        e.style.Parse(v);
-                        break;
-                    case "picking-mode":
-                        e.pickingMode = v == "Ignore" ? PickingMode.Ignore : PickingMode.Position;
-                        break;
-                    case "focusable":
-                        e.focusable = v == "true";
-                        break;
-                    case "enabled":
-                        e.SetEnabled(v != "false");
-                        break;
                     case "text" when e is TextElement t:
                         t.text = v;
                         break;
@@ -144,29 +115,14 @@ namespace UnityEngine.UIElements
                     case "label" when e is BaseField<string> f:
                         f.label = v;
                         break;
-                    case "value" when e is BaseField<string> f:
-                        f.SetValueWithoutNotify(v);
-                        break;
-                    case "choices" when e is DropdownField d:
-                        d.choices = v.Split(',').Select(s => s.Trim()).ToList();
-                        break;
-                    case "index" when e is DropdownField d:
-                        d.index = int.Parse(v, CultureInfo.InvariantCulture);
-                        break;
-                    case "password" or "is-password-field" when e is TextField t:
+                    case "password" when e is TextField t:
                         t.isPasswordField = v == "true";
-                        break;
-                    case "multiline" when e is TextField t:
-                        t.multiline = v == "true";
                         break;
                     case "selection-type" when e is ListView l:
                         l.selectionType = Enum.Parse<SelectionType>(v);
                         break;
                     case "item-template" when e is ListView l:
                         l.itemTemplate = FromFile(ResolvePath(v));
-                        break;
-                    case "fixed-item-height" when e is ListView l:
-                        l.fixedItemHeight = float.Parse(v, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -194,10 +150,6 @@ namespace UnityEngine.UIElements
         }
     }
 
-    public class StyleSheet : Object
-    {
-    }
-
     /// <summary>shows a VisualTreeAsset on the panel while it is enabled; disabling it drops the tree, as Unity does</summary>
     [DefaultExecutionOrder(-100)]
     public class UIDocument : MonoBehaviour
@@ -208,7 +160,7 @@ namespace UnityEngine.UIElements
 
         private void OnEnable()
         {
-            rootVisualElement = new DocumentRoot(this, visualTreeAsset?.name) { name = gameObject.name };
+            rootVisualElement = new DocumentRoot(this) { name = gameObject.name };
             visualTreeAsset?.CloneTree(rootVisualElement);
             var docs = Panel.Main.visualTree.hierarchy;
             var index = 0;
@@ -227,7 +179,7 @@ namespace UnityEngine.UIElements
 
         private sealed class DocumentRoot : TemplateContainer
         {
-            internal DocumentRoot(UIDocument document, string templateId) : base(templateId) => Document = document;
+            internal DocumentRoot(UIDocument document) => Document = document;
 
             internal UIDocument Document { get; }
         }

@@ -7,9 +7,9 @@ namespace Unity.Profiling
     /// <summary>a named profiler sample; the stand-in player has no profiler, so scopes only mark their span</summary>
     public readonly struct ProfilerMarker
     {
-        public ProfilerMarker(string name) => Name = name;
-
-        public string Name { get; }
+        public ProfilerMarker(string name)
+        {
+        }
 
         public AutoScope Auto() => new();
 
@@ -28,9 +28,9 @@ namespace AOT
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class MonoPInvokeCallbackAttribute : Attribute
     {
-        public MonoPInvokeCallbackAttribute(Type type) => Type = type;
-
-        public Type Type { get; }
+        public MonoPInvokeCallbackAttribute(Type type)
+        {
+        }
     }
 }
 

@@ -26,8 +26,7 @@ namespace UnityEngine.Networking
             InProgress,
             Success,
             ConnectionError,
-            ProtocolError,
-            DataProcessingError
+            ProtocolError
         }
 
         public UnityWebRequest(string url) : this(url, kHttpVerbGET)
@@ -52,15 +51,9 @@ namespace UnityEngine.Networking
         public int timeout { get; set; }
 
         public Result result { get; private set; } = Result.InProgress;
-        public long responseCode { get; private set; }
         public string error { get; private set; }
-        public bool isDone { get; private set; }
 
         public static UnityWebRequest Get(string uri) => new(uri, kHttpVerbGET, new DownloadHandlerBuffer());
-
-        public static UnityWebRequest Post(string uri, string postData, string contentType) =>
-            new(uri, kHttpVerbPOST, new DownloadHandlerBuffer(),
-                new UploadHandlerRaw(Encoding.UTF8.GetBytes(postData)) { contentType = contentType });
 
         public static UnityWebRequest Post(string uri, List<IMultipartFormSection> multipartFormSections, byte[] boundary)
         {
@@ -140,7 +133,6 @@ namespace UnityEngine.Networking
                 var reason = resp.ReasonPhrase;
                 return () =>
                 {
-                    responseCode = code;
                     downloadHandler?.Receive(bytes);
                     if (code >= 400)
                     {
@@ -162,12 +154,6 @@ namespace UnityEngine.Networking
             }
         }
 
-        internal void Finish(Action apply)
-        {
-            apply();
-            isDone = true;
-        }
-
         public void Dispose()
         {
             _cancel?.Dispose();
@@ -180,7 +166,7 @@ namespace UnityEngine.Networking
         internal UnityWebRequestAsyncOperation(UnityWebRequest request, Task<Action> task) : base(() => task.IsCompleted)
         {
             webRequest = request;
-            completed += _ => request.Finish(task.Result);
+            completed += _ => task.Result(); // the response's result, error and data, set on the main thread
         }
 
         public UnityWebRequest webRequest { get; }
@@ -255,12 +241,6 @@ namespace UnityEngine.Networking
             sectionData = data;
             this.fileName = fileName ?? "file.dat";
             this.contentType = contentType ?? "application/octet-stream";
-        }
-
-        public MultipartFormFileSection(string name, string data, Encoding dataEncoding, string fileName)
-            : this(name, (dataEncoding ?? Encoding.UTF8).GetBytes(data), fileName ?? "file.txt",
-                $"text/plain; charset={(dataEncoding ?? Encoding.UTF8).WebName}")
-        {
         }
 
         public string sectionName { get; }

@@ -13,7 +13,6 @@ namespace UnityEngine.SceneManagement
 
         public int handle { get; }
         public string name { get; }
-        public bool IsValid() => handle != 0;
 
         public bool Equals(Scene other) => handle == other.handle;
         public override bool Equals(object obj) => obj is Scene s && Equals(s);

@@ -15,6 +15,7 @@ namespace TMPro
         public Color color { get; set; } = Color.white;
     }
 
+    /// <summary>the text component the host adds where a script has a TMP_Text field</summary>
     public class TextMeshPro : TMP_Text
     {
     }

@@ -19,17 +19,11 @@ public readonly struct ZTask {
 
   public Task AsTask() => _task ?? Task.CompletedTask;
 
-  public bool IsCompleted => _task == null || _task.IsCompleted;
-
   public static ZTask CompletedTask => default;
 
   public static ZTask<T> FromResult<T>(T value) => new(Task.FromResult(value));
 
-  public static ZTask FromException(Exception ex) => new(Task.FromException(ex));
-
   public static ZTask Delay(int milliseconds, CancellationToken cancel = default) => new(Task.Delay(milliseconds, cancel));
-
-  public static ZTask Delay(TimeSpan delay, CancellationToken cancel = default) => new(Task.Delay(delay, cancel));
 
   /// <summary>Completes once the predicate holds (checked about once a frame).</summary>
   public static ZTask WaitUntil(Func<bool> predicate, CancellationToken cancel = default) {
@@ -48,24 +42,12 @@ public readonly struct ZTask {
 
   public static ZTask WhenAll(IEnumerable<ZTask> tasks) => new(Task.WhenAll(tasks.Select(t => t.AsTask())));
 
-  public static ZTask WhenAll(params ZTask[] tasks) => WhenAll((IEnumerable<ZTask>)tasks);
-
-  public static ZTask<T[]> WhenAll<T>(IEnumerable<ZTask<T>> tasks) => new(Task.WhenAll(tasks.Select(t => t.AsTask())));
-
-  public static ZTask<T[]> WhenAll<T>(params ZTask<T>[] tasks) => WhenAll((IEnumerable<ZTask<T>>)tasks);
-
-  public static ZTask Run(Func<Task> work) => new(Task.Run(work));
-
   /// <summary>Lets the task run on without awaiting it; a failure is logged.</summary>
   public void Forget() => ZTaskLog.Observe(_task);
 
   public TaskAwaiter GetAwaiter() => AsTask().GetAwaiter();
 
-  public ConfiguredTaskAwaitable ConfigureAwait(bool continueOnCapturedContext) => AsTask().ConfigureAwait(continueOnCapturedContext);
-
   public static implicit operator ZTask(Task task) => new(task);
-
-  public static implicit operator Task(ZTask task) => task.AsTask();
 
   /// <summary>A client's UniTask as a ZTask (e.g. in the startup task lists).</summary>
   public static implicit operator ZTask(UniTask task) => new(task.AsTask());
@@ -83,25 +65,13 @@ public readonly struct ZTask<T> {
 
   public Task<T> AsTask() => _task ?? Task.FromResult(default(T));
 
-  public bool IsCompleted => _task == null || _task.IsCompleted;
-
   public static ZTask<T> FromResult(T value) => new(Task.FromResult(value));
 
   public void Forget() => ZTaskLog.Observe(_task);
 
   public TaskAwaiter<T> GetAwaiter() => AsTask().GetAwaiter();
 
-  public ConfiguredTaskAwaitable<T> ConfigureAwait(bool continueOnCapturedContext) => AsTask().ConfigureAwait(continueOnCapturedContext);
-
-  public static implicit operator ZTask<T>(Task<T> task) => new(task);
-
-  public static implicit operator Task<T>(ZTask<T> task) => task.AsTask();
-
   public static implicit operator ZTask(ZTask<T> task) => new(task.AsTask());
-
-  public static implicit operator ZTask<T>(UniTask<T> task) => new(task.AsTask());
-
-  public UniTask<T> ToUniTask() => AsTask().AsUniTask();
 }
 
 internal static class ZTaskLog {

@@ -7,6 +7,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
+using IZ.Core.Api;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
 
@@ -23,14 +24,6 @@ public static class DataLinks {
   private static PropertyInfo Prop(Type t, string name) => PropsOf(t).FirstOrDefault(p => p.Name == name);
 
   private static bool IsModel(Type t) => typeof(DataObject).IsAssignableFrom(t);
-
-  private static Type ElementOf(Type t) {
-    if (t == typeof(string) || !typeof(IEnumerable).IsAssignableFrom(t)) return null;
-    if (t.IsArray) return t.GetElementType();
-    return t.GetInterfaces().Append(t)
-      .FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))
-      ?.GetGenericArguments()[0];
-  }
 
   private static ZDataStore StoreOf(IZContext context) => context?.Data?.Store ?? ZDataStore.Default;
 
@@ -96,7 +89,7 @@ public static class DataLinks {
         var pt = p.PropertyType;
         if (IsModel(pt)) {
           todo.Push(SafeGet(p, o));
-        } else if (ElementOf(pt) is { } et && IsModel(et) && SafeGet(p, o) is IEnumerable list) {
+        } else if (ZApiTypes.ElementType(pt) is { } et && IsModel(et) && SafeGet(p, o) is IEnumerable list) {
           foreach (var c in list.Cast<object>().ToList()) todo.Push(c);
         }
       }
@@ -119,7 +112,7 @@ public static class DataLinks {
       if (!p.CanRead || !p.CanWrite) continue;
       if (IsModel(p.PropertyType)) {
         if (SafeGet(p, o) is DataObject nav && Key(nav) is { } navKey) SetKey(o, Prop(type, p.Name + "Id"), navKey);
-      } else if (ElementOf(p.PropertyType) is { } et && IsModel(et) && SafeGet(p, o) is IEnumerable list) {
+      } else if (ZApiTypes.ElementType(p.PropertyType) is { } et && IsModel(et) && SafeGet(p, o) is IEnumerable list) {
         var back = BackReference(type, et, p);
         if (back.nav == null && back.fk == null) continue;
         foreach (var child in list.Cast<object>().Where(c => c != null)) {
@@ -206,7 +199,7 @@ public static class DataLinks {
       if (found == null) return;
       Adopt(context, found, DataModelTracking.Full);
       p.SetValue(o, found);
-    } else if (ElementOf(p.PropertyType) is { } et && IsModel(et)) {
+    } else if (ZApiTypes.ElementType(p.PropertyType) is { } et && IsModel(et)) {
       var current = SafeGet(p, o) as IEnumerable;
       var have = current?.Cast<object>().ToList() ?? new List<object>();
       var back = BackReference(type, et, p);

@@ -33,10 +33,5 @@ public class SerilogZLogBuilder : ZLogBuilder {
     return this;
   }
 
-  public SerilogZLogBuilder MinimumLevel(LogEventLevel level) {
-    Configuration.MinimumLevel.Is(level);
-    return this;
-  }
-
   public override IZLogger CreateLogger() => new ZLogger(Configuration.CreateLogger());
 }

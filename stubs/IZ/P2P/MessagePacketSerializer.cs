@@ -1,19 +1,8 @@
-// Stand-in for the IZ framework's peer packet serializer: packets to bytes and back, with MessagePack (no attributes needed).
-using MessagePack;
-using MessagePack.Resolvers;
-
+// Stand-in for the IZ framework's peer packet serializer: only registered as a service; nothing sends peer packets.
 namespace IZ.P2P.Packets;
 
 public interface IZPacketSerializer {
-  byte[] Serialize<T>(T packet);
-
-  T Deserialize<T>(byte[] data);
 }
 
 public class MessagePacketSerializer : IZPacketSerializer {
-  private static readonly MessagePackSerializerOptions Options = ContractlessStandardResolver.Options;
-
-  public byte[] Serialize<T>(T packet) => MessagePackSerializer.Serialize(packet, Options);
-
-  public T Deserialize<T>(byte[] data) => MessagePackSerializer.Deserialize<T>(data, Options);
 }

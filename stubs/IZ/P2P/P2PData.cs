@@ -23,12 +23,5 @@ namespace IZ.P2P.Data {
 
   /// <summary>One address at which a peer can be reached.</summary>
   public interface IZP2PConnectionOption {
-    ZP2PAccessibility Accessibility { get; }
-
-    string ContentType { get; }
-
-    string IpAddress { get; }
-
-    ushort PortNumber { get; }
   }
 }

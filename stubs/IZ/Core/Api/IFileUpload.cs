@@ -8,8 +8,6 @@ public interface IFileUpload {
 
   string ContentType { get; }
 
-  long Length { get; }
-
   Stream OpenReadStream();
 }
 
@@ -19,8 +17,6 @@ public class FileUploadArg : IFileUpload {
   public string Name { get; }
 
   public string ContentType { get; }
-
-  public long Length => _contents.Length;
 
   public FileUploadArg(string name, byte[] contents, string contentType) {
     Name = name;

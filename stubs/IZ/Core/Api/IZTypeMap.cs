@@ -6,8 +6,6 @@ using IZ.Core.Api.Types;
 namespace IZ.Core.Api;
 
 public interface IZTypeMap {
-  Dictionary<string, ZTypeDescriptor> ApiTypes { get; }
-
   /// <summary>Root methods: operation base (ZQueryBase, ZMutationBase, ZSubscriptionBase) -> resolver type -> field name -> method.</summary>
   Dictionary<Type, Dictionary<Type, Dictionary<string, ZMethodDescriptor>>> ApiMethods { get; }
 

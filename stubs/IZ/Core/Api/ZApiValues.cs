@@ -221,5 +221,4 @@ public class ZApiReader : IParameterConverter {
 
 /// <summary>Converts an argument's JSON to the parameter's type.</summary>
 public interface IParameterConverter {
-  object Convert(JsonNode value, Type type);
 }

@@ -11,8 +11,6 @@ using IZ.Core.Utils;
 namespace IZ.Core.Assets;
 
 public interface IAssetProvider {
-  string Name { get; }
-
   /// <summary>The folder of (downloadable) assets on this machine.</summary>
   string AssetDirectory { get; }
 

@@ -6,8 +6,6 @@ namespace IZ.Core.Auth;
 public interface IZUser {
   string Id { get; }
 
-  string Username { get; }
-
   ZUserRole Role { get; }
 }
 

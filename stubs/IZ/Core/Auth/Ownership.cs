@@ -9,7 +9,6 @@ public interface IMightBeOwned {
 }
 
 public interface IAmOwned<TUser> : IMightBeOwned where TUser : IZUser {
-  TUser User { get; }
 }
 
 public static class Ownerships {

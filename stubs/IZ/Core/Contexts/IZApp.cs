@@ -7,13 +7,7 @@ using IZ.Core.Storage;
 namespace IZ.Core.Contexts;
 
 public interface IZApp : IHaveLogger {
-  string Name { get; }
-
-  string Host { get; }
-
   ZEnvironment Env { get; }
-
-  ZTarget Target { get; }
 
   /// <summary>Base url of the web site / api host.</summary>
   string Url { get; }

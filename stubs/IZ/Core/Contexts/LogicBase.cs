@@ -24,5 +24,4 @@ public abstract class LogicBase : IHaveContext, IHaveLogger, IDisposable {
 
 /// <summary>Marks logic that runs while it is active (e.g. a grader).</summary>
 public interface IActivate {
-  bool IsActive { get; }
 }

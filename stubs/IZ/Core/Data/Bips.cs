@@ -9,13 +9,7 @@ public static class Bips {
   /// <summary>The percent the basis points make, with the given number of decimals ("87.5").</summary>
   public static string BipPct(this long bips, int decimals) => (bips / 100m).ToString("F" + decimals, CultureInfo.InvariantCulture);
 
-  public static string BipPct(this int bips, int decimals) => BipPct((long)bips, decimals);
-
   public static string BipPct(this short bips, int decimals) => BipPct((long)bips, decimals);
-
-  public static string BipPct(this ushort bips, int decimals) => BipPct((long)bips, decimals);
-
-  public static string BipPct(this uint bips, int decimals) => BipPct((long)bips, decimals);
 
   /// <summary>The fraction the basis points make (10000 = 1).</summary>
   public static double ToFraction(this short bips) => bips / (double)Whole;

@@ -11,8 +11,6 @@ namespace IZ.Core.Data;
 public interface IZQueryable<T> : IEnumerable<T> {
   IZContext Context { get; }
 
-  DataModelTracking Tracking { get; }
-
   IZQueryable<T> Filter(Expression<Func<T, bool>> predicate);
 
   IPreFetched<T, TRelated> Fetch<TRelated>(Expression<Func<T, TRelated>> related);
@@ -24,8 +22,6 @@ public interface IZQueryable<T> : IEnumerable<T> {
   IZQueryable<T> SortAsc<TKey>(Expression<Func<T, TKey>> key);
 
   IZQueryable<T> SortDesc<TKey>(Expression<Func<T, TKey>> key);
-
-  IZQueryable<T> Skip(int count);
 
   IZQueryable<T> Take(int count);
 }
@@ -49,7 +45,6 @@ public class ZQueryable<T> : IZQueryable<T> {
   private readonly List<Func<T, bool>> _filters = new();
   private readonly List<Func<IEnumerable<T>, IEnumerable<object>>> _fetches = new();
   private readonly List<(Func<T, object> key, bool desc)> _order = new();
-  private int? _skip;
   private int? _take;
   private Func<IEnumerable<T>, IEnumerable<object>> _lastLevel;
 
@@ -70,7 +65,6 @@ public class ZQueryable<T> : IZQueryable<T> {
     _filters.AddRange(from._filters);
     _fetches.AddRange(from._fetches);
     _order.AddRange(from._order);
-    _skip = from._skip;
     _take = from._take;
     _lastLevel = from._lastLevel;
   }
@@ -153,8 +147,6 @@ public class ZQueryable<T> : IZQueryable<T> {
     return With(q => q._order.Add((o => k(o), true)));
   }
 
-  public IZQueryable<T> Skip(int count) => With(q => q._skip = count);
-
   public IZQueryable<T> Take(int count) => With(q => q._take = count);
 
   /// <summary>Runs the query: filters, order, paging, then the fetches on the results.</summary>
@@ -167,7 +159,6 @@ public class ZQueryable<T> : IZQueryable<T> {
         : (desc ? ordered.ThenByDescending(key, ZComparer.Instance) : ordered.ThenBy(key, ZComparer.Instance));
     }
     rows = ordered ?? rows;
-    if (_skip.HasValue) rows = rows.Skip(_skip.Value);
     if (_take.HasValue) rows = rows.Take(_take.Value);
     var list = rows.ToList();
     foreach (var fetch in _fetches) fetch(list).ToList();

@@ -18,8 +18,6 @@ public class ModelId : DataObject, IItemizable {
 
   public ModelId() { }
 
-  public ModelId(IZContext context) : base(context) { }
-
   public ModelId(IZContext context, string id) : base(context) {
     Id = id;
   }

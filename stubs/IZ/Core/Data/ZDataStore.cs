@@ -28,11 +28,6 @@ public class ZDataStore : IZDataRepository {
     }
   }
 
-  public bool Contains(object o) {
-    lock (_lock) {
-      return _tables.TryGetValue(o.GetType(), out var rows) && rows.Contains(o);
-    }
-  }
 
   /// <summary>The stored object of type T (or a subtype) with the key.</summary>
   public T Find<T>(string key) where T : class => Find(typeof(T), key) as T;
@@ -82,7 +77,4 @@ public class ZDataStore : IZDataRepository {
 
 /// <summary>Where models are kept (the in-memory store here).</summary>
 public interface IZDataRepository {
-  List<T> All<T>();
-
-  T Find<T>(string key) where T : class;
 }

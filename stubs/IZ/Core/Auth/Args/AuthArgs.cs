@@ -1,5 +1,4 @@
 // Stand-in for the IZ framework's auth arguments (log-in, sign-up, verification, password and username changes).
-using IZ.Core.Contexts;
 using IZ.Core.Data;
 
 namespace IZ.Core.Auth.Args;
@@ -8,10 +7,6 @@ public class LoginArgs : TransientObject {
   public string Username { get; set; }
 
   public string Password { get; set; }
-
-  public LoginArgs() { }
-
-  public LoginArgs(IZContext context) : base(context) { }
 }
 
 public class SignUpArgs : TransientObject {
@@ -20,10 +15,6 @@ public class SignUpArgs : TransientObject {
   public string Email { get; set; }
 
   public string Password { get; set; }
-
-  public SignUpArgs() { }
-
-  public SignUpArgs(IZContext context) : base(context) { }
 }
 
 public class VerifyUserCodeArgs : TransientObject {

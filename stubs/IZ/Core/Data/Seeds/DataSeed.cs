@@ -9,8 +9,6 @@ using IZ.Core.Contexts;
 namespace IZ.Core.Data.Seeds;
 
 public interface IDataSeed {
-  IZContext Context { get; set; }
-
   /// <summary>Whether clients stub the seed's library too (without a server).</summary>
   bool StubOnClient { get; }
 

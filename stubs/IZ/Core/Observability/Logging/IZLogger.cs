@@ -17,8 +17,6 @@ public class ZLogger : IZLogger {
     _inner = inner ?? Serilog.Core.Logger.None;
   }
 
-  public static IZLogger From(ILogger logger) => logger as IZLogger ?? new ZLogger(logger);
-
   public void Write(LogEvent logEvent) => _inner.Write(logEvent);
 
   public bool IsEnabled(LogEventLevel level) => _inner.IsEnabled(level);

@@ -15,8 +15,6 @@ public class ZPoint {
     Y = y;
   }
 
-  public ZPoint Clone() => new(X, Y);
-
   public override string ToString() => $"({X}, {Y})";
 }
 
@@ -51,11 +49,6 @@ public class ZRect {
     Size = new ZSize(width, height);
   }
 
-  public ZRect(ZPoint position, ZSize size) {
-    Position = position;
-    Size = size;
-  }
-
   public float X {
     get => Position.X;
     set => Position.X = value;
@@ -86,19 +79,8 @@ public class ZRect {
 
   public ZRect WithY(float y) => new(X, y, Width, Height);
 
-  public ZRect WithX(float x) => new(x, Y, Width, Height);
-
   public bool OverlapsWith(ZRect other)
     => other != null && Left < other.Right && other.Left < Right && Top < other.Bottom && other.Top < Bottom;
-
-  public bool Contains(ZPoint p) => p.X >= Left && p.X <= Right && p.Y >= Top && p.Y <= Bottom;
-
-  public ZRect Union(ZRect other) {
-    if (other == null) return new ZRect(X, Y, Width, Height);
-    var l = MathF.Min(Left, other.Left);
-    var t = MathF.Min(Top, other.Top);
-    return new ZRect(l, t, MathF.Max(Right, other.Right) - l, MathF.Max(Bottom, other.Bottom) - t);
-  }
 
   public override string ToString() => $"[{X}, {Y} {Width}x{Height}]";
 }

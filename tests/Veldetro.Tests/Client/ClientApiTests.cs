@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Threading;
 using System.Threading.Tasks;
 using IZ.Core.Contexts;
 using Lib;
@@ -27,9 +26,7 @@ public class ClientApiTests
         var hidden = new InstrumentSynthesizer { Id = "hidden", Name = "Removed", PublicOrder = -1, InstrumentCategory = InstrumentCategory.Piano };
         root.Data.AddAsync(new List<InstrumentSynthesizer> { grand, hidden }).GetAwaiter().GetResult();
         root.Data.SaveAsync().GetAwaiter().GetResult();
-        var previousContext = SynchronizationContext.Current;
-        SynchronizationContext.SetSynchronizationContext(_player.Context);
-        try
+        _player.OnMainThread(() =>
         {
             // the client's settings point at the player's server; the web request completes on the frame loop
             var tune = TuneUnityApp.Singleton.TuneUnity;
@@ -41,10 +38,6 @@ public class ClientApiTests
             Assert.NotSame(grand, synth);
             Assert.Equal(("grand", "Stereo Grand", (short)1), (synth.Id, synth.Name, synth.PublicOrder));
             Assert.Same(tune, synth.Context);
-        }
-        finally
-        {
-            SynchronizationContext.SetSynchronizationContext(previousContext);
-        }
+        });
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using Components.Pausing;
 using Lib;
 using UnityEngine;
@@ -24,9 +23,7 @@ public class FocusTests
     [Fact]
     public void TheAppPausesWhileThePlayerHasLostTheFocus()
     {
-        var previousContext = SynchronizationContext.Current;
-        SynchronizationContext.SetSynchronizationContext(_player.Context);
-        try
+        _player.OnMainThread(() =>
         {
             var scene = MainScene.Load(Path.Combine(ServerFixture.Root, "src", "Assets", "UI"));
             Assert.True(UnityPlayer.RunFramesUntil(() => !scene.AppFlow.SplashScreen.gameObject.activeSelf), "the start page did not open");
@@ -42,10 +39,6 @@ public class FocusTests
             Assert.Equal(PauseSource.None, scene.AppFlow.PauseState);
             Assert.True(uptime.IsRunning);
             Assert.Equal(new[] { PauseSource.App, PauseSource.None }, states);
-        }
-        finally
-        {
-            SynchronizationContext.SetSynchronizationContext(previousContext);
-        }
+        });
     }
 }

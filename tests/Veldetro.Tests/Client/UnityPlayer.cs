@@ -44,6 +44,21 @@ public class UnityPlayer : IAsyncLifetime
 
     public Task DisposeAsync() => Host.StopAsync();
 
+    /// <summary>Runs a test's body with the player's main-thread context as its own.</summary>
+    public void OnMainThread(Action body)
+    {
+        var previous = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(Context);
+        try
+        {
+            body();
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(previous);
+        }
+    }
+
     /// <summary>Runs frames of the player until the condition holds (false after 30 seconds).</summary>
     public static bool RunFramesUntil(Func<bool> condition)
     {

@@ -1,5 +1,6 @@
 // Stand-in for the IZ framework's JSON helpers, over System.Text.Json (camelCase out, any case in, enums as names, cycles cut).
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Reflection;
 using System.Text.Json;
@@ -19,7 +20,13 @@ public class ZJsonSerializationOpts {
 }
 
 public static class ZJson {
-  private static JsonSerializerOptions Options(ZJsonSerializationOpts opts) {
+  // options are made once per (indent, field group): System.Text.Json keeps the types' metadata in them
+  private static readonly ConcurrentDictionary<(bool PrettyPrint, string ApiFormat), JsonSerializerOptions> Made = new();
+
+  private static JsonSerializerOptions Options(ZJsonSerializationOpts opts)
+    => Made.GetOrAdd((opts?.PrettyPrint ?? false, opts?.ApiFormat ?? ""), key => Create(key.PrettyPrint, key.ApiFormat));
+
+  private static JsonSerializerOptions Create(bool prettyPrint, string format) {
     var o = new JsonSerializerOptions {
       PropertyNamingPolicy = JsonNamingPolicy.CamelCase,
       PropertyNameCaseInsensitive = true,
@@ -28,12 +35,11 @@ public static class ZJson {
       NumberHandling = JsonNumberHandling.AllowReadingFromString | JsonNumberHandling.AllowNamedFloatingPointLiterals,
       ReadCommentHandling = JsonCommentHandling.Skip,
       AllowTrailingCommas = true,
-      WriteIndented = opts?.PrettyPrint ?? false,
+      WriteIndented = prettyPrint,
       TypeInfoResolver = new DefaultJsonTypeInfoResolver(),
     };
     o.Converters.Add(new JsonStringEnumConverter());
-    if (!string.IsNullOrEmpty(opts?.ApiFormat)) {
-      var format = opts.ApiFormat;
+    if (!string.IsNullOrEmpty(format)) {
       ((DefaultJsonTypeInfoResolver)o.TypeInfoResolver).Modifiers.Add(ti => {
         if (ti.Kind != JsonTypeInfoKind.Object) return;
         foreach (var p in ti.Properties) {

@@ -1,8 +1,6 @@
 // Stand-in for UnityEngine.Networking: UnityWebRequest makes real HTTP calls (System.Net.Http) and completes on the frame loop.
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -63,40 +61,24 @@ namespace UnityEngine.Networking
                     { contentType = "multipart/form-data; boundary=" + Encoding.ASCII.GetString(boundary) });
         }
 
-        public static byte[] GenerateBoundary()
-        {
-            const string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
-            var rnd = new System.Random();
-            return Encoding.ASCII.GetBytes(new string(Enumerable.Range(0, 40).Select(_ => chars[rnd.Next(chars.Length)]).ToArray()));
-        }
+        public static byte[] GenerateBoundary() => Encoding.ASCII.GetBytes(Guid.NewGuid().ToString("N"));
 
+        /// <summary>the multipart body of the sections (System.Net.Http writes it)</summary>
         private static byte[] SerializeFormSections(List<IMultipartFormSection> multipartFormSections, byte[] boundary)
         {
-            var b = Encoding.ASCII.GetString(boundary);
-            using var ms = new MemoryStream();
-
-            void Write(string s)
-            {
-                var bytes = Encoding.UTF8.GetBytes(s);
-                ms.Write(bytes, 0, bytes.Length);
-            }
-
+            using var form = new MultipartFormDataContent(Encoding.ASCII.GetString(boundary));
             foreach (var section in multipartFormSections)
             {
-                Write($"--{b}\r\nContent-Disposition: form-data; name=\"{section.sectionName}\"");
-                if (section.fileName != null)
-                    Write($"; filename=\"{section.fileName}\"");
-                Write("\r\n");
+                var part = new ByteArrayContent(section.sectionData ?? Array.Empty<byte>());
                 if (section.contentType != null)
-                    Write($"Content-Type: {section.contentType}\r\n");
-                Write("\r\n");
-                var data = section.sectionData ?? Array.Empty<byte>();
-                ms.Write(data, 0, data.Length);
-                Write("\r\n");
+                    part.Headers.TryAddWithoutValidation("Content-Type", section.contentType);
+                if (section.fileName != null)
+                    form.Add(part, section.sectionName, section.fileName);
+                else
+                    form.Add(part, section.sectionName);
             }
 
-            Write($"--{b}--\r\n");
-            return ms.ToArray();
+            return form.ReadAsByteArrayAsync().GetAwaiter().GetResult();
         }
 
         public void SetRequestHeader(string name, string value) => _headers[name] = value;

@@ -23,19 +23,19 @@ public class SongsMutation : ZMutationBase
 
     /// <summary>Stores an uploaded MusicXML file as the user's file and imports it into a score the user owns.</summary>
     [ApiAuthorize(ZPolicy.VirtualUser)]
-    public IZResult<SongImport> ScoreUpload(IFileUpload upload, ScoreUploadArgs args = null) =>
+    public IZResult<SongImport> ScoreUpload(IFileUpload file, ScoreUploadArgs args = null) =>
         Result<SongImport>(nameof(ScoreUpload), async _ =>
         {
             var user = await LoadCurrentUser();
             using var ms = new MemoryStream();
-            await using (var stream = upload.OpenReadStream()) await stream.CopyToAsync(ms);
-            var fileName = Path.GetFileName(upload.Name.Replace('\\', '/'));
-            var file = await DataFile.UserUpload(user, fileName, ms.ToArray());
-            file.User = user;
-            file.UserId = user.Id;
-            ZContexts.Information(Log, "[UPLOAD] {file} ({size} bytes) by {user}", file.Id, ms.Length, user);
-            return await Import(user, file, args);
-        }, upload, args);
+            await using (var stream = file.OpenReadStream()) await stream.CopyToAsync(ms);
+            var fileName = Path.GetFileName(file.Name.Replace('\\', '/'));
+            var dataFile = await DataFile.UserUpload(user, fileName, ms.ToArray());
+            dataFile.User = user;
+            dataFile.UserId = user.Id;
+            ZContexts.Information(Log, "[UPLOAD] {file} ({size} bytes) by {user}", dataFile.Id, ms.Length, user);
+            return await Import(user, dataFile, args);
+        }, file, args);
 
     /// <summary>Imports a stored MusicXML file again; the scores it made before are replaced by the new one.</summary>
     [ApiAuthorize(ZPolicy.VirtualUser)]

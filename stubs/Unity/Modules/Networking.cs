@@ -217,12 +217,12 @@ namespace UnityEngine.Networking
 
     public class MultipartFormFileSection : IMultipartFormSection
     {
-        public MultipartFormFileSection(string name, byte[] data, string fileName, string contentType)
+        public MultipartFormFileSection(string name, string data, Encoding dataEncoding, string fileName)
         {
             sectionName = name;
-            sectionData = data;
+            sectionData = dataEncoding.GetBytes(data);
             this.fileName = fileName ?? "file.dat";
-            this.contentType = contentType ?? "application/octet-stream";
+            contentType = "text/plain; charset=" + dataEncoding.WebName;
         }
 
         public string sectionName { get; }

@@ -51,19 +51,20 @@ namespace Lib.GraphQl
 			string url = Context.App.Gql;
 
 			// Prepare multipart form
-			var bytes = Encoding.UTF8.GetBytes(jsonData);
+			var bytes = Encoding.ASCII.GetBytes(jsonData);
 			formData.Add(new MultipartFormDataSection("operations", bytes));
 			formData.Add(new MultipartFormDataSection("map",
-				"{ " + string.Join(", ", opReq.Files.Where(f => f.Value.HasValue).Select((f, i) => $"\"{i}\": [\"{f.Key}\"]")) + " }"));
+				fileUploads.Any() ? "{ \"0\": [\"variables.file\"] }" : "{ }"));
 
 			if (fileUploads.Any())
 			{
 				for (int i = 0; i < fileUploads.Count; i++)
 				{
 					var up = fileUploads[i];
-					var upBytes = new MemoryStream();
-					await up.OpenReadStream().CopyToAsync(upBytes);
-					formData.Add(new MultipartFormFileSection(i.ToString(), upBytes.ToArray(), up.Name, up.ContentType));
+					formData.Add(new MultipartFormFileSection(i.ToString(),
+						await new StreamReader(up.OpenReadStream()).ReadToEndAsync(),
+						Encoding.UTF8,
+						up.Name));
 				}
 			}
 

@@ -25,7 +25,7 @@ namespace Veldetro.Core.Types.Methods.Mutations
     public class ScoreUploadMutationDescriptor : ZMethodDescriptor
     {
         public ScoreUploadMutationDescriptor(IZTypeMap typeMap) : base(typeMap, "ScoreUpload", ApiExecutionType.Query, new List<ZParameterDescriptor>() {
-				new ZParameterDescriptor(typeMap, "upload", typeof(IFileUpload),  null , false, false, false),
+				new ZParameterDescriptor(typeMap, "file", typeof(IFileUpload),  null , false, false, false),
 				new ZParameterDescriptor(typeMap, "args", typeof(ScoreUploadArgs),  null , false, false, true)
             }, typeof(IZResult<SongImport>), new HashSet<string>(), new ApiAuthorizeAttribute(IZ.Core.Auth.ZPolicy.VirtualUser, new IZ.Core.Auth.ZUserRole[]{ } ), false) { 
 }

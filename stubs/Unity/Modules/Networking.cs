@@ -1,8 +1,6 @@
 // Stand-in for UnityEngine.Networking: UnityWebRequest makes real HTTP calls (System.Net.Http) and completes on the frame loop.
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -26,8 +24,7 @@ namespace UnityEngine.Networking
             InProgress,
             Success,
             ConnectionError,
-            ProtocolError,
-            DataProcessingError
+            ProtocolError
         }
 
         public UnityWebRequest(string url) : this(url, kHttpVerbGET)
@@ -52,15 +49,9 @@ namespace UnityEngine.Networking
         public int timeout { get; set; }
 
         public Result result { get; private set; } = Result.InProgress;
-        public long responseCode { get; private set; }
         public string error { get; private set; }
-        public bool isDone { get; private set; }
 
         public static UnityWebRequest Get(string uri) => new(uri, kHttpVerbGET, new DownloadHandlerBuffer());
-
-        public static UnityWebRequest Post(string uri, string postData, string contentType) =>
-            new(uri, kHttpVerbPOST, new DownloadHandlerBuffer(),
-                new UploadHandlerRaw(Encoding.UTF8.GetBytes(postData)) { contentType = contentType });
 
         public static UnityWebRequest Post(string uri, List<IMultipartFormSection> multipartFormSections, byte[] boundary)
         {
@@ -70,40 +61,24 @@ namespace UnityEngine.Networking
                     { contentType = "multipart/form-data; boundary=" + Encoding.ASCII.GetString(boundary) });
         }
 
-        public static byte[] GenerateBoundary()
-        {
-            const string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
-            var rnd = new System.Random();
-            return Encoding.ASCII.GetBytes(new string(Enumerable.Range(0, 40).Select(_ => chars[rnd.Next(chars.Length)]).ToArray()));
-        }
+        public static byte[] GenerateBoundary() => Encoding.ASCII.GetBytes(Guid.NewGuid().ToString("N"));
 
+        /// <summary>the multipart body of the sections (System.Net.Http writes it)</summary>
         private static byte[] SerializeFormSections(List<IMultipartFormSection> multipartFormSections, byte[] boundary)
         {
-            var b = Encoding.ASCII.GetString(boundary);
-            using var ms = new MemoryStream();
-
-            void Write(string s)
-            {
-                var bytes = Encoding.UTF8.GetBytes(s);
-                ms.Write(bytes, 0, bytes.Length);
-            }
-
+            using var form = new MultipartFormDataContent(Encoding.ASCII.GetString(boundary));
             foreach (var section in multipartFormSections)
             {
-                Write($"--{b}\r\nContent-Disposition: form-data; name=\"{section.sectionName}\"");
-                if (section.fileName != null)
-                    Write($"; filename=\"{section.fileName}\"");
-                Write("\r\n");
+                var part = new ByteArrayContent(section.sectionData ?? Array.Empty<byte>());
                 if (section.contentType != null)
-                    Write($"Content-Type: {section.contentType}\r\n");
-                Write("\r\n");
-                var data = section.sectionData ?? Array.Empty<byte>();
-                ms.Write(data, 0, data.Length);
-                Write("\r\n");
+                    part.Headers.TryAddWithoutValidation("Content-Type", section.contentType);
+                if (section.fileName != null)
+                    form.Add(part, section.sectionName, section.fileName);
+                else
+                    form.Add(part, section.sectionName);
             }
 
-            Write($"--{b}--\r\n");
-            return ms.ToArray();
+            return form.ReadAsByteArrayAsync().GetAwaiter().GetResult();
         }
 
         public void SetRequestHeader(string name, string value) => _headers[name] = value;
@@ -140,7 +115,6 @@ namespace UnityEngine.Networking
                 var reason = resp.ReasonPhrase;
                 return () =>
                 {
-                    responseCode = code;
                     downloadHandler?.Receive(bytes);
                     if (code >= 400)
                     {
@@ -162,12 +136,6 @@ namespace UnityEngine.Networking
             }
         }
 
-        internal void Finish(Action apply)
-        {
-            apply();
-            isDone = true;
-        }
-
         public void Dispose()
         {
             _cancel?.Dispose();
@@ -180,7 +148,7 @@ namespace UnityEngine.Networking
         internal UnityWebRequestAsyncOperation(UnityWebRequest request, Task<Action> task) : base(() => task.IsCompleted)
         {
             webRequest = request;
-            completed += _ => request.Finish(task.Result);
+            completed += _ => task.Result(); // the response's result, error and data, set on the main thread
         }
 
         public UnityWebRequest webRequest { get; }
@@ -249,18 +217,12 @@ namespace UnityEngine.Networking
 
     public class MultipartFormFileSection : IMultipartFormSection
     {
-        public MultipartFormFileSection(string name, byte[] data, string fileName, string contentType)
+        public MultipartFormFileSection(string name, string data, Encoding dataEncoding, string fileName)
         {
             sectionName = name;
-            sectionData = data;
+            sectionData = dataEncoding.GetBytes(data);
             this.fileName = fileName ?? "file.dat";
-            this.contentType = contentType ?? "application/octet-stream";
-        }
-
-        public MultipartFormFileSection(string name, string data, Encoding dataEncoding, string fileName)
-            : this(name, (dataEncoding ?? Encoding.UTF8).GetBytes(data), fileName ?? "file.txt",
-                $"text/plain; charset={(dataEncoding ?? Encoding.UTF8).WebName}")
-        {
+            contentType = "text/plain; charset=" + dataEncoding.WebName;
         }
 
         public string sectionName { get; }

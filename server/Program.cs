@@ -5,6 +5,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using IZ.Core;
 using IZ.Core.Assets;
+using IZ.Core.Auth;
+using IZ.Core.Auth.Args;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Seeds;
 using IZ.Core.Json;
@@ -12,6 +14,7 @@ using IZ.Core.Storage;
 using IZ.Server;
 using Microsoft.Extensions.DependencyInjection;
 using Veldetro.Core;
+using Veldetro.Core.Auth;
 using Veldetro.Core.Synths;
 using Veldetro.Core.Types;
 
@@ -25,6 +28,9 @@ public class ServerSettings : ZApiHostSettings
 
     /// <summary>The resource directory, shared with the client: synths/files.json, music themes (fonts).</summary>
     public string ResourceFolder { get; set; } = "../src/Assets/Resources";
+
+    /// <summary>The admin account the server makes at start (as sign-up makes a user), if any.</summary>
+    public SignUpArgs Admin { get; set; }
 }
 
 /// <summary>
@@ -47,7 +53,7 @@ public static class Program
         return 0;
     }
 
-    /// <summary>The host of the settings file's API, its data seeded (not started yet).</summary>
+    /// <summary>The host of the settings file's API, its data seeded and its admin account made (not started yet).</summary>
     public static async Task<ZApiHost> CreateHost(string settingsPath, Action<ServerSettings> change = null)
     {
         var dir = Path.GetDirectoryName(Path.GetFullPath(settingsPath));
@@ -64,6 +70,14 @@ public static class Program
         var root = new ZRootContext(app, services);
         ZContexts.Information(root.Log, "[SERVER] seeding from {data}", assets.AssetDirectory);
         await DataSeed.RunAll(root, TuneLib.DataSeeds);
+        if (settings.Admin != null)
+        {
+            var request = root.CreateRequestContext(new ZIdentity());
+            var session = await new AuthMutation(request).SignUp(settings.Admin, null).Execute();
+            (await session.GetUser()).Role = ZUserRole.Admin;
+            await request.Data.SaveAsync();
+            ZContexts.Information(root.Log, "[SERVER] admin account {username}", settings.Admin.Username);
+        }
         return new ZApiHost(root, new TuneTypeMap(), settings);
     }
 }

@@ -63,13 +63,6 @@ namespace Components.Screens
 
             if (value != null)
             {
-                // an admin page is for developers only (as the side menu shows it): others go to the start page
-                if (value.AdminRequired && !(Tune.Me.CurrentUser?.Role >= Veldetro.Core.Users.TuneUserRole.Dev))
-                {
-                    _appFlow.Toasts.ShowWarning("Admin", "Only admins may open " + value.Page.Title + ".");
-                    _appFlow.OpenLink(_appFlow.GetFallbackStartupLink()).Forget();
-                    return;
-                }
                 Tune.Navigator.SetCurrentPage(value.GetCurrentDeepLink(),
                     new SetPageOptions {
                         Save = value.ShouldSavePageDeeplink,

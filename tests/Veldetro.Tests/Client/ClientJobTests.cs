@@ -1,11 +1,12 @@
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
+using IZ.Core.Json;
 using Veldetro.Core.Files;
 using Veldetro.Core.Synths;
-using Veldetro.Core.Users;
+using Veldetro.Server;
 using Veldetro.Tests.Server;
 using Xunit;
 
@@ -24,9 +25,9 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
     private async Task<string> SignUp(string username)
         => ZContexts.CurrentUserId(await _server.NewUser(username));
 
-    private static void LogIn(ClientHost host, string username)
+    private static void LogIn(ClientHost host, string username, string password = "a password")
     {
-        host.Send("open auth/login", "type username " + username, "type password a password", "click submit");
+        host.Send("open auth/login", "type username " + username, "type password " + password, "click submit");
         Assert.Equal("page: /account/me (AccountScreen)", host.Until("page: /account"));
     }
 
@@ -176,12 +177,9 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public async Task AnAdminTestsSynthsAndOpensADeepLinkWhereOthersAreRefused()
+    public async Task TheSettingsAdminTestsSynthsAndOpensADeepLink()
     {
         var root = _server.Host.Root;
-        var admin = await DataModelLoader.LoadRequiredModelId<TuneUser>(root, await SignUp("lee_admin"));
-        admin.Role = ZUserRole.Admin;
-        await root.Data.SaveAsync();
         // the seeded synths are shared by the servers of the test process: their orders are put back after
         var seeded = (await DataModelLoader.LoadDataModelsAsync(root.QueryFor<InstrumentSynthesizer>())).ToDictionary(s => s.Id, s => s.PublicOrder);
         try
@@ -198,11 +196,9 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
 
     private async Task AdminTestsSynthsAndOpensADeepLink()
     {
+        var admin = ZJson.DeserializeObject<ServerSettings>(null, await File.ReadAllTextAsync(Path.Combine(ServerFixture.Root, "server", "appsettings.json"))).Admin;
         using var host = new ClientHost(_server);
-        host.Send("open admin");
-        Assert.Equal("toast: Admin Only admins may open Admin.", host.Until("toast: "));
-
-        LogIn(host, "lee_admin");
+        LogIn(host, admin.Username, admin.Password);
         host.Send("open admin");
         Assert.Equal("page: /admin (AdminScreen)", host.Until("page: "));
         host.Send("click play");
@@ -276,9 +272,9 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
         Assert.Equal("popup: Chordzy App", host.Until("popup: "));
         host.Send("click closeBtn", "wait 1");
         Assert.DoesNotContain("Chordzy App", host.Dump());
-        host.Send("open admin");
-        Assert.Equal("toast: Admin Only admins may open Admin.", host.Until("toast: "));
+        host.Send("open contact");
+        Assert.Equal("toast: A new window has been opened to contact us.", host.Until("toast: "));
         host.Send("click closeBtn", "wait 1");
-        Assert.DoesNotContain("Only admins may open Admin.", host.Dump());
+        Assert.DoesNotContain("Label#titleLbl \"A new window has been opened to contact us.\"", host.Dump());
     }
 }

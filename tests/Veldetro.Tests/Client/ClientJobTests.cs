@@ -245,6 +245,16 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void TheChordFinderOpensFromCreateMusicAndNamesTheChordOfTheHeldKeys()
+    {
+        using var host = new ClientHost(_server);
+        host.Send("click hamburgerBtn", "select list 4");
+        Assert.Equal("page: /create (CreateScreen)", host.Until("page: "));
+        host.Send("wait 1", "click create#piano-chord-finder", "wait 1", "key A3 on", "key C4 on", "key E4 on", "wait 1");
+        Assert.Contains("Label#chordLbl.h2 \"Am\"", host.Dump());
+    }
+
+    [Fact]
     public void ALessonIsBrowsedTakenStepByStepAndShownComplete()
     {
         using var host = new ClientHost(_server);

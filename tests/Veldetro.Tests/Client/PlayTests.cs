@@ -75,8 +75,8 @@ public partial class ClientJobTests
         Assert.Contains("Label#title \"G Major Scale\"", exercise);
         Assert.Contains("Label#nextText.h2 \"Next Up: Melody\"", exercise);
 
-        // leaving at the prompt quits the play; the sheet music's play button plays the song
-        host.Send("open sheet-music/ada-lindqvist/morning-steps", "wait 2");
+        // leaving at the prompt quits the play; the song is found from the side menu's Sheet Music by its artist, and its play button plays it
+        host.Send("click hamburgerBtn", "select list 3", "wait 1", "click sheet-music/ada-lindqvist", "wait 1", "click sheet-music/ada-lindqvist/morning-steps", "wait 2");
         Assert.Contains("Label#title.h1 \"Morning Steps\"", host.Dump());
         host.Send("click playBtn", "wait 3");
         var song = host.Dump();

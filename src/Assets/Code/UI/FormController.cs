@@ -87,7 +87,7 @@ namespace Lib.UI
             {
                 if (index >= _textFields.Count - 1)
                 {
-                    _onSubmit();
+                    if (IsEnabled) _onSubmit();
                 }
                 else
                 {

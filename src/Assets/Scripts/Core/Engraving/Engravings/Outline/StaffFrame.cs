@@ -60,6 +60,7 @@ namespace Veldetro.Core.Engraving.Engravings.Outline
                 if (!frame.WithinMeasureFrames.Any())
                 {
                     Options.Log.Warning("{frame} not within any measures", frame);
+                    continue;
                 }
 
                 if (frame.IsIndependent) continue;

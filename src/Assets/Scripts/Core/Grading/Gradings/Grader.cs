@@ -284,7 +284,7 @@ namespace Veldetro.Core.Grading.Gradings
 				{
 					ZContexts.Warning(Log, "[ATTEMPT] staves mismatch: local {local} -> server {server}", endedAttempt.Staves.Count, result.Attempt.Staves.Count);
 				}
-				for (var s = 0; s < endedAttempt.Staves.Count; s++)
+				for (var s = 0; s < Math.Min(endedAttempt.Staves.Count, result.Attempt.Staves.Count); s++)
 				{
 					if (!Grading.Graded.Grading.EqualGrade(endedAttempt.Staves[s], result.Attempt.Staves[s]))
 					{

@@ -156,6 +156,11 @@ public class MusicXmlImportTests
         Assert.Equal(("Für Elise", "Bagatelle", "beethoven"), (score.Title, score.Subtitle, score.ArtistSlug));
         Assert.Equal(new[] { (CreditType.Composer, "Beethoven", "beethoven"), (CreditType.Lyricist, "Ada Lindqvist", null), (CreditType.Year, "1820", null) },
             score.Credits.ArtistCredits.Select(c => (c.Type, c.Name, c.ArtistId)));
+
+        // a line of three roles credits each artist with the role named before them
+        xml = xml.Replace("words by Ada Lindqvist", "words by Ada Lindqvist, arranged by Clara Moss");
+        Assert.Equal(new[] { (CreditType.Composer, "Beethoven"), (CreditType.Lyricist, "Ada Lindqvist"), (CreditType.Arranger, "Clara Moss"), (CreditType.Year, "1820") },
+            MusicXmlSongs.ScoreFromMusicXml(TestContexts.Root(), Encoding.UTF8.GetBytes(xml)).Score.Credits.ArtistCredits.Select(c => (c.Type, c.Name)));
     }
 
     private static string Score(string measures) =>

@@ -96,7 +96,7 @@ namespace Veldetro.Core.Songs.SongCredits {
 
             var pair = names.Count % 2 == 0 ? names.Count : names.Count - 1;
 
-            for (int i = 0; i < pair; i += 2) {
+            for (int i = 0; i + 1 < pair; i++) {
                 var roleAndSingers = names[i + 1].Split(" ").ToList();
                 var nextType = type;
 
@@ -110,7 +110,8 @@ namespace Veldetro.Core.Songs.SongCredits {
 
                 var singers = string.Join(" ", roleAndSingers);
 
-                foreach (var singer in SplitEnglishList(names[i])) {
+                var roles = i == 0 ? SplitEnglishList(names[i]) : new List<string> { string.Empty };
+                foreach (var singer in roles) {
                     var t = singer.ToLowerInvariant();
                     creds.AddRange(AddArtistCredit(ParseCreditType(t) ?? type, singers));
                 }

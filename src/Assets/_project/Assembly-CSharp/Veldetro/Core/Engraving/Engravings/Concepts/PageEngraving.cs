@@ -84,7 +84,7 @@ internal class PageEngraving : ConceptEngraving {
 
     internal void SpaceRows() {
         float remainingY = AtY - Margins;
-        if (remainingY <= 0) return;
+        if (remainingY <= 0) { SetFinished(); return; }
         float distance = remainingY / (Rows.Count - 1);
 
         for (int i = 1; i < Rows.Count; i++) {

@@ -51,7 +51,7 @@ internal class ScorePartEngraving : ConceptEngraving {
             Bracket = PathEngraving.CurlyBracket(Context, bracketHeight, BeatNumber);
             Bracket.Position = new ZPoint(row.Indent - Bracket.Size.Width, partFrame.StavesBottom);
         }
-        else if (partFrame.StaffFrames.Count > 1) {
+        else if (partFrame.StaffFrames.Count == 1) {
             bracketHeight += Options.MeasureHeightAboveBelow;
             Bracket = PathEngraving.SquareBracket(Context, bracketHeight, BeatNumber);
             Bracket.Position = new ZPoint(row.Indent - Bracket.Size.Width / 2,

@@ -881,7 +881,7 @@ namespace Veldetro.Core.Xml.MusicXml
             var p = text.Split(':');
             if (!IZ.Core.Utils.StringUtils.IsNumeric(p[0]) && Enum.TryParse<SongSection>(p[0], out var section))
             {
-                var transpose = p.Length > 1 ? Bips.FromPercent(int.Parse(p[1])) : (short?) null;
+                var transpose = p.Length > 1 && int.TryParse(p[1], out var percent) ? Bips.FromPercent(percent) : (short?) null;
                 this.Import.AddSection(this.CurrentBeat + offset, section, transpose);
                 this.ApplySongSectionHeading(SongSections.ToHeading(section), offset);
                 return true;

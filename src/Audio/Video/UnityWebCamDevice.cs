@@ -55,6 +55,8 @@ namespace Audio.Video
         /// <summary>Copies the camera's current picture into the preview.</summary>
         public void UpdatePreview()
         {
+            if (Preview.width != _texture.width || Preview.height != _texture.height)
+                Preview.Reinitialize(_texture.width, _texture.height);
             Preview.SetPixels32(_texture.GetPixels32());
             Preview.Apply();
         }

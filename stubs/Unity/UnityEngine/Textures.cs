@@ -25,11 +25,12 @@ namespace UnityEngine
             _pixels = new Color32[width * height];
         }
 
-        internal void Resize(int w, int h)
+        public bool Reinitialize(int w, int h)
         {
             width = w;
             height = h;
             _pixels = new Color32[w * h];
+            return true;
         }
 
         public void SetPixel(int x, int y, Color color)
@@ -51,7 +52,7 @@ namespace UnityEngine
         public static bool LoadImage(this Texture2D tex, byte[] data)
         {
             if (data == null || data.Length < 24 || data[1] != 'P' || data[2] != 'N' || data[3] != 'G') return false;
-            tex.Resize((data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19],
+            tex.Reinitialize((data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19],
                 (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23]);
             return true;
         }

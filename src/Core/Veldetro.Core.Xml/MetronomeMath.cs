@@ -136,9 +136,9 @@ namespace Veldetro.Core.Xml
 
 			if (m.MetronomeNote.Count > 0 && string.Equals(m.MetronomeRelation?.Value, "equals", StringComparison.OrdinalIgnoreCase)) {
 				var (lhs, rhs) = SplitLhsRhs(BuildSegments(m.MetronomeNote));
-				if (rhs > 0) {
-					var bpm = (lastBpm * lastQuartersPerBeat) / rhs;
-					return (bpm, lhs);
+				if (lhs > 0) {
+					var bpm = (lastBpm * lastQuartersPerBeat) / lhs;
+					return (bpm, rhs);
 				}
 			}
 

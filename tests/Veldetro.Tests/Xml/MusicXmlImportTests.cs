@@ -137,11 +137,16 @@ public class MusicXmlImportTests
         var xml = Score(@"<measure number=""1""><attributes><divisions>2</divisions><time><beats>6</beats><beat-type>8</beat-type></time></attributes>"
                         + Metronome("quarter", "<beat-unit-dot/>", 60) + dottedHalf + "</measure>"
                         + @"<measure number=""2"">" + Metronome("half", "", 30) + dottedHalf + "</measure>"
-                        + @"<measure number=""3"">" + dottedHalf + "</measure>");
+                        + @"<measure number=""3"">" + dottedHalf + "</measure>"
+                        + @"<measure number=""4""><direction><direction-type><metronome><metronome-note><metronome-type>half</metronome-type></metronome-note>"
+                        + "<metronome-relation>equals</metronome-relation><metronome-note><metronome-type>quarter</metronome-type></metronome-note></metronome></direction-type></direction>"
+                        + dottedHalf + "</measure>");
         var part = MusicXmlSongs.ScoreFromMusicXml(TestContexts.Root(), Encoding.UTF8.GetBytes(xml)).Score.Parts[0];
 
         Assert.Equal((60d, 1.5d), (part.GetTempo(0).Bpm, part.GetTempo(0).Qpb));
         Assert.Equal((30d, 2d), (part.GetTempo(6).Bpm, part.GetTempo(6).Qpb));
+        // then half = quarter: the new quarter lasts as long as the old half (30 quarters a minute)
+        Assert.Equal((30d, 1d), (part.GetTempo(18).Bpm, part.GetTempo(18).Qpb));
         Assert.Equal(new[] { 2m, 5m, 8m }, new long[] { 6, 12, 18 }.Select(b => Math.Round(BeatToTime.GetTimeOfBeatNumber(part, b), 9)));
     }
 

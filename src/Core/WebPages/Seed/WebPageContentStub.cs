@@ -485,6 +485,7 @@ namespace Veldetro.Core.WebPages.Seed
 
             if (existing != null)
                 Sections.Remove(existing);
+            Sections.Add(section);
             section.WebPage = this;
             return section;
         }

@@ -76,6 +76,10 @@ internal class ShapeGroup : TransientObject, IConstrainedBeatSpan
             maxPos.X = Math.Min(maxPos.X, shape.Position.X);
             maxPos.Y = Math.Min(maxPos.Y, shape.Position.Y);
         }
+        if (Children.Count == 0 && Shapes.Count == 0)
+        {
+            maxPos = new ZPoint(0, 0);
+        }
         return new ZRect(Position.X + maxPos.X, Position.Y + maxPos.Y, size.Width - maxPos.X, size.Height - maxPos.Y);
     }
 

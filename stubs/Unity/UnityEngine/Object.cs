@@ -37,6 +37,9 @@ namespace UnityEngine
 
         public override int GetHashCode() => base.GetHashCode();
 
+        /// <summary>releases an asset made at run time (a texture, a sprite): it counts as null from then on</summary>
+        public static void Destroy(Object obj) => obj.IsDestroyed = true;
+
         /// <summary>the scene's game objects or components of a type (inactive ones too when asked)</summary>
         public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object =>
             PlayerLoop.GameObjects

@@ -60,6 +60,7 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
+        public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
@@ -76,7 +77,7 @@ namespace UnityEngine
         }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f) =>
-            new() { rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture?.name };
+            new() { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture?.name };
     }
 
     public enum TextureFormat

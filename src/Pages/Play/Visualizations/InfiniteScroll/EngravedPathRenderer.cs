@@ -14,6 +14,7 @@ namespace Pages.Play.Engraving {
     [RequireComponent(typeof(SpriteRenderer))]
     public class EngravedPathRenderer : TuneBehaviour, IEngravedPath {
         private SpriteRenderer _spriteRenderer;
+        private Sprite _engravedSprite;
 
         public EngravedPathRenderer Engrave(EngraverOptions opts, ZPath path) {
             if (_spriteRenderer == null) _spriteRenderer = GetComponent<SpriteRenderer>();
@@ -23,7 +24,12 @@ namespace Pages.Play.Engraving {
             _spriteRenderer.size = newSize;
  
 
-            _spriteRenderer.sprite = Rasterize(path);
+            if (_engravedSprite != null) {
+                Destroy(_engravedSprite.texture);
+                Destroy(_engravedSprite);
+            }
+            _engravedSprite = Rasterize(path);
+            _spriteRenderer.sprite = _engravedSprite;
             _spriteRenderer.color = EngravingStyles.ToZColor(opts.Style, opts.Grade).ToUnityColor();
 
             var rt = (RectTransform)transform;

@@ -18,7 +18,7 @@ namespace Audio.Wave.BassNet.Microphones
         private static readonly RECORDPROC RecordProc = OnData;
         private int _recordChannel;
         
-        private static readonly Queue<Tuple<byte[],int>> AudioQueue = new ();
+        private static readonly Queue<Tuple<byte[],int,int>> AudioQueue = new ();
         private static readonly object AudioLock = new object();
         
         public string Name => DeviceName;
@@ -104,7 +104,7 @@ namespace Audio.Wave.BassNet.Microphones
             // start the recording channel
             SampleRate = _manager.SampleRate;
             
-            _recordChannel = Bass.BASS_RecordStart(SampleRate, _numChannels >= 2 ? 2 : 1, BASSFlag.BASS_DEFAULT, RecordProc, System.IntPtr.Zero);
+            _recordChannel = Bass.BASS_RecordStart(SampleRate, _numChannels >= 2 ? 2 : 1, BASSFlag.BASS_DEFAULT, RecordProc, new System.IntPtr(Id));
             
             if(_recordChannel == 0) {
                 Bass.BASS_RecordFree();
@@ -129,7 +129,7 @@ namespace Audio.Wave.BassNet.Microphones
             Marshal.Copy(buffer, bytes, 0, length);
 
             lock (AudioLock) {
-                AudioQueue.Enqueue(new Tuple<byte[], int>(bytes, length));
+                AudioQueue.Enqueue(new Tuple<byte[], int, int>(bytes, length, user.ToInt32()));
             }
             
             return true;
@@ -137,8 +137,13 @@ namespace Audio.Wave.BassNet.Microphones
 
         public void Update() {
             lock (AudioLock) {
-                while (AudioQueue.Count > 0) {
+                var count = AudioQueue.Count;
+                while (count-- > 0) {
                     var t = AudioQueue.Dequeue();
+                    if (t.Item3 != Id) {
+                        AudioQueue.Enqueue(t);
+                        continue;
+                    }
                     var bytes = t.Item1;
                     var length = t.Item2;
                     

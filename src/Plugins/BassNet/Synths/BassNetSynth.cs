@@ -18,6 +18,7 @@ namespace Audio.Wave.BassNet.Synths
     {
         private BassNetSoundFont _soundFont;
         private GCHandle gcHandle;
+        private static readonly DSPPROC DspProc = OnDspData;
         public string SynthId { get; }
         public InstrumentSynthFile SynthFile { get; }
         public UnityEvent<float[]> OnPcmDataReceived { get; } = new UnityEvent<float[]>();
@@ -48,7 +49,7 @@ namespace Audio.Wave.BassNet.Synths
             }
             
             gcHandle = GCHandle.Alloc(this);
-            Bass.BASS_ChannelSetDSP(streamId, OnDspData, GCHandle.ToIntPtr(gcHandle), 0);
+            Bass.BASS_ChannelSetDSP(streamId, DspProc, GCHandle.ToIntPtr(gcHandle), 0);
 
             if (_soundFont.IsEx) {
                 if (!BassMidi.BASS_MIDI_StreamSetFonts(streamId, _soundFont.FontsEx, 1))

@@ -199,7 +199,10 @@ namespace Audio.Wave.BassNet.Synths
                 str.FreeStream();
             }
 
-            Bass.BASS_Free();
+            if (!(AudioVideo.Microphones is BassNetMicrophoneManager) && !(AudioVideo.Speakers is BassNetSpeakerManager))
+            {
+                Bass.BASS_Free();
+            }
         }
 
         public void Stop()

@@ -151,6 +151,9 @@ public partial class ClientJobTests : IClassFixture<ServerFixture>
         Assert.Contains("TemplateContainer#volumeMeter", microphone);
         host.Send("open account/webcams", "select webCams 1", "wait 1");
         Assert.Contains("Image#frame <Texture2D>", host.Dump());
+        // the chosen webcam is shown again when its page opens again
+        host.Send("open account/speakers", "open account/webcams", "wait 1");
+        Assert.Contains("Image#frame <Texture2D>", host.Dump());
         host.Send("select webCams 0", "wait 1");
         Assert.DoesNotContain("Image#frame <Texture2D>", host.Dump());
     }

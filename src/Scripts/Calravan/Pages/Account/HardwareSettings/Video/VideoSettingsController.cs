@@ -45,6 +45,7 @@ namespace Pages.Account.HardwareSettings.Video
                 return;
             }
             var device = _video.AllDevices.First(m => m.DeviceName == evt.newValue);
+            Tune.Me.Prefs.CurrentWebCam = evt.newValue;
             Start(device).Forget();
         }
 

@@ -55,7 +55,7 @@ namespace Components.Sliders
             set
             {
                 _min = value;
-                UpdateValue(_value, true);
+                UpdateValue(_value, false);
             }
         }
 
@@ -65,7 +65,7 @@ namespace Components.Sliders
             set
             {
                 _max = value;
-                UpdateValue(_value, true);
+                UpdateValue(_value, false);
             }
         }
 

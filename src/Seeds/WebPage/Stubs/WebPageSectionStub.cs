@@ -203,6 +203,7 @@ public class WebPageSectionStub : DataStubId<WebPageSection>
             Actions.Add(action);
         }
         action.Title = title;
+        action.Url = url;
         action.ActionType = type;
         action.Preview = preview;
         action.Section = this;

@@ -59,9 +59,17 @@ public abstract class TuneClientContext : ZRootContext, IServiceScopeFactory
     public async ZTask Startup(Installation install)
     {
         Install = install;
-        StartTaskTimer(nameof(Startup));
-        await ZTask.WhenAll(GetStartupTasks());
-        await ZTask.WhenAll(GetReadyTasks());
+        try
+        {
+            StartTaskTimer(nameof(Startup));
+            await ZTask.WhenAll(GetStartupTasks());
+            await ZTask.WhenAll(GetReadyTasks());
+        }
+        catch (Exception e)
+        {
+            _started.TrySetException(e);
+            throw;
+        }
         StopTaskTimer(nameof(Startup));
         _isStarted = true;
         _started.TrySetResult();

@@ -36,7 +36,8 @@ public static class FrameRectExtensions
 
             if (rects[i].IsBaseline)
             {
-                rects[i].Rect.Y = minY;
+                if (minY != float.MaxValue)
+                    rects[i].Rect.Y = minY;
                 placed.Add(i);
                 continue;
             }

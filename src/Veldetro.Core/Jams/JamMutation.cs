@@ -83,7 +83,11 @@ public class JamMutation : ZMutationBase
             var session = await LoadSession(Context, key, true);
             var member = RequireMember(session);
             var now = ZEnv.Now;
-            if (memberState == JamMemberState.Connected && member.MemberState != JamMemberState.Connected) member.ConnectedAt = now;
+            if (memberState == JamMemberState.Connected && member.MemberState != JamMemberState.Connected)
+            {
+                member.ConnectedAt = now;
+                member.DisconnectedAt = null;
+            }
             if (memberState is JamMemberState.Disconnected or JamMemberState.Left) Disconnect(member, now);
             member.MemberState = memberState;
             AddMessage(session, memberState == JamMemberState.Left ? JamMessageType.MemberLeft : JamMessageType.MemberUpdated, member);

@@ -36,6 +36,8 @@ namespace Veldetro.Core.Songs.Scores.Signatures
         {
             ClefSign.F => (NoteLetter.F, 3),
             ClefSign.C => (NoteLetter.C, 4),
+            ClefSign.Tab => (NoteLetter.F, 5),
+            ClefSign.Percussion or ClefSign.Jianpu or ClefSign.None => (NoteLetter.B, 4),
             _ => (NoteLetter.G, 4),
         };
 

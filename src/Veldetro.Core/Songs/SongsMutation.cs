@@ -60,8 +60,11 @@ public class SongsMutation : ZMutationBase
             await Context.Data.RemoveAsync(score);
             if (score.Song != null)
             {
+                var songId = score.SongId;
+                var others = await DataModelLoader.LoadDataModelsAsync(Context.QueryFor<Score>()
+                    .Filter(s => s.SongId == songId && s.Id != scoreId));
                 score.Song.Scores.Remove(score);
-                if (!score.Song.Scores.Any() && score.Song.UserId == score.UserId) await Context.Data.RemoveAsync(score.Song);
+                if (!others.Any() && score.Song.UserId == score.UserId) await Context.Data.RemoveAsync(score.Song);
             }
             ZContexts.Information(Log, "[SCORE] deleted {score}", score);
             return score;
@@ -89,6 +92,8 @@ public class SongsMutation : ZMutationBase
         if (args != null) score.License = args.License;
 
         var song = args?.SongId == null ? null : await DataModelLoader.LoadRequiredModelId<Song>(Context, args.SongId);
+        if (song?.UserId != null && song.UserId != user.Id && Context.CurrentIdentity.Role < ZUserRole.Admin)
+            throw new ZUnauthorizedException($"{song} does not belong to {user.Id}", Context);
         song ??= new Song
         {
             Context = Context, Id = score.Id, Title = score.Title, License = score.License, User = user, UserId = user.Id, CreatedAt = ZEnv.Now,

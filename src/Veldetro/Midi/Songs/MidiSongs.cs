@@ -55,15 +55,13 @@ namespace Veldetro.Midi.Songs
             midiEvents.Sort((a, b) => (a.Item1 * 10 + a.Item2.GetSortOrder()).CompareTo(b.Item1 * 10 + b.Item2.GetSortOrder()));
 
             var lastTime = 0L;
-            MidiEvent lastEvent = null;
                 
             foreach (var midiEvent in midiEvents)
             {
-                if (lastEvent != null) midiEvent.Item2.DeltaTime = midiEvent.Item1 - lastTime;
+                midiEvent.Item2.DeltaTime = midiEvent.Item1 - lastTime;
                 trackChunk.Events.Add(midiEvent.Item2);
                     
                 lastTime = midiEvent.Item1;
-                lastEvent = midiEvent.Item2;
             }
 
             return trackChunk;

@@ -110,7 +110,7 @@ namespace Veldetro.Core.Grading.PracticePlanning
 
 		public static UserScoreHistory ForAttempt(GradedAttempt attempt, TuneUser user)
 		{
-			return new UserScoreHistory(attempt, attempt.Options.PlayableIndex, user, Graded.Grading.GetSecondsPlayed(attempt), new GradedMark[0]);
+			return new UserScoreHistory(attempt, attempt.Options.PlayableIndex, user, Graded.Grading.GetSecondsPlayed(attempt), attempt.AllMarks.ToArray());
 		}
 
 		public static List<UserScoreHistory> ForAttemptedChunks(GradedAttempt attempt, TuneUser user)

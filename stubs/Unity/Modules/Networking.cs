@@ -217,12 +217,12 @@ namespace UnityEngine.Networking
 
     public class MultipartFormFileSection : IMultipartFormSection
     {
-        public MultipartFormFileSection(string name, string data, Encoding dataEncoding, string fileName)
+        public MultipartFormFileSection(string name, byte[] data, string fileName, string contentType)
         {
             sectionName = name;
-            sectionData = dataEncoding.GetBytes(data);
+            sectionData = data;
             this.fileName = fileName ?? "file.dat";
-            contentType = "text/plain; charset=" + dataEncoding.WebName;
+            this.contentType = contentType ?? "application/octet-stream";
         }
 
         public string sectionName { get; }

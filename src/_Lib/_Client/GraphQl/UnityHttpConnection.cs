@@ -51,7 +51,7 @@ namespace Lib.GraphQl
 			string url = Context.App.Gql;
 
 			// Prepare multipart form
-			var bytes = Encoding.ASCII.GetBytes(jsonData);
+			var bytes = Encoding.UTF8.GetBytes(jsonData);
 			formData.Add(new MultipartFormDataSection("operations", bytes));
 			formData.Add(new MultipartFormDataSection("map",
 				fileUploads.Any() ? "{ \"0\": [\"variables.file\"] }" : "{ }"));
@@ -61,14 +61,16 @@ namespace Lib.GraphQl
 				for (int i = 0; i < fileUploads.Count; i++)
 				{
 					var up = fileUploads[i];
+					var ms = new MemoryStream();
+					await up.OpenReadStream().CopyToAsync(ms);
 					formData.Add(new MultipartFormFileSection(i.ToString(),
-						await new StreamReader(up.OpenReadStream()).ReadToEndAsync(),
-						Encoding.UTF8,
-						up.Name));
+						ms.ToArray(),
+						up.Name,
+						null));
 				}
 			}
 
-			var request = UnityWebRequest.Post(url, formData, UnityWebRequest.GenerateBoundary());
+			using var request = UnityWebRequest.Post(url, formData, UnityWebRequest.GenerateBoundary());
 			var headers = ZQueries.GetHeaders(Context, null);
 			foreach (var key in headers.Keys)
 			{

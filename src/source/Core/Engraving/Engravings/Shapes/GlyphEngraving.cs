@@ -44,7 +44,11 @@ namespace Veldetro.Core.Engraving.Engravings.Shapes
             );
                     
             for (int d = 0; d < count; d++) {
-                result.Add(new GlyphEngraving(engraver, GlyphName.NoteDot, position, EngravingStyle.NoteDot, beat, dur));
+                var dotPosition = new ZPoint(
+                    position.X + d*(GlyphNames.GetZSize(GlyphName.NoteDot, scale: engraver.Options.Scale).Width + 10f*engraver.Options.Scale),
+                    position.Y
+                );
+                result.Add(new GlyphEngraving(engraver, GlyphName.NoteDot, dotPosition, EngravingStyle.NoteDot, beat, dur));
             }
 
             return result;

@@ -170,6 +170,7 @@ public class AuthMutation : ZMutationBase
         Result<List<LogEntry>>(nameof(SubmitLogFile), async _ =>
         {
             var contents = Encoding.UTF8.GetBytes(text ?? "");
+            if ($"{clientId}/{fileName}".Split('/', '\\').Contains("..")) throw new ArgumentException($"Log file '{fileName}' is not allowed");
             await DataFile.UpsertContents(Context, $"logs/{clientId}/{fileName}", contents);
             var userId = ZContexts.CurrentUserId(Context);
             var entries = new List<LogEntry>();

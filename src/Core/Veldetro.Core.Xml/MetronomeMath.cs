@@ -13,20 +13,20 @@ namespace Veldetro.Core.Xml
 	{
 		static double QuartersFromMetronomeNote(MetronomeNote n)
 		{
-			var dotganCount      = n.MetronomeDot?.Count ?? 0;
+			var dotCount      = n.MetronomeDot?.Count ?? 0;
 			var primaryQuarters = BeatFragments.GetQuarterNoteCount(
 				BeatFragments.FromString(n.MetronomeType.Value),
-				dotganCount);
+				dotCount);
 			var multiplier = 1.0;
 			if (n.MetronomeTuplet != null) {
 				var actual = (int)n.MetronomeTuplet.ActualNotes.Value;
 				var normal = n.MetronomeTuplet.NormalNotes.Value;
 				var normalStr = n.MetronomeTuplet.NormalType?.Value ?? n.MetronomeType.Value;
-				var normalDotgans = n.MetronomeTuplet.NormalDot?.Count ?? 0;
-				var normalQuarters = BeatFragments.GetQuarterNoteCount(BeatFragments.FromString(normalStr), normalDotgans);
-				var primaryDotgans      = n.MetronomeDot?.Count ?? 0;
+				var normalDots = n.MetronomeTuplet.NormalDot?.Count ?? 0;
+				var normalQuarters = BeatFragments.GetQuarterNoteCount(BeatFragments.FromString(normalStr), normalDots);
+				var primaryDots      = n.MetronomeDot?.Count ?? 0;
 				var primaryFragment = BeatFragments.FromString(n.MetronomeType.Value);
-				var primaryRaw = BeatFragments.GetQuarterNoteCount(primaryFragment, primaryDotgans);
+				var primaryRaw = BeatFragments.GetQuarterNoteCount(primaryFragment, primaryDots);
 				multiplier = ((int)normal * normalQuarters) / (actual * primaryRaw);
 			}
 
@@ -112,10 +112,10 @@ namespace Veldetro.Core.Xml
 
 		static double BeatUnitToQuarters(Metronome m)
 		{
-			var dotganCount = m.BeatUnitDot?.Count ?? 0;
+			var dotCount = m.BeatUnitDot?.Count ?? 0;
 			var q = BeatFragments.GetQuarterNoteCount(
 				BeatFragments.FromString(m.BeatUnit.Value),
-				dotganCount);
+				dotCount);
 			foreach (var bt in m.BeatUnitTied)
 			{
 				q += BeatFragments.GetQuarterNoteCount(BeatFragments.FromString(bt.BeatUnit.Value), bt.BeatUnitDot!.Count);

@@ -18,7 +18,7 @@ namespace Veldetro.Core.Types.Objects
 				"displayText", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -42,7 +42,7 @@ namespace Veldetro.Core.Types.Objects
 				"typeName", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -66,7 +66,7 @@ namespace Veldetro.Core.Types.Objects
 				"discriminator", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -94,7 +94,7 @@ namespace Veldetro.Core.Types.Objects
 				"subType", // ExternalName
 				typeof(uint), // Type
 				0, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -122,7 +122,7 @@ namespace Veldetro.Core.Types.Objects
 				"staffIds", // ExternalName
 				typeof(List<ushort>), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -150,7 +150,7 @@ namespace Veldetro.Core.Types.Objects
 				"staves", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -178,7 +178,7 @@ namespace Veldetro.Core.Types.Objects
 				"beatNumber", // ExternalName
 				typeof(long), // Type
 				0, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -206,7 +206,7 @@ namespace Veldetro.Core.Types.Objects
 				"beatDuration", // ExternalName
 				typeof(long), // Type
 				0, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -234,7 +234,7 @@ namespace Veldetro.Core.Types.Objects
 				"number", // ExternalName
 				typeof(uint?), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -262,7 +262,7 @@ namespace Veldetro.Core.Types.Objects
 				"flags", // ExternalName
 				typeof(SpanFlag), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -291,7 +291,7 @@ namespace Veldetro.Core.Types.Objects
 				"flagVal", // ExternalName
 				typeof(ulong), // Type
 				0, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -319,7 +319,7 @@ namespace Veldetro.Core.Types.Objects
 				"text", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -347,7 +347,7 @@ namespace Veldetro.Core.Types.Objects
 				"color", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -375,7 +375,7 @@ namespace Veldetro.Core.Types.Objects
 				"voice", // ExternalName
 				typeof(ushort?), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -403,7 +403,7 @@ namespace Veldetro.Core.Types.Objects
 				"val1", // ExternalName
 				typeof(long?), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -431,7 +431,7 @@ namespace Veldetro.Core.Types.Objects
 				"val2", // ExternalName
 				typeof(long?), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -459,7 +459,7 @@ namespace Veldetro.Core.Types.Objects
 				"startId", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -487,7 +487,7 @@ namespace Veldetro.Core.Types.Objects
 				"stopId", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -515,7 +515,7 @@ namespace Veldetro.Core.Types.Objects
 				"fontFace", // ExternalName
 				typeof(EngravingFontFace), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -539,7 +539,7 @@ namespace Veldetro.Core.Types.Objects
 				"id", // ExternalName
 				typeof(long), // Type
 				0, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -567,7 +567,7 @@ namespace Veldetro.Core.Types.Objects
 				"scorePartId", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>{"Full"}, // Showins
+				new HashSet<string>{"Full"}, // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -595,7 +595,7 @@ namespace Veldetro.Core.Types.Objects
 				"scorePart", // ExternalName
 				typeof(ScorePart), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -625,7 +625,7 @@ namespace Veldetro.Core.Types.Objects
 				"scorePartScoreId", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>{"Full"}, // Showins
+				new HashSet<string>{"Full"}, // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -653,7 +653,7 @@ namespace Veldetro.Core.Types.Objects
 				"scorePartScore", // ExternalName
 				typeof(Score), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -683,7 +683,7 @@ namespace Veldetro.Core.Types.Objects
 				"parentUuid", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>{"Full"}, // Showins
+				new HashSet<string>{"Full"}, // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -711,7 +711,7 @@ namespace Veldetro.Core.Types.Objects
 				"keyId", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				true // IsOptional
 			)
@@ -735,7 +735,7 @@ namespace Veldetro.Core.Types.Objects
 				"itemId", // ExternalName
 				typeof(long), // Type
 				0, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -759,7 +759,7 @@ namespace Veldetro.Core.Types.Objects
 				"uuid", // ExternalName
 				typeof(string), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -783,7 +783,7 @@ namespace Veldetro.Core.Types.Objects
 				"eventProperties", // ExternalName
 				typeof(Dictionary<string,object>), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -807,7 +807,7 @@ namespace Veldetro.Core.Types.Objects
 				"eventTags", // ExternalName
 				typeof(Dictionary<string,object>), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -831,7 +831,7 @@ namespace Veldetro.Core.Types.Objects
 				"log", // ExternalName
 				typeof(IZLogger), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)
@@ -855,7 +855,7 @@ namespace Veldetro.Core.Types.Objects
 				"context", // ExternalName
 				typeof(IZContext), // Type
 				null, // DefaultValue
-				new HashSet<string>(), // Showins
+				new HashSet<string>(), // AllowedPermissions
 				null, // ApiAuthorize
 				false // IsOptional
 			)

@@ -217,10 +217,10 @@ internal class MarkEngraving : ConceptEngraving, IBeatSpan
         {
             var top = Notes.Min(n => n.Position.Y);
             var bottom = Notes.Max(n => n.Position.Y + n.Size.Height);
-            var blep = new GlyphEngraving(Engraver, GlyphName.Arpeggio, new ZPoint(-leftAnnotations, 0), EngravingStyle.OtherAnnotation, BeatNumber, BeatDuration);
-            blep.Position.Y = (top + (bottom - top) / 2) - blep.Size.Height / 2;
-            GlyphAnnotations.Add(blep);
-            leftAnnotations -= blep.Size.Width;
+            var arpeggio = new GlyphEngraving(Engraver, GlyphName.Arpeggio, new ZPoint(-leftAnnotations, 0), EngravingStyle.OtherAnnotation, BeatNumber, BeatDuration);
+            arpeggio.Position.Y = (top + (bottom - top) / 2) - arpeggio.Size.Height / 2;
+            GlyphAnnotations.Add(arpeggio);
+            leftAnnotations -= arpeggio.Size.Width;
         }
 
         foreach (var ann in MarkFrame.AnnotationFrames)

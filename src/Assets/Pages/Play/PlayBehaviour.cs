@@ -107,12 +107,12 @@ namespace Pages.Play
         }
 
         public UniTask<bool> PlayPlayable(
-            IPlayBehaviourDelegate delly,
+            IPlayBehaviourDelegate del,
             string playableId,
             InstrumentType instrumentType = InstrumentType.Piano)
         {
             return
-                PlayScorePart(delly, async state =>
+                PlayScorePart(del, async state =>
                     {
                         if (string.IsNullOrWhiteSpace(playableId))
                         {
@@ -141,13 +141,13 @@ namespace Pages.Play
         }
 
         public UniTask<bool> PlayChallenge(
-            IPlayBehaviourDelegate delly,
+            IPlayBehaviourDelegate del,
             params LessonChallenge[] challenges
         )
         {
             return
                 PlayScorePart(
-                    delly,
+                    del,
                     async state => await new TrainingSession(state)
                         .AddLessonChallenges(challenges),
                     challenges.First().InstrumentType
@@ -155,13 +155,13 @@ namespace Pages.Play
         }
 
         public UniTask<bool> PlaySheetMusic(
-            IPlayBehaviourDelegate delly,
+            IPlayBehaviourDelegate del,
             string artistId,
             string scoreSlug,
             InstrumentType instrumentType = InstrumentType.Piano
         )
         {
-            return PlayScorePart(delly, async state =>
+            return PlayScorePart(del, async state =>
                 {
                     var session = new TrainingSession(state);
                     var score = await Tune.Me.Cache.LoadSheetMusic(artistId, scoreSlug);
@@ -172,19 +172,19 @@ namespace Pages.Play
         }
 
         public UniTask<bool> PlayScore(
-            IPlayBehaviourDelegate delly,
+            IPlayBehaviourDelegate del,
             Score score,
             InstrumentType instrumentType = InstrumentType.Piano
         )
         {
-            return PlayScorePart(delly, state =>
+            return PlayScorePart(del, state =>
                 UniTask.FromResult(new TrainingSession(state).WithScore(score)),
                 instrumentType
             );
         }
 
         private async UniTask<bool> PlayScorePart(
-            IPlayBehaviourDelegate delly,
+            IPlayBehaviourDelegate del,
             Func<UserTrainingState, UniTask<TrainingSession>> train,
             InstrumentType instrumentType
         )
@@ -200,7 +200,7 @@ namespace Pages.Play
                     .GetInstrumentTrainingState(instrumentType);
                 if (state == null)
                 {
-                    SetPlayEnded(delly);
+                    SetPlayEnded(del);
                     return false;
                 }
 
@@ -210,18 +210,18 @@ namespace Pages.Play
             {
                 Log.Error(e, "[PLAY] score part ended due to exception");
                 _appFlow.Toasts.ShowError("Play", e.Message);
-                SetPlayEnded(delly);
+                SetPlayEnded(del);
                 return false;
             }
 
-            return await Train(delly, trainer);
+            return await Train(del, trainer);
         }
 
-        private void SetPlayEnded(IPlayBehaviourDelegate delly)
+        private void SetPlayEnded(IPlayBehaviourDelegate del)
         {
             Log.Information("[PLAY] play ended; hiding...");
             _appFlow.VirtualKeyboard.Close();
-            delly?.OnPlayFinished();
+            del?.OnPlayFinished();
             _grader = null;
             _trainingSession = null;
             CurrentTrainer = null;
@@ -256,7 +256,7 @@ namespace Pages.Play
         }
 
         private async UniTask<bool> Train(
-            IPlayBehaviourDelegate delly,
+            IPlayBehaviourDelegate del,
             TrainingSession trainingSession,
             IRecordingInputDevice inst = null)
         {
@@ -309,7 +309,7 @@ namespace Pages.Play
                         break;
                     }
 
-                    delly?.OnBeginningToPlay(CurrentTrainer);
+                    del?.OnBeginningToPlay(CurrentTrainer);
                     _loadingScreen.SetLoadingText("Saving...");
 
                     take = await CurrentTrainer.UserState.BeginScore(
@@ -338,7 +338,7 @@ namespace Pages.Play
             }
             finally
             {
-                SetPlayEnded(delly);
+                SetPlayEnded(del);
             }
 
             Log.Information("[PLAY] training ended");

@@ -18,11 +18,11 @@ namespace Pages.Play.MusicLib
         private readonly SearchMusicFormController _searchController;
         private UploadMusicController _uploadMusicController;
         private List<Score> _myScores = new();
-        private IPlayBehaviourDelegate _delly;
+        private IPlayBehaviourDelegate _del;
 
-        public MyMusicController(IPlayBehaviourDelegate delly, VisualElement root) : base(delly.Context, root)
+        public MyMusicController(IPlayBehaviourDelegate del, VisualElement root) : base(del.Context, root)
         {
-            _delly = delly;
+            _del = del;
             _uploadMusicController = AddController(new UploadMusicController(this, Q<Button>("uploadStartBtn")));
             _listController = AddController(new ScoreListController(Context, Q<ListView>("scoreList"), OnSelectedScore));
             _searchController = AddController(new SearchMusicFormController(Context, Root, OnSearching));
@@ -48,7 +48,7 @@ namespace Pages.Play.MusicLib
         private async UniTask PlayScore(Score score)
         {
             score = await ZContexts.BeginRequest<SongsQuery>(Context).GetScore(score.Id).Execute(ApiFormat.Score);
-            await Tune.AppFlow.Play.PlayScore(_delly, score, InstrumentType.Piano);
+            await Tune.AppFlow.Play.PlayScore(_del, score, InstrumentType.Piano);
         }
 
         private void OnSelectedScore(Score score)

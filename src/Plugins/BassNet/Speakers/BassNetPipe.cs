@@ -30,7 +30,7 @@ namespace Audio.Wave.BassNet.Speakers {
             samples = AudioBuffer.ConvertStream(samples, numInputChannels, NumChannels, sampleRate, SampleRate);
             var length = samples.Length * 4;
             
-            // pin samples arrah
+            // pin samples array
             GCHandle pinnedArray = GCHandle.Alloc(samples, GCHandleType.Pinned);
             System.IntPtr pointer = pinnedArray.AddrOfPinnedObject();
 

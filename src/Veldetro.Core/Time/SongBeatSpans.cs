@@ -32,7 +32,7 @@ namespace Veldetro.Core.Time
             if (range == null) return true;
             if (span.ConstrainOnset)
                 return range.ContainsBeatNumber(span.BeatNumber) || (range.BeatDuration == 0 && range.BeatNumber == span.BeatNumber);
-            return range.ContainsBeatNumber((IBeatSpan) span);
+            return range.ContainsBeatNumber(span);
         }
     }
 }

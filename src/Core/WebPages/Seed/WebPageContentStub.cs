@@ -224,7 +224,7 @@ namespace Veldetro.Core.WebPages.Seed
                 }
                 else
                 {
-                    ZContexts.Warning(((IHaveLogger) context).Log, "[PAGE] {id} has no preview", id);
+                    ZContexts.Warning(context.Log, "[PAGE] {id} has no preview", id);
                 }
             }
         }
@@ -340,7 +340,7 @@ namespace Veldetro.Core.WebPages.Seed
                 var main = parts[0].Trim();
                 if (!main.StartsWith("#"))
                 {
-                    ZContexts.Information(((IHaveLogger) context).Log, "[PART] {id} = {o}", section.PageId, order);
+                    ZContexts.Information(context.Log, "[PART] {id} = {o}", section.PageId, order);
                     if (i == 0)
                     {
                         order = section.Order + 1;

@@ -639,7 +639,7 @@ namespace Veldetro.Core.Grading.Gradings
 				await StartAttempt(next, "Restart Attempt");
 			}
 		}
-		private long MaxBeatsPerDraw => CurrentAttempt?.Timer.CurrentTempo.Divisions < 1 ? 1 : (long)(CurrentAttempt?.Timer.CurrentTempo.Divisions ?? 1);
+		private long MaxBeatsPerDraw => CurrentAttempt?.Timer.CurrentTempo.Divisions < 1 ? 1 : (CurrentAttempt?.Timer.CurrentTempo.Divisions ?? 1);
 
 		private void QueueBeatDraw(long min, long max)
 		{

@@ -10,7 +10,7 @@ namespace Veldetro.Core.Grading.PracticePlanning
 	{
 		public static string? GetScorePartUuid(this IUserScoreHistory history) => ModelId.CreateChildId(history.ScorePartScoreId, history.ScorePartId.ToString());
 
-		public static string? GetScoreSegmentUuid(this IUserScoreHistory history) => history.PlayableIndex < 0 ? ModelId.CreateChildId(history.GetScorePartUuid(), (Math.Abs(history.PlayableIndex) - 1).ToString()) : (string?) null;
+		public static string? GetScoreSegmentUuid(this IUserScoreHistory history) => history.PlayableIndex < 0 ? ModelId.CreateChildId(history.GetScorePartUuid(), (Math.Abs(history.PlayableIndex) - 1).ToString()) : null;
 
 		public static string GetPlayableUuid(this IUserScoreHistory history) => PlayableIdentifier.GetPlayableUuid(history.ScorePartScoreId, history.ScorePartId, history.PlayableIndex);
 

@@ -50,7 +50,7 @@ namespace Veldetro.Core.Grading.PracticePlanning
 				_children.AddRange(attempt.GradedChildren);
 			}
 
-			((IGradedObject) this).RollupChildren();
+			RollupChildren();
 		}
 
 		[MaxLength(255), ForeignKey(nameof(User))]
@@ -98,7 +98,7 @@ namespace Veldetro.Core.Grading.PracticePlanning
 
 		public override void RollupRange(IScoreTimeRange timeRange = null)
 		{
-			((IGradedObject) this).RollupChildren(timeRange);
+			RollupChildren(timeRange);
 		}
 
 		public override string ToString() => $"<Outcome={Outcome} {Skill} score={Score} dur={MinutesPlayed}min />";

@@ -985,7 +985,7 @@ namespace Veldetro.Core.Xml.MusicXml
 
             if (fifths != null)
             {
-                ks = new(CircleOfFifths.GetNoteProperNameByFifths((int) fifths.Value, mode), mode);
+                ks = new(CircleOfFifths.GetNoteProperNameByFifths(fifths.Value, mode), mode);
             }
             else if (step != null)
             {

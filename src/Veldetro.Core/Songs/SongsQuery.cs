@@ -27,12 +27,11 @@ public class SongsQuery : ZQueryBase
             var genres = (searchArgs?.Genres ?? new List<MusicGenre>()).Aggregate(0ul, (g, x) => g | (ulong)x);
             var classes = searchArgs?.Classifications ?? new List<SongClassification>();
             var uid = ZContexts.CurrentUserId(Context);
-            var songs = await DataModelLoader.LoadDataModelsAsync(Context.QueryFor<Song>()
+            return await DataModelLoader.LoadDataModelsAsync(Context.QueryFor<Song>()
                 .Filter(s => s.DeletedAt == null && (s.UserId == null || s.UserId == uid))
                 .Filter(s => songIds.Contains(s.Id) || (string.IsNullOrEmpty(words) || s.Title.ToLower().Contains(words))
                     && (genres == 0 || (s.GenreVal & genres) != 0) && (!classes.Any() || classes.Contains(s.Classification)))
                 .OrderBy(s => s.Title));
-            return songs;
         }, searchArgs);
 
     public IZResult<List<Score>> SearchScores(SearchSongsArgs searchArgs) =>

@@ -79,8 +79,7 @@ public class WebPageSectionStub : DataStubId<WebPageSection>
     public void LoadActions(IZContext context, string fp)
     {
         if (!File.Exists(fp)) return;
-        var actions = ZJson.DeserializeObject<List<WebPageActionStub>>(context, File.ReadAllText(fp));
-        Actions= actions;
+        Actions = ZJson.DeserializeObject<List<WebPageActionStub>>(context, File.ReadAllText(fp));
     }
     public List<WebPageActionStub> Actions { get; private set; } = new List<WebPageActionStub>();
 

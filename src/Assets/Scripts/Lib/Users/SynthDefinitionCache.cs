@@ -27,9 +27,8 @@ namespace Lib.Users
 
         private async UniTask LoadPublicSynths()
         {
-            var pubs = await Context.App.Storage.Assets.GetResourceFromServer<List<InstrumentSynthesizer>>(
+            PublicSynthesizers = await Context.App.Storage.Assets.GetResourceFromServer<List<InstrumentSynthesizer>>(
                 SynthSeed.SynthPublicCatalogJsonResourcePath);
-            PublicSynthesizers = pubs;
             _synthsLoaded = true;
             _userManager.Cache.PublicSynths = PublicSynthesizers;
         }

@@ -71,8 +71,7 @@ namespace Pages.Play.Engraving {
             tex.Apply();
 
             // Create a sprite from it
-            var sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.0f, 0.0f));
-            return sprite;
+            return Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.0f, 0.0f));
         }
 
         private static void RasterizePolygon(IEnumerable<ZPoint> points, Texture2D tex, ZRect bounds) {

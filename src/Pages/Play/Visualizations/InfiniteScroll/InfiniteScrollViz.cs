@@ -44,8 +44,7 @@ namespace Pages.Play.InfiniteScroll {
 
             var isRoot = parentContainer == null;
             MonoBehaviour parent = isRoot ? MusicContainer : parentContainer as MusicRenderer;
-            var engraver = parent;
-            return engraver.SpawnPooledObject<MusicRenderer>(uuid, mr => {
+            return parent.SpawnPooledObject<MusicRenderer>(uuid, mr => {
                 mr.Style = style;
                 mr.Grade = grade;
                 mr.BeatRange = range;

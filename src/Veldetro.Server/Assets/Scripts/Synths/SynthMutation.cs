@@ -16,8 +16,7 @@ public class SynthMutation : ZMutationBase
         {
             var instrument = await DataModelLoader.LoadRequiredModelId<UserInstrument>(Context, instrumentId);
             instrument.EnsureOwnership(Context.CurrentIdentity);
-            var synth = await DataModelLoader.LoadRequiredModelId<InstrumentSynthesizer>(Context, synthId);
-            instrument.Synthesizer = synth;
+            instrument.Synthesizer = await DataModelLoader.LoadRequiredModelId<InstrumentSynthesizer>(Context, synthId);
             instrument.SynthesizerId = synthId;
             return instrument;
         }, instrumentId, synthId);

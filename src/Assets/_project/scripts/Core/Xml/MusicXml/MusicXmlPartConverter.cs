@@ -101,8 +101,7 @@ namespace Veldetro.Core.Xml.MusicXml
                     ? null
                     : GetNoteValueAlter(harmony.Bass.BassStep.Value, harmony.Bass.BassAlter?.Value);
                 var interval = MusicIntervals.FromName(kind, null);
-                var beat = this.CurrentBeat;
-                var key = this.ScorePart.GetKeySignature(beat);
+                var key = this.ScorePart.GetKeySignature(this.CurrentBeat);
                 if (root is null && bass is null)
                 {
                     this.Import.AddWarning("Harmony", "Neither root nor bass provided");

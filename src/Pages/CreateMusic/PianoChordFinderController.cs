@@ -81,10 +81,10 @@ namespace Pages.CreateMusic
             if (names.Count < 2) return null;
             foreach (var root in names)
             {
-                var intervals = names.Select(n => ((int)n - (int)root + 12) % 12).ToHashSet();
+                var intervals = names.Select(n => ((int)n - (int)root + NoteNames.Count) % NoteNames.Count).ToHashSet();
                 foreach (var quality in Enum.GetValues<ChordQuality>().Where(q => q != ChordQuality.None))
                 {
-                    var semitones = ChordQualities.ToMusicIntervals(quality).FirstOrDefault()?.Semitones.Select(s => s % 12).ToHashSet();
+                    var semitones = ChordQualities.ToMusicIntervals(quality).FirstOrDefault()?.Semitones.Select(s => s % NoteNames.Count).ToHashSet();
                     if (semitones != null && semitones.SetEquals(intervals))
                         return NoteNames.ToNoteString(root) + quality.ToSymbol();
                 }

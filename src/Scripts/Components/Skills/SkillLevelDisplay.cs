@@ -22,27 +22,27 @@ namespace Components.Skills
                 return 1;
             }
 
-            if ((int) level <= 0)
+            if (level <= SkillLevel.TotalBeginner)
             {
                 return 2;
             }
 
-            if ((int) level < 4)
+            if (level < SkillLevel.UpperIntermediate)
             {
                 return 3;
             }
 
-            if ((int) level <= 5)
+            if (level <= SkillLevel.Advanced)
             {
                 return 4;
             }
 
-            if ((int) level <= 6)
+            if (level <= SkillLevel.Expert)
             {
                 return 5;
             }
 
-            if ((int) level <= 7)
+            if (level <= SkillLevel.Master)
             {
                 return 6;
             }

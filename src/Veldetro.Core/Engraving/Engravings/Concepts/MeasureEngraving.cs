@@ -141,7 +141,7 @@ internal class MeasureEngraving : ConceptEngraving, IBeatSpan
     {
         for (var line = 0; line < StaffLineCount; line++)
         {
-            var y = Outline.GetStepY(2 * line + 1);
+            var y = Outline.GetStepY(ClefSigns.StepsPerLine * line + 1);
             Lines.Add(new LineEngraving(Context, $"staff{line}", new ZPoint(0, y), new ZPoint(MeasureSize.Width, y),
                 EngravingStyle.Staff, BeatNumber, BeatDuration));
         }

@@ -28,7 +28,7 @@ namespace Veldetro.Core.Songs.Scores.Signatures
         public bool Doubled { get; }
 
         /// <summary>Semitones from the written to the sounding pitch.</summary>
-        public int Semitones => Chromatic + OctaveChange * 12;
+        public int Semitones => Chromatic + OctaveChange * Sounds.Notes.NoteNames.Count;
 
         public long Value => (ushort) (short) Chromatic | ((long) (ushort) (short) Diatonic << 16)
                              | ((long) (ushort) (short) OctaveChange << 32) | ((Doubled ? 1L : 0L) << 48);

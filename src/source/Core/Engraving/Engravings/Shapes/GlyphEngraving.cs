@@ -64,7 +64,7 @@ namespace Veldetro.Core.Engraving.Engravings.Shapes
                     
 
             var pos = new ZPoint(xPos, yPos);
-            var engraving = new GlyphEngraving(engraver, (GlyphName) (512 + num), pos, EngravingStyle.Time, measureEngraving.Measure.BeatNumber, 0);
+            var engraving = new GlyphEngraving(engraver, GlyphName.Number0 + num, pos, EngravingStyle.Time, measureEngraving.Measure.BeatNumber, 0);
             measureEngraving.Glyphs.Add(engraving);
         }
     

@@ -28,7 +28,7 @@ namespace Audio.Wave.BassNet.Microphones
 
         public void OnMicrophoneDataReceived(BassNetMicrophone microphone, byte[] data) {
             CreatePipeBack();
-            OnDataReceived.Invoke(microphone, data, 2);
+            OnDataReceived.Invoke(microphone, data, microphone.NumChannels);
         }
 
         protected override BASS_DEVICEINFO GetDeviceInfo(int i) {

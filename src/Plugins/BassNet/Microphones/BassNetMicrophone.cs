@@ -34,6 +34,8 @@ namespace Audio.Wave.BassNet.Microphones
         private ushort _numChannels;
 
         public int SampleRate { get; private set; }
+
+        public int NumChannels => _numChannels >= 2 ? 2 : 1;
         
         public bool IsRecording => _recordChannel != 0;
 
@@ -104,7 +106,7 @@ namespace Audio.Wave.BassNet.Microphones
             // start the recording channel
             SampleRate = _manager.SampleRate;
             
-            _recordChannel = Bass.BASS_RecordStart(SampleRate, _numChannels >= 2 ? 2 : 1, BASSFlag.BASS_DEFAULT, RecordProc, new System.IntPtr(Id));
+            _recordChannel = Bass.BASS_RecordStart(SampleRate, NumChannels, BASSFlag.BASS_DEFAULT, RecordProc, new System.IntPtr(Id));
             
             if(_recordChannel == 0) {
                 Bass.BASS_RecordFree();

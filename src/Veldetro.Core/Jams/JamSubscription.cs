@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
 using IZ.Core.Api;
+using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
+using IZ.Core.Data.Attributes;
 using Veldetro.Core.Jams.Data;
 
 namespace Veldetro.Core.Jams;
@@ -14,6 +16,7 @@ public class JamSubscription : ZSubscriptionBase
     }
 
     /// <summary>The jam's next message after the one with the id (its first when none is given); null when there is none yet.</summary>
+    [ApiAuthorize(ZPolicy.VirtualUser)]
     public IZResult<JamMessage> JamSession(string key, string messageId) =>
         Result<JamMessage>(nameof(JamSession), async _ =>
         {

@@ -45,6 +45,7 @@ public class JamApiTests
             messages.Add(next);
         Assert.Equal(new[] { JamMessageType.MemberJoined, JamMessageType.MemberJoined, JamMessageType.MemberUpdated, JamMessageType.SessionClosed },
             messages.Select(m => m.Type));
+        Assert.Equal("Unauthorized", await ApiClients.Refusal(ZContexts.BeginRequest<JamSubscription>(_server.Client()).JamSession(jam.Key, null).Execute()));
         Assert.Equal("Conflict", await ApiClients.Refusal(ZContexts.BeginRequest<JamMutation>(guest).JoinJamSession(jam.Key, guestInstall, null).Execute()));
     }
 }

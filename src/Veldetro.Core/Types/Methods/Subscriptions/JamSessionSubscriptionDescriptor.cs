@@ -5,6 +5,8 @@ using IZ.Core.Contexts;
 using IZ.Core.Api.Types;
 using Veldetro.Core.Jams.Data;
 using Veldetro.Core.Jams;
+using IZ.Core.Data.Attributes;
+using IZ.Core.Auth;
 using IZ.Core.Api;
 using IZ.Core.Observability.Logging;
 using System.Buffers;
@@ -23,7 +25,7 @@ namespace Veldetro.Core.Types.Methods.Subscriptions
     public class JamSessionSubscriptionDescriptor : ZMethodDescriptor
     {
         public JamSessionSubscriptionDescriptor(IZTypeMap typeMap)
-            : base(typeMap, "JamSession", ApiExecutionType.Query, new List<ZParameterDescriptor>{ new ZParameterDescriptor(typeMap, "key", typeof(string), null, true, false, false), new ZParameterDescriptor(typeMap, "messageId", typeof(string), null, false, true, false) }, typeof(IZResult<JamMessage>), new HashSet<string>(){}, null, false)
+            : base(typeMap, "JamSession", ApiExecutionType.Query, new List<ZParameterDescriptor>{ new ZParameterDescriptor(typeMap, "key", typeof(string), null, true, false, false), new ZParameterDescriptor(typeMap, "messageId", typeof(string), null, false, true, false) }, typeof(IZResult<JamMessage>), new HashSet<string>(){}, new ApiAuthorizeAttribute(ZPolicy.VirtualUser), false)
         {
         }
         public override object Invoke(IZContext context, object o, params object[] args)
